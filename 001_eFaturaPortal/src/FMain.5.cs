@@ -1,0 +1,440 @@
+using System;
+using System.Linq;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraBars;
+using Utilsx = eFaturaPortal.Utils;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using System.IO;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+using ICSharpCode.SharpZipLib.Zip;
+
+using System.ServiceModel;
+using System.Data;
+using System.Xml.Serialization;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+
+using System.Data.OleDb;
+using System.Data.SqlClient;
+
+using ma3api.clientlib;
+using ma3api.samples.client.fatura;
+using ma3api.date.client;
+using ma3api.samples.client.util;
+using ma3api.samples.certutil;
+
+using ma3api.samples.transfer;
+using ma3api.samples.beans;
+using xmlsig.samples.sigverify;
+using xmlsig.samples.attributes;
+using xmlsig.samples.testsign;
+
+using ma3api.samples.encinv;
+
+
+namespace eFaturaPortal
+{
+    public partial class FMain : RibbonForm
+    {
+        private void mnuXMLYap_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                var signedInfo = new SignedInfoEnveloped();
+
+                string id;
+                int i;
+                Bilgiver("Faturalar oluşturmak için hazırlanıyor...");
+                id = Guid.NewGuid().ToString();
+                var xmlDir = XMLPath + id + "\\";
+                if (!Directory.Exists(xmlDir)) Directory.CreateDirectory(xmlDir);
+
+                // When no branch is selected, subeID becomes 0, and the lookups below then take
+                // the first branch found.
+                var cusParams = new
+                {
+                    subeID = Convert.ToInt32(mnuSube.EditValue??0)
+                };
+
+                var sVdno = "";
+
+                // FirstOrDefault returns null when there are no branch rows, and reading SUBEVDNO
+                // from that null throws before any XML is written.
+                if (Utilsx.isEtsV4())
+                    sVdno = Utilsx.ToSafeString(
+                        etsDb.SUBELER.FirstOrDefault(x => cusParams.subeID == x.SUBEID ||
+                                                        cusParams.subeID == 0)
+                                                    .SUBEVDNO);
+                else
+                    sVdno = Utilsx.ToSafeString(
+                        etsV3.SUBELER.FirstOrDefault(x => cusParams.subeID == x.SUBEID ||
+                                                        cusParams.subeID == 0)
+                                                    .SUBEVDNO);
+
+                // Rows with a positive FATID are read from the hotel/accounting views through db,
+                // while zero or negative ids are read from the purchase views through etsDb using
+                // the negated id, so a row shown as -123 loads purchase invoice 123.
+                foreach (int i_loopVariable in gridView1.GetSelectedRows())
+                {
+                    i = i_loopVariable;
+                    var cusParrams2 = new { aiw = cusParams, fatId = Convert.ToInt32(gridView1.GetRowCellValue(i, colFATID)) };
+
+                    if (cusParrams2.fatId > 0)
+                    {
+                        var efn = db.VW_EFATURA.FirstOrDefault(x => x.FATID == cusParrams2.fatId);
+
+                        var eft = db.VW_EFATURAISL.Where(x => x.FATID == cusParrams2.fatId).ToList();
+
+                        CreateXML(xmlDir, efn, eft);
+                    }
+                    else
+                    {
+                        // An id of zero also lands in this branch, and negating it leaves zero, so
+                        // FirstOrDefault may return null and that null is handed to CreateXML.
+                        var efn = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == cusParrams2.fatId * -1);
+
+                        var eft = etsDb.VW_EFATURAISL_ALIS.Where(x => x.FATID == cusParrams2.fatId * -1).ToList();
+
+                        CreateXML(xmlDir, efn, eft);
+                    }
+                }
+
+                string uxFile = "";
+                string xFile = "";
+
+
+                Bilgiver("İmzalama işlemi başlatılıyor...");
+
+
+                try
+                {
+                    if (Directory.Exists(xmlDir))
+                    {
+                        string PWord2;
+
+                        PWord2 = Utilsx.ReadExeIni("eFatura", "Anahtar Parolasi", "");
+
+                        var uXfiles = Directory.GetFiles(xmlDir, "*.uxml").ToList();
+
+                        foreach (string uXfile in uXfiles)
+                        {
+                            FileInfo fi = new FileInfo(uXfile);
+
+                            Bilgiver(fi.Name + " için imza atılıyor...");
+
+                            uxFile = uXfile;
+
+                            // Drops the five-character ".uxml" extension and adds ".xml", so
+                            // "abc.uxml" becomes "abc.xml"; the signed file is written next to its
+                            // unsigned source.
+                            xFile = uXfile.Substring(0, uXfile.Length - 5) + ".xml";
+                            signedInfo.createEnvelopedBESWithNewC14NToSignedInfo(uxFile, xFile, PWord2);
+
+                            // The unsigned file is archived before it is deleted, so the only copy
+                            // of the unsigned XML left afterwards is the archived one.
+                            Arsivle(uXfile, "Giden");
+
+                            File.Delete(uXfile);
+                        }
+
+                        string ZarfAdi = "";
+
+                        // xFile stays empty when no .uxml file was found, which skips zipping, and
+                        // ZarfAdi then stays empty as well.
+                        if (xFile != "")
+                        {
+                            Bilgiver("Zip dosyası oluşturuluyor");
+                            var zaf = new FileInfo(xFile);
+                            // The envelope goes two levels above the batch folder, under Gonder,
+                            // then the current date, then the branch tax number; with no branch
+                            // tax number the last segment is empty and a doubled backslash appears
+                            // in the path.
+                            var zarfYol = zaf.Directory.Parent.Parent.FullName + "\\Gonder\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\"+sVdno+"\\";
+                            if (!Directory.Exists(zarfYol)) Directory.CreateDirectory(zarfYol);
+                            // The zip is named after the batch folder, which is the GUID created
+                            // above, so each run produces its own envelope name.
+                            ZarfAdi = zaf.Directory.Name;
+                            var dosyaYolu = zarfYol + ZarfAdi + ".zip";
+                            var fZip = new FastZip();
+                            // Zips the entire batch folder, so any leftover files in it are
+                            // included; the folder is deleted straight after, so this must run
+                            // first.
+                            fZip.CreateZip(dosyaYolu, xmlDir, true, "");
+
+                            zaf.Directory.Delete(true);
+                            zaf = null;
+                        }
+
+                        // Status and envelope are written for every selected row, including rows
+                        // whose XML was not produced, using the signed FATID with the negative ids
+                        // left as they are.
+                        Bilgiver("Faturaların durumları değiştiriliyor...");
+                        foreach (int i_loopVariable in  gridView1.GetSelectedRows())
+                        {
+                            i = i_loopVariable;
+                            var fId = Convert.ToInt32(gridView1.GetRowCellValue(i, colFATID));
+                            SetEfaturaDurum(fId, 2);
+                            SetEfaturaZarf(fId, ZarfAdi);
+                        }
+                    }
+                }
+                catch(Exception exInner)
+                {
+                    throw(exInner);
+                }
+
+
+            }
+            finally
+            {
+                // The finally block runs even after a failure, so the grid is refreshed and the
+                // wait form closed whichever way the batch ends.
+                Bilgiver("Tamamlandı");
+                mnuFiltrele.PerformClick();
+                Utils.HideWaitForm();
+            }
+        }
+        private void mnuEFaturaBul_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            Utils.ShowWaitForm("E-Fatura olması gereken faturalar işaretleniyor...");
+            // Counts all registered-company rows in TALYASETUP; below 18000 the list is treated as
+            // stale and marking stops, even if the user goes on to run the update.
+            var sayi = db.Database.SqlQuery<int>("SELECT COUNT(*) FROM TALYASETUP..EFATURA_FIRMA").FirstOrDefault();
+
+            if (sayi < 18000)
+            {
+                if (MessageBox.Show("Firma kayıt sayınız " + sayi.ToString() + " olarak görünüyor. Lütfen kayıtlı firma güncellemesi yapın! \n \n Firma güncellemesinin şimdi yapılmasını ister misiniz ?",
+                                "Kayıtlı Firma!!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                {
+                    Utils.HideWaitForm();
+                    KayitliFirmalar.Show();
+                    KayitliFirmalar.TalyadanGuncelle(true);
+                }
+                // Returns before HideWaitForm when the answer is No, so here the wait form is left
+                // for other code to close.
+                return;
+            }
+
+            string sql;
+
+            if(Utilsx.isOtelV4())
+            { 
+                // An invoice becomes 1 only when its tax number (spaces removed) matches a
+                // registered company and its date is on or after that company's registration date;
+                // unmatched rows are reset to 0, and statuses other than 0 or 1 are never changed.
+                sql = @"UPDATE VW_EFATURA SET EFATURADURUM = CASE WHEN FIRMA.KAYITTARIHI IS NULL THEN 0 ELSE 1 END 
+	                FROM VW_EFATURA
+	                LEFT JOIN (SELECT DISTINCT VDNO, KAYITTARIHI FROM TALYASETUP..EFATURA_FIRMA) FIRMA ON FIRMA.VDNO = REPLACE(ISNULL(VW_EFATURA.VDNO,''), ' ', '') 
+                    WHERE ISNULL(VW_EFATURA.EFATURADURUM ,0) IN (0,1)
+                      AND VW_EFATURA.TARIH >= '" + Utilsx.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") 
+                      + @"'
+                      AND VW_EFATURA.TARIH >= ISNULL(FIRMA.KAYITTARIHI,VW_EFATURA.TARIH) 
+                      AND VW_EFATURA.TARIH BETWEEN '"
+                      + Convert.ToDateTime(mnuBaslangic.EditValue).ToString("yyyy-MM-dd")
+                      + @"' AND '"
+                      + Convert.ToDateTime(mnuBitis.EditValue).ToString("yyyy-MM-dd")
+                      + @"'";
+
+                db.Database.ExecuteSqlCommand(sql);
+
+            }
+            else if(Utilsx.EtsConStr.ToUpper() != Utilsx.OtelConStr.ToUpper())
+            { 
+                sql = @"UPDATE VW_EFATURA SET EFATURADURUM = CASE WHEN FIRMA.KAYITTARIHI IS NULL THEN 0 ELSE 1 END 
+  	                 FROM VW_EFATURA
+	                 LEFT JOIN (SELECT DISTINCT VDNO, KAYITTARIHI FROM TALYASETUP..EFATURA_FIRMA) FIRMA ON FIRMA.VDNO = REPLACE(ISNULL(VW_EFATURA.VDNO,''), ' ', '') 
+                     WHERE ISNULL(VW_EFATURA.EFATURADURUM ,0) IN (0,1)
+                       AND VW_EFATURA.TARIH >= '" + Utilsx.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") +
+
+                    @"'
+                       AND VW_EFATURA.TARIH >= ISNULL(FIRMA.KAYITTARIHI,VW_EFATURA.TARIH) 
+                       AND VW_EFATURA.TARIH BETWEEN '"
+                       + Convert.ToDateTime(mnuBaslangic.EditValue).ToString("yyyy-MM-dd")
+                       + @"' AND '"
+                       + Convert.ToDateTime(mnuBitis.EditValue).ToString("yyyy-MM-dd")
+                       + @"'";
+
+                db.Database.ExecuteSqlCommand(sql);
+            }
+
+                // Purchase invoices are marked every time, limited to FISTURID 52, 53, 62 and 63,
+                // and the same registration-date and period limits apply.
+                sql = @"UPDATE WV_EFATURA_ALIS SET EFATURADURUM = CASE WHEN FIRMA.KAYITTARIHI IS NULL THEN 0 ELSE 1 END 
+  	                  FROM WV_EFATURA_ALIS
+	                  LEFT JOIN (SELECT DISTINCT VDNO, KAYITTARIHI FROM TALYASETUP..EFATURA_FIRMA) FIRMA ON FIRMA.VDNO = REPLACE(ISNULL(WV_EFATURA_ALIS.VDNO,''), ' ', '') 
+                      WHERE ISNULL(WV_EFATURA_ALIS.EFATURADURUM ,0) IN (0,1)
+		                AND FISTURID IN (52,53,62,63)
+                        AND WV_EFATURA_ALIS.TARIH >= '" + Utilsx.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") 
+                            + @"'
+		                AND WV_EFATURA_ALIS.TARIH >= ISNULL(FIRMA.KAYITTARIHI,WV_EFATURA_ALIS.TARIH) 
+		                AND WV_EFATURA_ALIS.TARIH BETWEEN '"
+                        + Convert.ToDateTime(mnuBaslangic.EditValue).ToString("yyyy-MM-dd")
+                        + @"' AND '"
+                        + Convert.ToDateTime(mnuBitis.EditValue).ToString("yyyy-MM-dd")
+                        + @"'";
+
+            etsDb.Database.ExecuteSqlCommand(sql);
+
+            Utils.HideWaitForm();
+
+            MessageBox.Show("İşlem Tamamlandı");
+            mnuFiltrele.PerformClick();
+        }
+        private void mnuFirmalar_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            KayitliFirmalar.ShowDialog();
+        }
+        private void mnuCikis_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (MessageBox.Show("Programdan çıkmak istediğinizden emin misiniz ?", "Çıkış", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                Application.Exit();
+        }
+        private void mnuGenelBakim_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            Utilsx.FixDB();
+            MessageBox.Show("Genel bakım tamamlandı.");
+        }
+        private void mnuBakimV4_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            Utilsx.createViewsForV4();
+        }
+
+        private void mnuBakimV3_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            Utilsx.createViewsForV3();
+        }
+
+        private void mnuFatnoDuzelt_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            string s;
+            var cusParams = new { subeID = Convert.ToInt32(mnuSube.EditValue??0) }; s = "";
+            var sSube = Utilsx.ReadExeIni("eFatura", "Fatura prefiks", "FYS");
+            var sYil = DateTime.Today.Year.ToString();
+            Utils.InputBox("Fatura Mali Yılı", "Lütfen hangi yıl için numara düzeltmesi yapacağınızı seçin.", ref sYil);
+            
+            var sVdno = "";
+            if (Utilsx.isEtsV4())
+                sVdno = Utilsx.ToSafeString(
+                    etsDb.SUBELER.FirstOrDefault(x => cusParams.subeID == x.SUBEID ||
+                                                    cusParams.subeID == 0)
+                                                .SUBEVDNO);
+            else
+                sVdno = Utilsx.ToSafeString(
+                    etsV3.SUBELER.FirstOrDefault(x => cusParams.subeID == x.SUBEID ||
+                                                    cusParams.subeID == 0)
+                                                .SUBEVDNO);
+
+
+            // The counter key joins the branch tax number, the prefix from the ini file and the
+            // year, for example "EFATURA_" + vdno + "_FYS2024".
+            var sTable = "EFATURA_"+sVdno+"_"+sSube+sYil;
+
+
+            s = Utilsx.SayacOkuFatNo(sTable).ToString();
+
+            if (Utilsx.InputBox("E-Fatura No Düzelt", "Lütfen sistemde kayıtlı olan son E-Fatura nosunu giriniz!", ref s) == DialogResult.OK)
+            {
+                // The user enters the last number already used, and the counter stores the next
+                // one, so entering 41 saves 42; input that is not a number throws here.
+                s = (Convert.ToInt32(s) + 1).ToString();
+                var sTableSql = sTable.Replace("'", "''");
+                // Delete then insert replaces the counter row; the two statements are separate, so
+                // if the insert fails the row is left missing.
+                Utilsx.QRun("DELETE FROM SAYACLAR  WHERE [TABLENAME] = '" + sTableSql + "'", Utilsx.SayacDb);
+                Utilsx.QRun("INSERT INTO SAYACLAR  ([TABLENAME],SIRANO) VALUES ('" + sTableSql + "','" + s + "')", Utilsx.SayacDb);
+                MessageBox.Show("Yeni E-Fatura no " + s + " olarak düzeltildi.");
+            }
+            else
+                MessageBox.Show("İşlem iptal edildi.");
+        }
+
+        private void mnuConfig_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            using (var fConfig = new FConfig())
+            {
+                fConfig.ShowDialog();
+            }
+        }
+
+        private void gridView1_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                foreach (int i_loopVariable in gridView1.GetSelectedRows())
+                {
+                    var dbTur = (string)gridView1.GetRowCellValue(i_loopVariable, colDATABASETUR);
+                    // Math.Abs turns the negative purchase ids back into real FATIDs; which
+                    // database is read depends on DATABASETUR, not on the sign.
+                    var cusParams = new { fatId = Math.Abs((int)gridView1.GetRowCellValue(i_loopVariable, colFATID)) };
+                    var fatNo = "";
+                    string xslt = "", fname = "";
+                    if (dbTur == "O/M")
+                    {
+                        VW_EFATURA eft;
+                        eft = db.VW_EFATURA.FirstOrDefault(x => x.FATID == cusParams.fatId);
+
+                        // eft is dereferenced here before the null check below, so a missing
+                        // invoice fails with a null reference and not with the message.
+                        fatNo = Utilsx.ToSafeString(eft.EFATNO);
+
+
+
+                        if (eft == null)
+                            throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura bulunamadı"));
+
+                        var efn = db.VW_EFATURAISL.Where(x => x.FATID == cusParams.fatId).ToList();
+
+                        // ToList never returns null, so this check never fires; an invoice with no
+                        // lines still reaches CreateXML.
+                        if (efn == null)
+                            throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura satırları bulunamadı"));
+
+                        // An empty directory passes to CreateXML, which here only returns a file
+                        // name for viewing.
+                        fname = CreateXML("", eft, efn);
+
+                        Bilgiver(Utilsx.ToSafeString(eft.EFATNO) + " numaralı fatura görüntüleniyor...");
+                    }
+                    else
+                    {
+                        WV_EFATURA_ALIS eft;
+
+                        eft = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == cusParams.fatId);
+
+
+                        if (eft == null)
+                            throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura bulunamadı"));
+
+                        var efn = etsDb.VW_EFATURAISL_ALIS.Where(x => x.FATID == cusParams.fatId).ToList();
+
+                        if (efn == null)
+                            throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura satırları bulunamadı"));
+
+                        fatNo = Utilsx.ToSafeString(eft.EFATNO);
+
+                        fname = CreateXML("", eft, efn);
+                        Bilgiver(Utilsx.ToSafeString(eft.EFATNO) + " numaralı fatura görüntüleniyor...");
+                        // Only purchase invoices can use a per-supplier stylesheet named after
+                        // their tax number; when none exists xslt stays empty.
+                        if (File.Exists(Application.StartupPath + "\\xslts\\" + eft.VDNO + ".xslt"))
+                            xslt = Application.StartupPath + "\\xslts\\" + eft.VDNO + ".xslt";
+                    }
+
+
+                    var fforme = new FFaturaGoster(fname, xslt);
+
+                    fforme.Text = fatNo + " Numaralı Fatura";
+                    fforme.Show();
+                }
+            }
+            finally
+            {
+                Bilgiver("Hazır");
+                Utils.HideWaitForm();
+            }
+        }
+    }
+}

@@ -1,0 +1,3 @@
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using DevExpress.XtraEditors;
