@@ -137,6 +137,13 @@ namespace ma3api_xmlsignature_test {
             get { return _vergiNosu; }
             set { _vergiNosu = value; }
         }
+
+        private String _web;
+        public String WEB
+        {
+            get { return _web; }
+            set { _web = value; }
+        }
     }
 
     /// <summary>
@@ -476,7 +483,12 @@ namespace ma3api_xmlsignature_test {
             set { _eposta = value; }
         }
 
-
+        private string _web;
+        public string WEB
+        {
+            get { return _web; }
+            set { _web = value; }
+        }
 
         private string _aciklama;
         public string Aciklama
