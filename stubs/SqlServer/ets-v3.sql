@@ -4,7 +4,7 @@ CREATE TABLE FATURA (FATID int NOT NULL PRIMARY KEY, SUBEID int, CARIID int, TUR
   TARIH datetime, VADE datetime, FATNO nvarchar(20), UNVANI nvarchar(150), ADRES1 nvarchar(100), ADRES2 nvarchar(100), ADRES3 nvarchar(100), VD nvarchar(20), VDNO nvarchar(20),
   EMAIL nvarchar(50), WEB nvarchar(100), DOVIZKODU nvarchar(10), DOVIZKURU float, TOPLAM float, KDV float, GTOPLAM float, SIND float, DTOPLAM float, DKURU float,
   ACIKLAMA nvarchar(100), EFATURADURUM tinyint NOT NULL DEFAULT 0, EFATNO nvarchar(16), UUID uniqueidentifier COLLATE NOCASE NOT NULL,
-  EFATURAZARF uniqueidentifier COLLATE NOCASE, EFATURAINDYOK bit, EFATTURU int, KDVACIKLAMA nvarchar(100), SIPARISNO nvarchar(255), IRSALIYENO nvarchar(100), IRSALIYETARIHI datetime);
+  EFATURAZARF uniqueidentifier COLLATE NOCASE CHECK (EFATURAZARF IS NULL OR length(EFATURAZARF) = 36), EFATURAINDYOK bit, EFATTURU int, KDVACIKLAMA nvarchar(100), SIPARISNO nvarchar(255), IRSALIYENO nvarchar(100), IRSALIYETARIHI datetime);
 CREATE TABLE ETS_CARI (CARIID int NOT NULL PRIMARY KEY, UNVANI nvarchar(150), VD nvarchar(20), VDNO nvarchar(20), ADRES1 nvarchar(250), ADRES2 nvarchar(250),
   SEHIR nvarchar(50), ULKE nvarchar(50), EMAIL nvarchar(50), WEB nvarchar(100));
 CREATE TABLE FATISL (FATISLID integer primary key autoincrement, FATID int NOT NULL, STOKID int, ACIKLAMA nvarchar(250), KDV float, SATIRIND float, SATIRIND2 float, SATIRINDT float,
