@@ -38,7 +38,7 @@ namespace xmlsig.samples.attributes
         /// NUnit runs this once before the fixture's tests. It sets up log4net from ROOT_DIR and
         /// loads the license.
         /// </summary>
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public static void setUp()
         {
             log4net.Config.XmlConfigurator.Configure(

@@ -21,7 +21,7 @@ namespace xmlsig.samples.test
     {
         public static readonly string SIGNATURE_FILENAME = "big_enveloped.xml";
 
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public static void setUp()
         {
             // Logging is configured and the license loaded before any test calls the signature

@@ -3,12 +3,8 @@ using tr.gov.tubitak.uekae.esya.api.asn.x509;
 using tr.gov.tubitak.uekae.esya.api.certificate.validation;
 using tr.gov.tubitak.uekae.esya.api.certificate.validation.check.certificate;
 using tr.gov.tubitak.uekae.esya.api.certificate.validation.policy;
-using tr.gov.tubitak.uekae.esya.api.certificate.validation.warning;
-using tr.gov.tubitak.uekae.esya.api.common.crypto.ess;
-using tr.gov.tubitak.uekae.esya.api.common.crypto.ess.extra;
 using tr.gov.tubitak.uekae.esya.api.common.util;
 using xmlsig.samples.utils;
-using Constants = tr.gov.tubitak.uekae.esya.api.certificate.validation.Constants;
 
 namespace xmlsig.samples.validation
 {

@@ -7,12 +7,9 @@ using tr.gov.tubitak.uekae.esya.api.asn.x509;
 using tr.gov.tubitak.uekae.esya.api.certificate.validation;
 using tr.gov.tubitak.uekae.esya.api.certificate.validation.check.certificate;
 using tr.gov.tubitak.uekae.esya.api.certificate.validation.policy;
-using tr.gov.tubitak.uekae.esya.api.certificate.validation.report;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature;
-using tr.gov.tubitak.uekae.esya.api.xmlsignature.attribute;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature.document;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature.model.xades;
-using tr.gov.tubitak.uekae.esya.api.xmlsignature.resolver;
 using xmlsig.samples.utils;
 using Declaration = log4net.Config.XmlConfigurator;
 
@@ -25,7 +22,7 @@ namespace xmlsig.samples.validation
 	[TestFixture]
 	public class Validation : SampleBase
 	{
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public static void setUp()
         {
             Declaration.Configure(new FileInfo(ROOT_DIR + "config\\log4net.xml"));
