@@ -122,7 +122,7 @@ namespace tr.gov.tubitak.uekae.esya.api.smartcard.pkcs11
                         if (b[0].Hex != OID_CERT_BAG)
                             continue;
                         List<Tlv> certBag = Tlv.Read(Tlv.Read(b[1].Value)[0].Value);
-                        byte[] cert = Tlv.Read(Tlv.Read(certBag[1].Value)[0].Value)[0].Value;
+                        byte[] cert = Tlv.Read(certBag[1].Value)[0].Value;
                         all.Add(cert);
                         if (b.Count > 2 && Tlv.Read(b[2].Value).Any(a => Tlv.Read(a.Value)[0].Hex == OID_LOCAL_KEY_ID))
                             keyed.Add(cert);

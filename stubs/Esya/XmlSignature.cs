@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Xml;
 using tr.gov.tubitak.uekae.esya.api.asn.x509;
@@ -124,8 +126,9 @@ namespace tr.gov.tubitak.uekae.esya.api.xmlsignature
         public XMLSignature(Context context, bool wrap)
         {
             mContext = context;
-            XmlDocument doc = wrap || context.Document == null ? new XmlDocument() : context.Document;
-            Element = doc.CreateElement("ds", "Signature", DS);
+            XmlDocument doc = wrap || context.Document == null ? new XmlDocument { PreserveWhitespace = true } : context.Document;
+            Element = doc.CreateElement("Signature", DS);
+            Element.SetAttribute("xmlns", DS);
             if (wrap) doc.AppendChild(Element);
             SignedInfo = new SignedInfo();
         }
@@ -176,7 +179,7 @@ namespace tr.gov.tubitak.uekae.esya.api.xmlsignature
             addDocument(uri, mimeType, null, DigestMethod.SHA_256, embed);
         }
 
-        public void addKeyInfo(System.Security.Cryptography.AsymmetricAlgorithm key)
+        public void addKeyInfo(AsymmetricAlgorithm key)
         {
             mKeyInfo.Add(new model.keyinfo.KeyValue(key));
         }
@@ -194,7 +197,8 @@ namespace tr.gov.tubitak.uekae.esya.api.xmlsignature
         public void sign(BaseSigner signer)
         {
             XmlDocument doc = Element.OwnerDocument;
-            SignedXml sx = new SignedXml(doc);
+            // The element gives SignedXml the namespaces in scope where the signature will stand.
+            SignedXml sx = new SignedXml(Element);
             sx.SigningKey = signer.Key;
             sx.SignedInfo.CanonicalizationMethod = SignedInfo.CanonicalizationMethod.Url;
             sx.SignedInfo.SignatureMethod = SignedInfo.SignatureMethod.Url;
@@ -230,7 +234,7 @@ namespace tr.gov.tubitak.uekae.esya.api.xmlsignature
                     foreach (Transform t in ((Transforms)r[1]).List)
                         reference.AddTransform(t.Url == TransformType.ENVELOPED.Url
                             ? new EnvelopedTransform(position)
-                            : (DsTransform)System.Security.Cryptography.CryptoConfig.CreateFromName(t.Url));
+                            : (DsTransform)CryptoConfig.CreateFromName(t.Url));
                 sx.AddReference(reference);
             }
 
@@ -261,7 +265,7 @@ namespace tr.gov.tubitak.uekae.esya.api.xmlsignature
             {
                 sx.ComputeSignature();
             }
-            catch (System.Security.Cryptography.CryptographicException e)
+            catch (CryptographicException e)
             {
                 throw new XMLSignatureException("İmza oluşturulamadı: " + e.Message);
             }
@@ -305,7 +309,10 @@ namespace tr.gov.tubitak.uekae.esya.api.xmlsignature
             try
             {
                 sx.LoadXml(Element);
-                if (sx.CheckSignature(cert.asX509Certificate2(), true))
+                bool detached = false;
+                foreach (Reference r in sx.SignedInfo.References)
+                    detached |= r.Uri != "" && !r.Uri.StartsWith("#");
+                if (detached ? checkDetached(sx, cert.asX509Certificate2()) : sx.CheckSignature(cert.asX509Certificate2(), true))
                     return new ValidationResult(ValidationResultType.VALID, "İmza geçerli: " + cert.getSubject().stringValue());
                 return new ValidationResult(ValidationResultType.INVALID, "İmza ya da imzalanan veri bozuk");
             }
@@ -313,6 +320,39 @@ namespace tr.gov.tubitak.uekae.esya.api.xmlsignature
             {
                 return new ValidationResult(ValidationResultType.INCOMPLETE, "İmza doğrulanamadı: " + e.Message);
             }
+        }
+
+        /// <summary>
+        /// SignedXml resolves no references outside the document, so these are checked here: every
+        /// reference is a document fetched through the context's resolver, and the signature is RSA-SHA256.
+        /// </summary>
+        private bool checkDetached(SignedXml sx, X509Certificate2 cert)
+        {
+            string baseUri = Element.OwnerDocument.BaseURI;
+            Uri baseDir = baseUri == "" ? mContext.BaseUri : new Uri(baseUri);
+            foreach (Reference r in sx.SignedInfo.References)
+            {
+                if (r.Uri == "" || r.Uri.StartsWith("#"))
+                    throw new XMLSignatureException("Ayrık imzada belge içi referans desteklenmiyor");
+                object data = mContext.Resolver.GetEntity(new Uri(baseDir, r.Uri), null, typeof(Stream));
+                foreach (DsTransform t in r.TransformChain)
+                {
+                    t.LoadInput(data);
+                    data = t.GetOutput(typeof(Stream));
+                }
+                byte[] digest = ((HashAlgorithm)CryptoConfig.CreateFromName(r.DigestMethod)).ComputeHash((Stream)data);
+                if (Convert.ToBase64String(digest) != Convert.ToBase64String(r.DigestValue))
+                    return false;
+            }
+            if (sx.SignedInfo.SignatureMethod != SignatureMethod.RSA_SHA256.Url)
+                throw new XMLSignatureException("Desteklenmeyen imza yöntemi: " + sx.SignedInfo.SignatureMethod);
+            XmlDocument signedInfo = new XmlDocument { PreserveWhitespace = true };
+            signedInfo.AppendChild(signedInfo.ImportNode(Element.SelectSingleNode("*[local-name()='SignedInfo']"), true));
+            DsTransform c14n = sx.SignedInfo.CanonicalizationMethodObject;
+            c14n.LoadInput(signedInfo);
+            RSAPKCS1SignatureDeformatter rsa = new RSAPKCS1SignatureDeformatter(cert.PublicKey.Key);
+            rsa.SetHashAlgorithm("SHA256");
+            return rsa.VerifySignature(SHA256.Create().ComputeHash((Stream)c14n.GetOutput(typeof(Stream))), sx.SignatureValue);
         }
 
         /// <summary>Leaves out this signature (by its position among the document's signatures) while signing.</summary>

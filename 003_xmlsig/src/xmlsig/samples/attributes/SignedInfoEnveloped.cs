@@ -230,7 +230,7 @@ namespace xmlsig.samples.attributes
                 XmlDocument envelopeDoc = newEnvelope(unsignedAbsolutePath);
                 // GetElementsByTagName matches qualified names, so the document must use the "ext"
                 // prefix exactly. A missing element gives null, and the failure ends in
-                // Assert.Fail.
+                // an AssertionException.
                 XmlElement ublextensions = (XmlElement)envelopeDoc.GetElementsByTagName("ext:UBLExtensions").Item(0);
                 XmlElement ublextension = (XmlElement)ublextensions.GetElementsByTagName("ext:UBLExtension").Item(0);
                 XmlElement extensionContent = (XmlElement)ublextension.GetElementsByTagName("ext:ExtensionContent").Item(0);
@@ -314,7 +314,7 @@ namespace xmlsig.samples.attributes
             {
                 // Every failure becomes an NUnit assertion failure carrying the original message.
                 // Imzalat returns that message to its caller.
-                Assert.Fail(e.Message);
+                throw new AssertionException(e.Message);
             }
         }
     }
