@@ -66,6 +66,14 @@ namespace eFaturaPortal
         }
 
 
+        public enum FaturaDurumlar
+        {
+            BEKLET = 1,
+            HAZIRLANMIS = 2,
+            YUKLENMIS = 3,
+            GONDERILMIS = 4
+        }
+
         void mnuOnayla_ItemClick(object sender, ItemClickEventArgs e)
         {
             try

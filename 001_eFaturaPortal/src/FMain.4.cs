@@ -8,16 +8,12 @@ using DevExpress.XtraBars;
 using System.Data.Entity.Validation;
 using System.Xml;
 using ma3api_xmlsignature_test;
-using ma3api_portal_test;
 using Microsoft.Win32;
-using ma3api_sertifika_test;
 using System.IO;
-using ma3api_templates.Structures;
 using System.ServiceModel;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Xml.XPath;
 using eFaturaPortal;
-using ma3api_mailbox.Structures;
 
 namespace eFaturaPortal
 {
@@ -101,7 +97,7 @@ namespace eFaturaPortal
                 SetEfaturaNo(FATID, g);
             }
             /* .................... XML OLUSTUR .................... */
-            FATURA eFatura = new FATURA();
+            ma3api_xmlsignature_test.FATURA eFatura = new ma3api_xmlsignature_test.FATURA();
             // These four document types are written as returns; every other type is a sale.
             eFatura.FaturaTur = (fat.FISTURID == 53 || fat.FISTURID == 54 || fat.FISTURID == 63 || fat.FISTURID == 64) ? "IADE" : "SATIS";
             eFatura.FaturaTipi = fat.EFATTURU == 1 ? "TICARIFATURA" : "TEMELFATURA";

@@ -20,19 +20,9 @@ using DevExpress.XtraGrid.Views.Base;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 
-using ma3api.clientlib;
-using ma3api.samples.client.fatura;
-using ma3api.date.client;
-using ma3api.samples.client.util;
-using ma3api.samples.certutil;
 
-using ma3api.samples.transfer;
-using ma3api.samples.beans;
-using xmlsig.samples.sigverify;
 using xmlsig.samples.attributes;
-using xmlsig.samples.testsign;
 
-using ma3api.samples.encinv;
 
 
 namespace eFaturaPortal
@@ -343,8 +333,8 @@ namespace eFaturaPortal
                 var sTableSql = sTable.Replace("'", "''");
                 // Delete then insert replaces the counter row; the two statements are separate, so
                 // if the insert fails the row is left missing.
-                Utilsx.QRun("DELETE FROM SAYACLAR  WHERE [TABLENAME] = '" + sTableSql + "'", Utilsx.SayacDb);
-                Utilsx.QRun("INSERT INTO SAYACLAR  ([TABLENAME],SIRANO) VALUES ('" + sTableSql + "','" + s + "')", Utilsx.SayacDb);
+                Utilsx.QRun("DELETE FROM SAYACLAR  WHERE [TABLENAME] = '" + sTableSql + "'", Utilsx.FMainForm.SayacDb);
+                Utilsx.QRun("INSERT INTO SAYACLAR  ([TABLENAME],SIRANO) VALUES ('" + sTableSql + "','" + s + "')", Utilsx.FMainForm.SayacDb);
                 MessageBox.Show("Yeni E-Fatura no " + s + " olarak düzeltildi.");
             }
             else

@@ -94,10 +94,10 @@ namespace eFaturaPortal
                     {
                         int row = rows[i];
                         
-                        int id = (int)gridView1.GetRowCellValue(row, colFATID1);
+                        int id = (int)gridView1.GetRowCellValue(row, colFATID);
                         if (id > 0)
                         {
-                            int fatId = Math.Abs((int)gridView1.GetRowCellValue(row, colFATID1));
+                            int fatId = Math.Abs((int)gridView1.GetRowCellValue(row, colFATID));
                             VW_EFATURA istekler = db.VW_EFATURA.FirstOrDefault(x => x.FATID == fatId);
                             Bilgiver(istekler.EFATNO + " numaralı faturanın numarası kaldırılıyor...");
                             db.Database.ExecuteSqlCommand("UPDATE VW_EFATURA SET EFATNO = '' WHERE FATID = 0" + istekler.FATID);
@@ -105,7 +105,7 @@ namespace eFaturaPortal
                         }
                         else
                         {
-                            int fatId = Math.Abs((int)gridView1.GetRowCellValue(row, colFATID1));
+                            int fatId = Math.Abs((int)gridView1.GetRowCellValue(row, colFATID));
                             WV_EFATURA_ALIS istekler = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == fatId);
                             Bilgiver(istekler.EFATNO + " numaralı faturanın numarası kaldırılıyor...");
 

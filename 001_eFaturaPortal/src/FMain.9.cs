@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.Entity.Core.Objects;
-using PortalService;
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
 using DevExpress.XtraBars;
@@ -21,16 +20,9 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.ServiceModel;
 using System.ServiceModel.Description;
-using FileUploadApp1;
 using AutoUpdaterDotNET;
-using WebService1;
 using DevExpress.XtraEditors.Repository;
-using Structures;
-using EntityInvoice;
-using eFaturaPortal.UBLXML;
-using eFaturaPortal.SovOri;
 using System.ServiceModel.Channels;
-using HazirGiyim;
 
 namespace eFaturaPortal
 {

@@ -1035,8 +1035,8 @@ namespace eFaturaPortal
             else
                 ConStr = "Provider=SQLOLEDB.1;" + ConStr;
 
-            MSDASC.DataLinks objDatalinks = (MSDASC.DataLinks)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2206CDB2-19C1-11D1-89E0-00C04FD7A829")));
-            ADODB.Connection cnn = (ADODB.Connection)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00000514-0000-0010-8000-00AA006D2EA4")));
+            MSDASC.DataLinks objDatalinks = new MSDASC.DataLinks();
+            ADODB.Connection cnn = new ADODB.Connection();
             cnn.ConnectionString = ConStr;
 
             object oBj = cnn;

@@ -8,7 +8,6 @@ using System.Globalization;
 using ICSharpCode.SharpZipLib.Zip;
 using System.IO;
 using System.Data.Entity.Validation;
-using ETSv3;
 
 namespace eFaturaPortal
 {

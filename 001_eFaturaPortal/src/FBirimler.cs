@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+
+namespace eFaturaPortal
+{
+    /// <summary>
+    /// Birim ya da döviz dönüşümleri: programdaki kod (KAYNAK) ve e-faturadaki kod (HEDEF).
+    /// Çağıran bindingSource1'i doldurur ve form kapanınca kaydeder.
+    /// </summary>
+    public class FBirimler : Form
+    {
+        public BindingSource bindingSource1 = new BindingSource();
+        DataGridView grid = new DataGridView();
+
+        public FBirimler()
+        {
+            grid.AutoGenerateColumns = false;
+            grid.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "KAYNAK", HeaderText = "Kaynak", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            grid.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "HEDEF", HeaderText = "Hedef", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            grid.DataSource = bindingSource1;
+            grid.Dock = DockStyle.Fill;
+
+            ClientSize = new System.Drawing.Size(400, 450);
+            Controls.Add(grid);
+            StartPosition = FormStartPosition.CenterParent;
+            FormClosing += (s, e) => { grid.EndEdit(); bindingSource1.EndEdit(); };
+        }
+    }
+}

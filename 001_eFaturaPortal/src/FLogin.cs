@@ -1,0 +1,43 @@
+using System.Windows.Forms;
+
+namespace eFaturaPortal
+{
+    /// <summary>
+    /// Kullanıcı girişi: kullanıcı adı ve parola sorulur, Tamam ya da İptal ile kapanır.
+    /// </summary>
+    public class FLogin : Form
+    {
+        public TextBox txtKullaniciAdi = new TextBox();
+        public TextBox txtParola = new TextBox();
+        Button btnTamam = new Button();
+        Button btnIptal = new Button();
+
+        public FLogin()
+        {
+            Label lblKullanici = new Label() { Text = "Kullanıcı Adı :", AutoSize = true };
+            Label lblParola = new Label() { Text = "Parola :", AutoSize = true };
+            txtParola.UseSystemPasswordChar = true;
+            btnTamam.Text = "Tamam";
+            btnIptal.Text = "İptal";
+            btnTamam.DialogResult = DialogResult.OK;
+            btnIptal.DialogResult = DialogResult.Cancel;
+
+            lblKullanici.SetBounds(12, 15, 90, 13);
+            txtKullaniciAdi.SetBounds(105, 12, 170, 20);
+            lblParola.SetBounds(12, 41, 90, 13);
+            txtParola.SetBounds(105, 38, 170, 20);
+            btnTamam.SetBounds(119, 72, 75, 23);
+            btnIptal.SetBounds(200, 72, 75, 23);
+
+            Text = "Kullanıcı Girişi";
+            ClientSize = new System.Drawing.Size(290, 107);
+            Controls.AddRange(new Control[] { lblKullanici, txtKullaniciAdi, lblParola, txtParola, btnTamam, btnIptal });
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterScreen;
+            MinimizeBox = false;
+            MaximizeBox = false;
+            AcceptButton = btnTamam;
+            CancelButton = btnIptal;
+        }
+    }
+}
