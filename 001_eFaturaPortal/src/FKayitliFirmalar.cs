@@ -78,6 +78,15 @@ namespace eFaturaPortal
             TalyadanGuncelle(false);
         }
 
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            // Mono, Show ile açılmış bir formu sonra ShowDialog ile açınca formun kendisini de
+            // devre dışı bırakır ve form kapatılamaz; modal açılışta yeniden etkinleştirilir.
+            if (Modal && !Enabled)
+                Enabled = true;
+            base.OnVisibleChanged(e);
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             // Show ile açılmışken kapatılırsa yok edilmez, gizlenir; FMain aynı formu yeniden açar.

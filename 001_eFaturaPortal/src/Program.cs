@@ -9,7 +9,6 @@ namespace eFaturaPortal
         static void Main()
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Utils.FMainForm = new FMain();
             Application.Run(Utils.FMainForm);
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace eFaturaPortal
@@ -22,6 +23,15 @@ namespace eFaturaPortal
             ClientSize = new System.Drawing.Size(600, 350);
             Controls.Add(txtInfo);
             StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            // Mono, Show ile açılmış bir formu sonra ShowDialog ile açınca formun kendisini de
+            // devre dışı bırakır ve form kapatılamaz; modal açılışta yeniden etkinleştirilir.
+            if (Modal && !Enabled)
+                Enabled = true;
+            base.OnVisibleChanged(e);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
