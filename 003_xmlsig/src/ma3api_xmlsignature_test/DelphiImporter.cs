@@ -23,7 +23,6 @@ using tr.gov.tubitak.uekae.esya.api.xmlsignature.model;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature.util;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature.verify;
 using xmlsig.samples.attributes;
-using xmlsig.samples.signedaux;
 namespace ma3api_xmlsignature_test
 {
     /// <summary>

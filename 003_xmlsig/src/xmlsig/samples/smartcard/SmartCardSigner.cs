@@ -4,7 +4,6 @@ using NUnit.Framework;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature;
 using tr.gov.tubitak.uekae.esya.asn.pkcs._11;
 using tr.gov.tubitak.uekae.esya.api.asn.x509;
-using xmlsig.samples.signedaux;
 using xmlsig.samples.utils;
 
 
