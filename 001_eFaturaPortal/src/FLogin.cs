@@ -1,9 +1,11 @@
+using System.Linq;
 using System.Windows.Forms;
 
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Kullanıcı girişi: kullanıcı adı ve parola sorulur, Tamam ya da İptal ile kapanır.
+    /// Kullanıcı girişi: kullanıcı adı ve parola otel veritabanının USER tablosundan denetlenir;
+    /// hatalı giriş söylenip yeniden sorulur, İptal programı kapatır.
     /// </summary>
     public class FLogin : Form
     {
@@ -38,6 +40,22 @@ namespace eFaturaPortal
             MaximizeBox = false;
             AcceptButton = btnTamam;
             CancelButton = btnIptal;
+            btnTamam.Click += btnTamam_Click;
+            btnIptal.Click += (s, e) => Application.Exit();
+        }
+
+        private void btnTamam_Click(object sender, System.EventArgs e)
+        {
+            using (DBs db = new DBs())
+            {
+                db.Database.Connection.ConnectionString = Utils.OtelConStr;
+                if (db.USER.Any(x => x.USERNAME == txtKullaniciAdi.Text && x.PASSWORD == txtParola.Text))
+                    return;
+            }
+            MessageBox.Show("Kullanıcı adı ya da parola hatalı.", "Giriş");
+            DialogResult = DialogResult.None;
+            txtParola.Clear();
+            txtParola.Focus();
         }
     }
 }
