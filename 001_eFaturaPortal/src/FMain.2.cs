@@ -138,7 +138,7 @@ namespace eFaturaPortal
                         // nullable versus non-nullable difference would make the two sequences
                         // different types.
                         if (etsList.Count > 0)
-                            bsGelen.DataSource = etsList.Concat(all);
+                            bsGelen.DataSource = etsList.Concat(all).ToList();
                         else
                             bsGelen.DataSource = all;
                     }
@@ -233,7 +233,7 @@ namespace eFaturaPortal
                             };
                         var all = abb.ToList();
                         if (etsList.Count > 0)
-                            bsGelen.DataSource = etsList.Concat(all);
+                            bsGelen.DataSource = etsList.Concat(all).ToList();
                         else
                             bsGelen.DataSource = all;
                     }
