@@ -1,0 +1,191 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using eFaturaPortal;
+using NUnit.Framework;
+
+namespace eFatura.Tests
+{
+    /// <summary>
+    /// Outgoing invoices (FMain.2-5, 7): the list of both sources, status buttons, signed envelopes, the invoice
+    /// window, removing numbers and fixing the counter, on stand-in databases with two branches.
+    /// </summary>
+    [TestFixture]
+    public class OutgoingTests
+    {
+        static readonly DateTime Gun = new DateTime(2024, 3, 15, 12, 0, 0);
+
+        /// <summary>Two branches; hotel invoices 1 (branch 1), 2 (branch 2), 3 (out of range), 4 (prepared);
+        /// accounting invoices 10 (branch 1), 11 (branch 2), 12 (out of range), 13 (prepared), each with one line.</summary>
+        static Portal Hazirla()
+        {
+            var p = new Portal();
+            Portal.Sql(p.Otel, "INSERT INTO OTEL VALUES ('9999999999')");
+            Portal.Sql(p.Ets, "INSERT INTO SUBELER (SUBEID,SUBEADI,SUBEVDNO,SUBEVD,YAZUNVANI,ADRES1,IL,ILCE,TEL) VALUES (1,'Merkez','1111111111','Antalya','Deniz Otel A.Ş.','Sahil Yolu 5','Antalya','Muratpaşa','0242'),(2,'Kemer','2222222222','Kemer','Kemer Otel Ltd.','Liman Cd. 1','Antalya','Kemer','0242')");
+            Otel(p, 1, "1111111111", Gun, 1);
+            Otel(p, 2, "2222222222", Gun, 1);
+            Otel(p, 3, "1111111111", Gun.AddMonths(-2), 1);
+            Otel(p, 4, "1111111111", Gun, 2);
+            Ets(p, 10, 1, Gun, 1);
+            Ets(p, 11, 2, Gun, 1);
+            Ets(p, 12, 1, Gun.AddMonths(-2), 1);
+            Ets(p, 13, 1, Gun, 2);
+            p.SaveDefinitions();
+            return p;
+        }
+
+        static void Otel(Portal p, int id, string gvdno, DateTime tarih, int durum)
+        {
+            Portal.Sql(p.Otel, "INSERT INTO VW_EFATURA (FATID,FISTURID,ACIKLAMA,UUID,FATNO,EFATURADURUM,TARIH,FATURATOPLAM,GENELTOPLAM,FATURAKDV,FATURANETTOPLAM,UNVANI,FATURADRES,VD,VDNO,DOVIZ,EFATURAINDYOK,GVDNO) " +
+                "VALUES (@p0,1,'Konaklama',@p1,@p2,@p3,@p4,1000,1100,100,1000,'Ahmet Yılmaz','Lara Cd. 3','Konyaaltı','12345678901','TL',0,@p5)",
+                id, Guid.NewGuid().ToString(), "O" + id, durum, tarih.ToString("yyyy-MM-dd HH:mm:ss"), gvdno);
+            Portal.Sql(p.Otel, "INSERT INTO VW_EFATURAISL (FATID,SATIRNO,SATIRADET,SATIRBFIYAT,SATIRKDVTUTAR,SATIRKDVORAN,SATIRACIKLAMA,FBIRIM,ARATOPLAM) VALUES (@p0,1,2,500,100,10,'Oda','Adet',1000)", id);
+        }
+
+        static void Ets(Portal p, int id, int sube, DateTime tarih, int durum)
+        {
+            Portal.Sql(p.Ets, "INSERT INTO FATURA (FATID,SUBEID,FISTURID,FISDURUMID,FISHESAPID,TARIH,FATNO,UNVANI,ADRES1,ADRES2,ADRES3,VD,VDNO,TOPLAM,KDV,GTOPLAM,EFATURADURUM,UUID,EFATTURU) " +
+                "VALUES (@p0,@p1,52,0,7,@p2,@p3,'Mavi Ticaret','Çarşı 1','','','Muratpaşa','7777777777',200,36,236,@p4,@p5,1)",
+                id, sube, tarih.ToString("yyyy-MM-dd HH:mm:ss"), "E" + id, durum, Guid.NewGuid().ToString());
+            Portal.Sql(p.Ets, "INSERT OR IGNORE INTO STOK VALUES (5,'S5','Kalem')");
+            Portal.Sql(p.Ets, "INSERT INTO FATISL (FATID,STOKID,KDV,ADET,FBIRIM,BFIYAT) VALUES (@p0,5,18,4,'Adet',50)", id);
+        }
+
+        static IList Liste(Portal p) { return (IList)p.Item<BindingSource>("bsGelen").DataSource; }
+
+        static string[] Satirlar(Portal p)
+        {
+            return Liste(p).Cast<object>().Select(r => r.GetType().GetProperty("DATABASETUR").GetValue(r) + ":" + r.GetType().GetProperty("FATID").GetValue(r)).ToArray();
+        }
+
+        static void Aralik(Portal p)
+        {
+            p.Item<DevExpress.XtraBars.BarEditItem>("mnuBaslangic").EditValue = new DateTime(2024, 3, 1);
+            p.Item<DevExpress.XtraBars.BarEditItem>("mnuBitis").EditValue = new DateTime(2024, 3, 31);
+        }
+
+        static DataGridView Izgara(Portal p) { return p.Item<DevExpress.XtraGrid.GridControl>("gridGiden").Controls.OfType<DataGridView>().First(); }
+
+        /// <summary>Selects the grid rows of the given FATIDs (accounting rows negative, as listed).</summary>
+        static void Sec(Portal p, params int[] ids)
+        {
+            var rows = Liste(p).Cast<object>().Select(r => (int)r.GetType().GetProperty("FATID").GetValue(r)).ToList();
+            DataGridView g = Izgara(p);
+            g.ClearSelection();
+            foreach (int id in ids) g.Rows[rows.IndexOf(id)].Selected = true;
+        }
+
+        static object Otel(Portal p, string col, int id) { return Portal.Scalar(p.Otel, "SELECT " + col + " FROM VW_EFATURA WHERE FATID = @p0", id); }
+        static object Ets(Portal p, string col, int id) { return Portal.Scalar(p.Ets, "SELECT " + col + " FROM FATURA WHERE FATID = @p0", id); }
+
+        static void Ayar(Portal p, string key, string value)
+        {
+            Portal.Sql(p.Otel, "INSERT INTO CONFIG (PROGNAME,SECTIONSTR,KEYNAME,VALUESTR) VALUES ('eFaturaPortal','eFatura',@p0,@p1)", key, value);
+        }
+
+        static Portal Acik(params string[] ayarlar)
+        {
+            Portal p = Hazirla();
+            for (int i = 0; i < ayarlar.Length; i += 2) Ayar(p, ayarlar[i], ayarlar[i + 1]);
+            p.Open();
+            Aralik(p);
+            p.Click("mnuFiltrele");
+            return p;
+        }
+
+        [TearDown]
+        public void Temizle()
+        {
+            foreach (string d in new[] { "Gonder", "XML" })
+                if (Directory.Exists(Path.Combine(TestContext.CurrentContext.TestDirectory, d))) Directory.Delete(Path.Combine(TestContext.CurrentContext.TestDirectory, d), true);
+        }
+
+        [Test]
+        public void Filtrele_ListsBothSourcesOfTheRangeTabAndBranch()
+        {
+            using (var p = Acik())
+            {
+                CollectionAssert.AreEquivalent(new[] { "ETS:-10", "O/M:1" }, Satirlar(p));
+                p.Item<DevExpress.XtraBars.BarEditItem>("mnuSube").EditValue = 2;
+                Portal.Pump(() => false, 200);
+                CollectionAssert.AreEquivalent(new[] { "ETS:-11", "O/M:2" }, Satirlar(p));
+                p.Item<DevExpress.XtraBars.BarEditItem>("mnuSube").EditValue = 1;
+                p.Item<DevExpress.XtraTab.XtraTabControl>("TabG").SelectedTabPageIndex = 1;
+                Portal.Pump(() => false, 200);
+                CollectionAssert.AreEquivalent(new[] { "ETS:-13", "O/M:4" }, Satirlar(p));
+                Assert.AreEqual(new[] { true, false, true, true }, new[] { "mnuBeklet", "mnuXMLYap", "mnuOnayla", "mnuGonder" }.Select(x => p.Item<DevExpress.XtraBars.BarItem>(x).Enabled).ToArray());
+            }
+        }
+
+        [Test]
+        public void FaturalarYuklendi_AsksOncePerBatchSetsTheStatusAndDeletesTheEnvelope()
+        {
+            using (var p = Acik("Yuklenen E-Faturayi Sil", "1"))
+            {
+                string zarf = Guid.NewGuid().ToString();
+                Portal.Sql(p.Otel, "UPDATE VW_EFATURA SET EFATURAZARF = @p0 WHERE FATID = 4", zarf);
+                string zip = Path.Combine(TestContext.CurrentContext.TestDirectory, "Gonder", "2024-03-15", "1111111111", zarf + ".zip");
+                Directory.CreateDirectory(Path.GetDirectoryName(zip));
+                File.WriteAllText(zip, "");
+                p.Item<DevExpress.XtraTab.XtraTabControl>("TabG").SelectedTabPageIndex = 1;
+                Portal.Pump(() => false, 200);
+                Sec(p, -13, 4);
+                p.Seen.Clear();
+                p.Click("mnuOnayla");
+                Assert.AreEqual(1, p.Seen.Count(x => x.Contains("\"HAZIRLANMIS\" durumundan \"YUKLENMIS\" durumuna")), string.Join("|", p.Seen));
+                Assert.AreEqual(3L, Otel(p, "EFATURADURUM", 4));
+                Assert.AreEqual(3L, Ets(p, "EFATURADURUM", 13));
+                Assert.IsFalse(File.Exists(zip));
+                Assert.IsEmpty(Satirlar(p));
+            }
+        }
+
+        [Test]
+        public void StatusOnlyMovesForwardExceptBeklet()
+        {
+            using (var p = Acik())
+            {
+                Portal.Sql(p.Otel, "UPDATE VW_EFATURA SET EFATURADURUM = 4 WHERE FATID = 1");
+                p.Item<DevExpress.XtraTab.XtraTabControl>("TabG").SelectedTabPageIndex = 3;
+                Portal.Pump(() => false, 200);
+                Sec(p, 1);
+                p.Click("mnuOnayla");
+                Assert.AreEqual(4L, Otel(p, "EFATURADURUM", 1));
+                Sec(p, 1);
+                p.Click("mnuBeklet");
+                Assert.AreEqual(1L, Otel(p, "EFATURADURUM", 1));
+            }
+        }
+
+        [Test]
+        public void XMLDosyasiHazirla_NumbersSignsArchivesAndZipsTheSelection()
+        {
+            using (var p = Acik("Anahtar Parolasi", "1234"))
+            {
+                Environment.SetEnvironmentVariable("SMARTCARD_PFX", Path.Combine(TestContext.CurrentContext.TestDirectory, "data", "card.p12"));
+                Portal.Sql(p.Ets, "UPDATE SUBELER SET ILCE = NULL WHERE SUBEID = 1");
+                // The branch form opens; the branch's data is completed while it is open (the form itself is the definitions' job).
+                p.Answer = (f, t) => f is FSubeTanim && Portal.Sql(p.Ets, "UPDATE SUBELER SET ILCE = 'Muratpaşa' WHERE SUBEID = 1") < 0;
+                Sec(p, -10, 1);
+                p.Click("mnuXMLYap");
+                Assert.AreEqual(1, p.Seen.Count(x => x.StartsWith("FSubeTanim")), string.Join("|", p.Seen));
+                Assert.AreEqual("FYS2024000000001", Ets(p, "EFATNO", 10));
+                Assert.AreEqual("FYS2024000000002", Otel(p, "EFATNO", 1));
+                string zarf = Otel(p, "EFATURAZARF", 1).ToString();
+                Assert.AreEqual(zarf, Ets(p, "EFATURAZARF", 10).ToString());
+                Assert.AreEqual(new[] { 2L, 2L }, new[] { Otel(p, "EFATURADURUM", 1), Ets(p, "EFATURADURUM", 10) });
+                Assert.AreEqual(2L, Portal.Scalar(p.Arsiv, "SELECT COUNT(*) FROM EFATURA WHERE SUNUCU = 'Giden'"));
+                Assert.AreEqual(2L, Portal.Scalar(p.Ets, "SELECT COUNT(*) FROM EFATURA"));
+                string zip = Path.Combine(TestContext.CurrentContext.TestDirectory, "Gonder", DateTime.Now.ToString("yyyy-MM-dd"), "1111111111", zarf + ".zip");
+                using (var z = System.IO.Compression.ZipFile.OpenRead(zip))
+                {
+                    CollectionAssert.AreEquivalent(new[] { "FYS2024000000001.xml", "FYS2024000000002.xml" }, z.Entries.Select(x => x.Name));
+                    foreach (var x in z.Entries) StringAssert.Contains("SignatureValue", new StreamReader(x.Open()).ReadToEnd());
+                }
+                Assert.IsEmpty(Satirlar(p));
+            }
+        }
+    }
+}
