@@ -108,6 +108,7 @@ namespace eFatura.Tests
             using (var p = Acik())
             {
                 CollectionAssert.AreEquivalent(new[] { "ETS:-10", "O/M:1" }, Satirlar(p));
+                Assert.AreEqual("Mavi Ticaret", Izgara(p).Rows[0].Cells["colUNVANI"].FormattedValue);
                 p.Item<DevExpress.XtraBars.BarEditItem>("mnuSube").EditValue = 2;
                 Portal.Pump(() => false, 200);
                 CollectionAssert.AreEquivalent(new[] { "ETS:-11", "O/M:2" }, Satirlar(p));
@@ -185,6 +186,136 @@ namespace eFatura.Tests
                     foreach (var x in z.Entries) StringAssert.Contains("SignatureValue", new StreamReader(x.Open()).ReadToEnd());
                 }
                 Assert.IsEmpty(Satirlar(p));
+            }
+        }
+
+        static void Cift(Portal p)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Izgara(p), new object[] { EventArgs.Empty });
+        }
+
+        [Test]
+        public void CiftTiklama_ShowsTheInvoiceThroughItsXslt()
+        {
+            string xslt = Path.Combine(TestContext.CurrentContext.TestDirectory, "xslts", "7777777777.xslt");
+            using (var p = Acik())
+            {
+                File.WriteAllText(xslt, "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:template match=\"/\"><p>Tedarikçi görünümü</p></xsl:template></xsl:stylesheet>");
+                try
+                {
+                    Sec(p, 1);
+                    Cift(p);
+                    Sec(p, -10);
+                    Cift(p);
+                    string[] metin = Application.OpenForms.OfType<FFaturaGoster>().Select(f => f.Controls.OfType<RichTextBox>().First().Text).ToArray();
+                    Assert.AreEqual(2, metin.Length);
+                    StringAssert.Contains("Deniz Otel A.Ş.", metin[0]);
+                    StringAssert.Contains("Ahmet Yılmaz", metin[0]);
+                    Assert.AreEqual("Tedarikçi görünümü", metin[1]);
+                }
+                finally { File.Delete(xslt); }
+            }
+        }
+
+        [Test]
+        public void NumaralariSil_ClearsTheSelectedRowsNumbers()
+        {
+            using (var p = Acik())
+            {
+                Portal.Sql(p.Otel, "UPDATE VW_EFATURA SET EFATNO = 'FYS2024000000007'");
+                Portal.Sql(p.Ets, "UPDATE FATURA SET EFATNO = 'FYS2024000000008'");
+                Sec(p, 1, -10);
+                p.Click("barButtonItem5");
+                Assert.AreEqual(new object[] { "", "", "FYS2024000000007", "FYS2024000000008" }, new[] { Otel(p, "EFATNO", 1), Ets(p, "EFATNO", 10), Otel(p, "EFATNO", 3), Ets(p, "EFATNO", 12) });
+            }
+        }
+
+        static bool Yaz(Form f, string text)
+        {
+            if (f.GetType() != typeof(Form)) return false;
+            f.Controls.OfType<TextBox>().First().Text = text;
+            return false;
+        }
+
+        [Test]
+        public void FatnoDuzelt_SetsTheBranchCounterFromTheTypedNumber()
+        {
+            using (var p = Acik())
+            {
+                p.Answer = (f, t) => Yaz(f, t.Contains("Mali Yılı") ? "2024" : "41");
+                p.Click("mnuFatnoDuzelt");
+                Assert.AreEqual(42L, Portal.Scalar(p.Otel, "SELECT SIRANO FROM SAYACLAR WHERE TABLENAME = 'EFATURA_1111111111_FYS2024'"));
+                CollectionAssert.Contains(p.Seen, "Yeni E-Fatura no 42 olarak düzeltildi.");
+                p.Answer = (f, t) => Yaz(f, t.Contains("Mali Yılı") ? "2024" : "kırk");
+                Assert.Throws<FormatException>(() => p.Click("mnuFatnoDuzelt"));
+                Assert.AreEqual(42L, Portal.Scalar(p.Otel, "SELECT SIRANO FROM SAYACLAR WHERE TABLENAME = 'EFATURA_1111111111_FYS2024'"));
+            }
+        }
+
+        /// <summary>FMain.3 CreateXML of a hotel invoice, as mnuXMLYap (dir given) and the double click ("") call it.</summary>
+        static System.Xml.XmlDocument Olustur(Portal p, int id, string dir = "")
+        {
+            var m = typeof(FMain).GetMethod("CreateXML", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
+                new[] { typeof(string), typeof(VW_EFATURA), typeof(System.Collections.Generic.List<VW_EFATURAISL>) }, null);
+            var d = new System.Xml.XmlDocument();
+            d.LoadXml((string)m.Invoke(p.Main, new object[] { dir, p.Main.db.VW_EFATURA.First(x => x.FATID == id), p.Main.db.VW_EFATURAISL.Where(x => x.FATID == id).ToList() }));
+            return d;
+        }
+
+        static string Oku(System.Xml.XmlDocument d, string yol) { return ma3api_xmlsignature_test.XMLHelper.SelectSingleNode(d.DocumentElement, yol, "").InnerText; }
+
+        [Test]
+        public void NumberIsPrefixYearNineDigits_SharedCounterCarriesOverToTheFirstBranchOnce()
+        {
+            using (var p = Acik())
+            {
+                Portal.Sql(p.Otel, "INSERT INTO SAYACLAR VALUES ('EFATURA_FYS2024', 50)");
+                string dir = Path.Combine(p.Dir, "x") + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(dir);
+                Assert.AreEqual("FYS2024000000050", Oku(Olustur(p, 1, dir), "ID"));
+                Assert.AreEqual("FYS2024000000051", Oku(Olustur(p, 4, dir), "ID"));
+                Assert.AreEqual("FYS2024000000001", Oku(Olustur(p, 2, dir), "ID"));
+                Assert.AreEqual(new object[] { "FYS2024000000050", "FYS2024000000051", "FYS2024000000001" }, new[] { Otel(p, "EFATNO", 1), Otel(p, "EFATNO", 4), Otel(p, "EFATNO", 2) });
+                Assert.IsTrue(File.Exists(dir + "FYS2024000000050.uxml"));
+            }
+        }
+
+        [Test]
+        public void InvoiceDiscountTakesItsShareOffTheLineVat()
+        {
+            using (var p = Acik())
+            {
+                Portal.Sql(p.Otel, "UPDATE VW_EFATURA SET FATURANETTOPLAM = 900, FATURAKDV = 162 WHERE FATID = 1");
+                Portal.Sql(p.Otel, "UPDATE VW_EFATURAISL SET SATIRKDVTUTAR = 180, SATIRKDVORAN = 18 WHERE FATID = 1");
+                var d = Olustur(p, 1);
+                Assert.AreEqual("100.00", Oku(d, "AllowanceCharge/Amount"));
+                Assert.AreEqual("162.00", Oku(d, "TaxTotal/TaxSubtotal/TaxAmount"));
+                Assert.AreEqual("162.00", Oku(d, "InvoiceLine/TaxTotal/TaxAmount"));
+            }
+        }
+
+        [Test]
+        public void ZeroVatInvoiceCarriesItsOwnOrTheConfiguredExemptionText()
+        {
+            using (var p = Acik("Sifir KDV Aciklamasi", "Konaklama istisnası"))
+            {
+                Portal.Sql(p.Otel, "UPDATE VW_EFATURA SET FATURAKDV = 0, KDVACIKLAMA = CASE FATID WHEN 4 THEN 'İhracat' END");
+                Portal.Sql(p.Otel, "UPDATE VW_EFATURAISL SET SATIRKDVTUTAR = 0, SATIRKDVORAN = 0");
+                Assert.AreEqual("Konaklama istisnası", Oku(Olustur(p, 1), "TaxTotal/TaxSubtotal/TaxCategory/TaxExemptionReason"));
+                Assert.AreEqual("İhracat", Oku(Olustur(p, 4), "TaxTotal/TaxSubtotal/TaxCategory/TaxExemptionReason"));
+            }
+        }
+
+        [Test]
+        public void UnitsAndCurrenciesMapThroughTheAccountingTables()
+        {
+            using (var p = Hazirla())
+            {
+                Portal.Sql(p.Ets, "INSERT INTO EFATURA_BIRIM (KAYNAK,HEDEF) VALUES ('Gece','DAY')");
+                Portal.Sql(p.Ets, "INSERT INTO EFATURA_DOVIZ (KAYNAK,HEDEF) VALUES ('EUR','EUR'),('Dolar','USD')");
+                p.Open();
+                Assert.AreEqual(new[] { "DAY", "NIU", "NIU", "NIU" }, new[] { "Gece", "Adet", "Koli", null }.Select(Utils.KaynakToHedefBirim).ToArray());
+                Assert.AreEqual(new[] { "EUR", "USD", "TRL", "TRL", "TRL" }, new[] { "Euro", "Dolar", "TL", "Ruble", null }.Select(Utils.KaynakToHedefDoviz).ToArray());
             }
         }
     }

@@ -323,7 +323,7 @@ namespace eFaturaPortal
             var sTable = "EFATURA_"+sVdno+"_"+sSube+sYil;
 
 
-            s = Utilsx.SayacOkuFatNo(sTable).ToString();
+            s = Utilsx.SayacOkuFatNo(sTable, 0).ToString();
 
             if (Utilsx.InputBox("E-Fatura No Düzelt", "Lütfen sistemde kayıtlı olan son E-Fatura nosunu giriniz!", ref s) == DialogResult.OK)
             {

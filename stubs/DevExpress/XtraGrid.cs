@@ -41,7 +41,18 @@ namespace DevExpress.XtraGrid
             Grid.DataError += (s, e) => e.ThrowException = false;
         }
 
-        public object DataSource { get { return dataSource; } set { dataSource = value; Grid.DataSource = value; } }
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                Grid.DataSource = value;
+                // Mono's DataGridView keeps the (empty) fields of a BindingSource bound before it had a list: bind again when its list changes.
+                var bs = value as BindingSource;
+                if (bs != null) bs.DataSourceChanged += (s, e) => { if (Grid.DataSource == bs) { Grid.DataSource = null; Grid.DataSource = bs; } };
+            }
+        }
         public BaseView MainView { get { return mainView; } set { mainView = value; if (value != null) value.GridControl = this; } }
         public object MenuManager { get; set; }
         public OwnedCollection<RepositoryItem> RepositoryItems { get; } = new OwnedCollection<RepositoryItem>();
