@@ -159,6 +159,9 @@ namespace eFatura.Tests
             if (Main != null)
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f != Main && f.Visible) f.Hide();
+                // The registered-firm list loads on a timer a second after start-up; stopped, it can't tick into the next test.
+                FKayitliFirmalar firmalar = Item<FKayitliFirmalar>("KayitliFirmalar");
+                if (firmalar != null) firmalar.timer1.Enabled = false;
                 Main.Dispose();
             }
             Utils.FMainForm = null;

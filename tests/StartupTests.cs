@@ -1,4 +1,11 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraTab;
 using eFaturaPortal;
 using NUnit.Framework;
 
@@ -7,6 +14,37 @@ namespace eFatura.Tests
     [TestFixture]
     public class StartupTests
     {
+        const string OtelSor = "Otel programının veritabanını seçmemişsiniz. Şimdi seçmek ister misiniz?";
+
+        /// <summary>Answers the Data Link dialog as the user fills it: the SQLite file as the server.</summary>
+        static bool DataLink(Form f, Func<string> file, bool ok = true)
+        {
+            if (f.Text != "Veri Bağlantısı Özellikleri") return false;
+            TextBox[] t = f.Controls.OfType<TextBox>().ToArray();
+            t[0].Text = file();
+            t[1].Text = "DB";
+            t[2].Text = "sa";
+            t[3].Text = "x";
+            f.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
+            return true;
+        }
+
+        /// <summary>
+        /// After Application.Exit, as the next start of the program would be: its quit message pumped (it ends the
+        /// next modal loop), the static wait form it disposed dropped.
+        /// </summary>
+        static void Kapandi()
+        {
+            Portal.Pump(() => false, 500);
+            FieldInfo w = typeof(Utils).GetField("waitForm", BindingFlags.Static | BindingFlags.NonPublic);
+            if (w.GetValue(null) is Form f && f.IsDisposed) w.SetValue(null, null);
+        }
+
+        static string Sunucu(string tanimi)
+        {
+            return Utils.ReadDBs().Where(x => x.Tanımı == tanimi).Select(x => x.Sunucu).FirstOrDefault();
+        }
+
         [Test]
         public void SecondStartReadsDatabaseIniAndAsksOnlyTheLogin()
         {
@@ -19,6 +57,61 @@ namespace eFatura.Tests
                 Assert.IsTrue(Utils.isEtsV4());
                 Assert.IsFalse(Utils.isOtelV4());
                 Assert.AreEqual("Otel programı için vergi numarası bilgisi girilmemiş.", p.Item<DevExpress.XtraBars.BarStaticItem>("mnuKritik").Caption);
+            }
+        }
+
+        [Test]
+        public void FirstStartChoosesBothDatabasesLogsInAndSeedsTheMappingsOnce()
+        {
+            using (var p = new Portal())
+            {
+                Portal.Sql(p.Otel, "INSERT INTO OTEL VALUES ('')");
+                Portal.Sql(p.Ets, "INSERT INTO SUBELER (SUBEADI, SUBEVDNO) VALUES ('Merkez', '1111111111'), ('Sahil', '2222222222'), ('Depo', NULL)");
+                var files = new Queue<string>(new[] { p.Otel, p.Ets });
+                int logins = 0;
+                p.Answer = (f, t) => DataLink(f, files.Dequeue) || f is FLogin && logins++ == 0 && Portal.Login(f, "admin", "2");
+                p.Open();
+                CollectionAssert.AreEqual(new[] { OtelSor, "Form: Veri Bağlantısı Özellikleri", "Ets programının veritabanını seçiniz.",
+                    "Form: Veri Bağlantısı Özellikleri", "FLogin: Kullanıcı Girişi", "Kullanıcı adı ya da parola hatalı.", "FLogin: Kullanıcı Girişi" }, p.Seen);
+                Assert.AreEqual(p.Otel, Sunucu("OtelDb"));
+                Assert.AreEqual(p.Ets, Sunucu("EtsDb"));
+                int birim = Enum.GetNames(typeof(ma3api_xmlsignature_test.EFBirimCins)).Length, doviz = Enum.GetNames(typeof(ma3api_xmlsignature_test.EFDovizCins)).Length;
+                Assert.AreEqual(birim, Convert.ToInt32(Portal.Scalar(p.Ets, "SELECT COUNT(*) FROM EFATURA_BIRIM WHERE KAYNAK = HEDEF")));
+                Assert.AreEqual(doviz, Convert.ToInt32(Portal.Scalar(p.Ets, "SELECT COUNT(*) FROM EFATURA_DOVIZ WHERE KAYNAK = HEDEF")));
+                BarEditItem sube = p.Item<BarEditItem>("mnuSube");
+                Assert.AreEqual(BarItemVisibility.Always, sube.Visibility);
+                Assert.AreEqual(1, sube.EditValue);
+                Assert.AreEqual("Otel programı için vergi numarası bilgisi girilmemiş.", p.Item<BarStaticItem>("mnuKritik").Caption);
+
+                p.Main.Dispose();
+                p.Seen.Clear();
+                p.Open();
+                CollectionAssert.AreEqual(new[] { "FLogin: Kullanıcı Girişi" }, p.Seen);
+                Assert.AreEqual(birim, Convert.ToInt32(Portal.Scalar(p.Ets, "SELECT COUNT(*) FROM EFATURA_BIRIM")));
+                Assert.AreEqual(doviz, Convert.ToInt32(Portal.Scalar(p.Ets, "SELECT COUNT(*) FROM EFATURA_DOVIZ")));
+            }
+        }
+
+        [Test]
+        public void HayirOrLoginCancelClosesTheProgram()
+        {
+            using (var p = new Portal())
+            {
+                p.Answer = (f, t) => t == OtelSor && (f.DialogResult = DialogResult.No) == DialogResult.No;
+                p.Open();
+                CollectionAssert.AreEqual(new[] { OtelSor }, p.Seen);
+                Assert.IsFalse(p.Main.Visible);
+                Kapandi();
+
+            }
+            using (var p = new Portal())
+            {
+                p.SaveDefinitions();
+                p.Answer = (f, t) => f is FLogin && f.BeginInvoke((Action)(() => ((Button)f.CancelButton).PerformClick())) != null;
+                p.Open();
+                CollectionAssert.AreEqual(new[] { "FLogin: Kullanıcı Girişi" }, p.Seen);
+                Assert.IsFalse(p.Main.Visible);
+                Kapandi();
             }
         }
     }

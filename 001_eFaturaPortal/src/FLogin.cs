@@ -21,7 +21,6 @@ namespace eFaturaPortal
             txtParola.UseSystemPasswordChar = true;
             btnTamam.Text = "Tamam";
             btnIptal.Text = "İptal";
-            btnTamam.DialogResult = DialogResult.OK;
             btnIptal.DialogResult = DialogResult.Cancel;
 
             lblKullanici.SetBounds(12, 15, 90, 13);
@@ -50,10 +49,13 @@ namespace eFaturaPortal
             {
                 db.Database.Connection.ConnectionString = Utils.OtelConStr;
                 if (db.USER.Any(x => x.USERNAME == txtKullaniciAdi.Text && x.PASSWORD == txtParola.Text))
+                {
+                    // Tamam'ın kendi DialogResult'ı yok: Mono onu tıklama işlenmeden verip formu hatalı girişte de kapatır.
+                    DialogResult = DialogResult.OK;
                     return;
+                }
             }
             MessageBox.Show("Kullanıcı adı ya da parola hatalı.", "Giriş");
-            DialogResult = DialogResult.None;
             txtParola.Clear();
             txtParola.Focus();
         }

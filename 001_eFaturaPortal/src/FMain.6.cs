@@ -225,7 +225,10 @@ namespace eFaturaPortal
          if (tanim != null)
             db.Database.Connection.ConnectionString = Utils.SetConnectionString(tanim);
          else
+         {
             Application.Exit();
+            return;
+         }
 
          tanim = Utils.dbTanimlari.Where(x => x.Tanımı == "EtsDb").FirstOrDefault();
          if (tanim != null)
