@@ -114,5 +114,105 @@ namespace eFatura.Tests
                 Kapandi();
             }
         }
+
+        [Test]
+        public void WindowShowsTheRibbonPagesTheOutgoingGridAndItsTabsWhichFollowTheRibbon()
+        {
+            using (var p = new Portal())
+            {
+                p.SaveDefinitions();
+                p.Open();
+                RibbonControl ribbon = p.Item<RibbonControl>("ribbon");
+                CollectionAssert.AreEqual(new[] { "pageGelen", "pageGiden", "pageServis", "pageYardim" }, ribbon.Pages.Where(x => x.Visible).Select(x => x.Name));
+                XtraTabControl pc = p.Item<XtraTabControl>("PC");
+                Assert.AreEqual(0, pc.SelectedTabPageIndex);
+                Assert.IsTrue(p.Item<DevExpress.XtraGrid.GridControl>("gridGiden").Visible);
+                CollectionAssert.AreEqual(new[] { "Türü", "Senaryo", "Tarih", "Fat.No", "E-Fat.No", "Ünvanı", "V.D.", "V.D. No", "Toplam", "İndirim", "Kdv", "Genel Toplam", "Döviz" },
+                    p.Item<DevExpress.XtraGrid.Views.Grid.GridView>("gridView1").Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex).Select(x => x.Caption));
+                CollectionAssert.AreEqual(new[] { "Bekleyen", "Hazırlanmış", "Yüklenmiş", "Gönderilmiş" }, p.Item<XtraTabControl>("TabG").TabPages.Select(x => x.Text));
+
+                ribbon.SelectedPage = p.Item<RibbonPage>("pageGiden");
+                Assert.AreEqual(1, pc.SelectedTabPageIndex);
+                ribbon.SelectedPage = p.Item<RibbonPage>("pageServis");
+                Assert.AreEqual(1, pc.SelectedTabPageIndex);
+                ribbon.SelectedPage = p.Item<RibbonPage>("pageGelen");
+                Assert.AreEqual(0, pc.SelectedTabPageIndex);
+            }
+        }
+
+        [Test]
+        public void DateShortcutsSetBothDateEditors()
+        {
+            using (var p = new Portal())
+            {
+                p.SaveDefinitions();
+                p.Open();
+                BarEditItem bas = p.Item<BarEditItem>("mnuBaslangic"), bit = p.Item<BarEditItem>("mnuBitis");
+                DateTime bugun = DateTime.Today;
+                p.Click("barButtonItem3");
+                Assert.AreEqual(new[] { new DateTime(bugun.Year, 1, 1), new DateTime(bugun.Year, 12, 31) }, new[] { bas.EditValue, bit.EditValue });
+                p.Click("barButtonItem4");
+                Assert.AreEqual(new[] { bugun.AddDays(-(int)bugun.DayOfWeek), bugun }, new[] { bas.EditValue, bit.EditValue });
+                p.Click("barButtonItem2");
+                Assert.AreEqual(new[] { "01" + bugun.ToString(".MM.yyyy"), DateTime.DaysInMonth(bugun.Year, bugun.Month) + bugun.ToString(".MM.yyyy") }, new[] { bas.EditValue, bit.EditValue });
+                p.Click("barButtonItem1");
+                Assert.AreEqual(new[] { bugun, bugun }, new[] { bas.EditValue, bit.EditValue });
+            }
+        }
+
+        [Test]
+        public void KapatAsksBeforeClosingAndHakkindaOpensTheAboutForm()
+        {
+            using (var p = new Portal())
+            {
+                p.SaveDefinitions();
+                p.Open();
+                p.Click("iAbout");
+                p.Answer = (f, t) => t.StartsWith("Programdan") && (f.DialogResult = DialogResult.No) == DialogResult.No;
+                p.Click("mnuKapat");
+                Assert.IsTrue(p.Main.Visible);
+                p.Answer = (f, t) => false;
+                p.Click("mnuCikis");
+                CollectionAssert.AreEqual(new[] { "FLogin: Kullanıcı Girişi", "FHakkinda: Hakkında", "Programdan çıkmak istediğinizden emin misiniz ?",
+                    "Programdan çıkmak istediğinizden emin misiniz ?" }, p.Seen);
+                Assert.IsFalse(p.Main.Visible);
+                Kapandi();
+            }
+        }
+
+        [Test]
+        public void ConnectionItemsSaveTheirDefinitionAndCancelSavesNothing()
+        {
+            using (var p = new Portal())
+            {
+                p.SaveDefinitions();
+                p.Open();
+                Portal.Pump(() => !p.Item<FKayitliFirmalar>("KayitliFirmalar").timer1.Enabled); // the firm list has loaded from the hotel DB
+                string yeni = System.IO.Path.Combine(p.Dir, "yeni.db");
+                p.Answer = (f, t) => DataLink(f, () => yeni + "-otel");
+                p.Click("mnuDBCon");
+                p.Answer = (f, t) => DataLink(f, () => yeni + "-ets");
+                p.Click("mnuETSDBCon");
+                p.Answer = (f, t) => DataLink(f, () => yeni + "-sayac");
+                p.Click("mnuSAYACDBCon");
+                p.Answer = (f, t) => DataLink(f, () => "iptal", false);
+                p.Click("mnuDBCon");
+                p.Click("mnuSAYACDBCon");
+                Assert.AreEqual(new[] { yeni + "-otel", yeni + "-ets", yeni + "-sayac" }, new[] { Sunucu("OtelDb"), Sunucu("EtsDb"), Sunucu("SayacDB") });
+            }
+        }
+
+        [Test]
+        public void VersionChecksAnswerFromTheTables()
+        {
+            using (var p = new Portal(true))
+            {
+                Portal.Sql(p.Otel, "CREATE TABLE OTEL_FATURA (FATID int)");
+                p.SaveDefinitions();
+                p.Open();
+                Assert.IsTrue(Utils.isOtelV4());
+                Assert.IsFalse(Utils.isEtsV4());
+            }
+        }
     }
 }
