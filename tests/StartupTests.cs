@@ -111,6 +111,7 @@ namespace eFatura.Tests
                 p.Open();
                 CollectionAssert.AreEqual(new[] { "FLogin: Kullanıcı Girişi" }, p.Seen);
                 Assert.IsFalse(p.Main.Visible);
+                Assert.AreEqual(0L, Portal.Scalar(p.Ets, "SELECT COUNT(*) FROM EFATURA_BIRIM")); // the start-up went no further
                 Kapandi();
             }
         }
@@ -148,16 +149,35 @@ namespace eFatura.Tests
                 p.SaveDefinitions();
                 p.Open();
                 BarEditItem bas = p.Item<BarEditItem>("mnuBaslangic"), bit = p.Item<BarEditItem>("mnuBitis");
-                DateTime bugun = DateTime.Today;
-                p.Click("barButtonItem3");
-                Assert.AreEqual(new[] { new DateTime(bugun.Year, 1, 1), new DateTime(bugun.Year, 12, 31) }, new[] { bas.EditValue, bit.EditValue });
-                p.Click("barButtonItem4");
-                Assert.AreEqual(new[] { bugun.AddDays(-(int)bugun.DayOfWeek), bugun }, new[] { bas.EditValue, bit.EditValue });
-                p.Click("barButtonItem2");
-                Assert.AreEqual(new[] { "01" + bugun.ToString(".MM.yyyy"), DateTime.DaysInMonth(bugun.Year, bugun.Month) + bugun.ToString(".MM.yyyy") }, new[] { bas.EditValue, bit.EditValue });
-                p.Click("barButtonItem1");
-                Assert.AreEqual(new[] { bugun, bugun }, new[] { bas.EditValue, bit.EditValue });
+                DateTime bugun = DateTime.Today, ayBasi = new DateTime(bugun.Year, bugun.Month, 1), aySonu = ayBasi.AddMonths(1).AddDays(-1);
+                Func<DateTime[]> gorunen = () => Kontroller(p.Main).OfType<DateTimePicker>().Where(x => x.Visible).Select(x => x.Value.Date).ToArray();
+                System.Globalization.CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR"); // the program's users' culture: "Bu Ay" sets dd.MM.yyyy text
+                try
+                {
+                    p.Click("barButtonItem3");
+                    Assert.AreEqual(new[] { new DateTime(bugun.Year, 1, 1), new DateTime(bugun.Year, 12, 31) }, new[] { bas.EditValue, bit.EditValue });
+                    Assert.AreEqual(new[] { new DateTime(bugun.Year, 1, 1), new DateTime(bugun.Year, 12, 31) }, gorunen());
+                    p.Click("barButtonItem4");
+                    Assert.AreEqual(new[] { bugun.AddDays(-(int)bugun.DayOfWeek), bugun }, new[] { bas.EditValue, bit.EditValue });
+                    Assert.AreEqual(new[] { bugun.AddDays(-(int)bugun.DayOfWeek), bugun }, gorunen());
+                    p.Click("barButtonItem2");
+                    Assert.AreEqual(new[] { ayBasi.ToString("dd.MM.yyyy"), aySonu.ToString("dd.MM.yyyy") }, new[] { bas.EditValue, bit.EditValue });
+                    Assert.AreEqual(new[] { ayBasi, aySonu }, gorunen());
+                    p.Click("barButtonItem1");
+                    Assert.AreEqual(new[] { bugun, bugun }, new[] { bas.EditValue, bit.EditValue });
+                    Assert.AreEqual(new[] { bugun, bugun }, gorunen());
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = kultur;
+                }
             }
+        }
+
+        static IEnumerable<Control> Kontroller(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Kontroller(x)));
         }
 
         [Test]

@@ -5,7 +5,7 @@ namespace eFaturaPortal
 {
     /// <summary>
     /// Kullanıcı girişi: kullanıcı adı ve parola otel veritabanının USER tablosundan denetlenir;
-    /// hatalı giriş söylenip yeniden sorulur, İptal programı kapatır.
+    /// hatalı giriş söylenip yeniden sorulur; İptal ile kapanan girişte FMain programı kapatır.
     /// </summary>
     public class FLogin : Form
     {
@@ -40,7 +40,6 @@ namespace eFaturaPortal
             AcceptButton = btnTamam;
             CancelButton = btnIptal;
             btnTamam.Click += btnTamam_Click;
-            btnIptal.Click += (s, e) => Application.Exit();
         }
 
         private void btnTamam_Click(object sender, System.EventArgs e)

@@ -250,7 +250,13 @@ namespace eFaturaPortal
                mnuSAYACDBCon.Tag = Utils.SetConnectionString(tanim);
          using (FLogin login = new FLogin())
          {
-            login.ShowDialog();
+            // A login not given ends the program here, after the dialog: Mono does not end the
+            // main loop on an Application.Exit made inside a modal dialog.
+            if (login.ShowDialog() != DialogResult.OK)
+            {
+               Application.Exit();
+               return;
+            }
          }
          // After login, the connection strings held by Utils replace those set from the saved
          // definitions above.

@@ -135,6 +135,8 @@ namespace DevExpress.XtraEditors.Repository
             DateTime t;
             if (value == null) return;
             try { t = Convert.ToDateTime(value); } catch (FormatException) { return; } catch (InvalidCastException) { return; }
+            // MinValue bounds what the user picks; a value the code sets below it shows as it is.
+            if (t < d.MinDate && t >= DateTimePicker.MinimumDateTime) d.MinDate = t.Date;
             d.Value = t < d.MinDate ? d.MinDate : t > d.MaxDate ? d.MaxDate : t;
         }
 
