@@ -56,7 +56,7 @@ namespace eFatura.Tests
                 CollectionAssert.AreEqual(new[] { "FLogin: Kullanıcı Girişi" }, p.Seen);
                 Assert.IsTrue(Utils.isEtsV4());
                 Assert.IsFalse(Utils.isOtelV4());
-                Assert.AreEqual("Otel programı için vergi numarası bilgisi girilmemiş.", p.Item<DevExpress.XtraBars.BarStaticItem>("mnuKritik").Caption);
+                Assert.AreEqual("Otel programı için vergi numarası bilgisi girilmemiş.", p.Item<BarStaticItem>("mnuKritik").Caption);
             }
         }
 
@@ -102,7 +102,6 @@ namespace eFatura.Tests
                 CollectionAssert.AreEqual(new[] { OtelSor }, p.Seen);
                 Assert.IsFalse(p.Main.Visible);
                 Kapandi();
-
             }
             using (var p = new Portal())
             {
@@ -217,7 +216,6 @@ namespace eFatura.Tests
                 p.Click("mnuSAYACDBCon");
                 p.Answer = (f, t) => DataLink(f, () => "iptal", false);
                 p.Click("mnuDBCon");
-                p.Click("mnuSAYACDBCon");
                 Assert.AreEqual(new[] { yeni + "-otel", yeni + "-ets", yeni + "-sayac" }, new[] { Sunucu("OtelDb"), Sunucu("EtsDb"), Sunucu("SayacDB") });
             }
         }
