@@ -51,9 +51,11 @@ namespace eFatura.Tests
             using (var p = new Portal())
             {
                 Portal.Sql(p.Otel, "INSERT INTO OTEL VALUES ('')");
+                Portal.Sql(p.Ets, "INSERT INTO SUBELER (SUBEADI, SUBEVDNO) VALUES ('Merkez', '1111111111'), ('Depo', '')");
                 p.SaveDefinitions();
                 p.Open();
                 CollectionAssert.AreEqual(new[] { "FLogin: Kullanıcı Girişi" }, p.Seen);
+                Assert.AreEqual(BarItemVisibility.Never, p.Item<BarEditItem>("mnuSube").Visibility); // one branch with a tax number: no picker
                 Assert.IsTrue(Utils.isEtsV4());
                 Assert.IsFalse(Utils.isOtelV4());
                 Assert.AreEqual("Otel programı için vergi numarası bilgisi girilmemiş.", p.Item<BarStaticItem>("mnuKritik").Caption);
