@@ -5,7 +5,7 @@ namespace eFaturaPortal
 {
     /// <summary>
     /// Kullanıcı girişi: kullanıcı adı ve parola otel veritabanının USER tablosundan denetlenir;
-    /// hatalı giriş söylenip yeniden sorulur, İptal programı kapatır.
+    /// hatalı giriş söylenip yeniden sorulur; İptal ile kapanan girişte FMain programı kapatır.
     /// </summary>
     public class FLogin : Form
     {
@@ -21,7 +21,6 @@ namespace eFaturaPortal
             txtParola.UseSystemPasswordChar = true;
             btnTamam.Text = "Tamam";
             btnIptal.Text = "İptal";
-            btnTamam.DialogResult = DialogResult.OK;
             btnIptal.DialogResult = DialogResult.Cancel;
 
             lblKullanici.SetBounds(12, 15, 90, 13);
@@ -41,7 +40,6 @@ namespace eFaturaPortal
             AcceptButton = btnTamam;
             CancelButton = btnIptal;
             btnTamam.Click += btnTamam_Click;
-            btnIptal.Click += (s, e) => Application.Exit();
         }
 
         private void btnTamam_Click(object sender, System.EventArgs e)
@@ -50,10 +48,13 @@ namespace eFaturaPortal
             {
                 db.Database.Connection.ConnectionString = Utils.OtelConStr;
                 if (db.USER.Any(x => x.USERNAME == txtKullaniciAdi.Text && x.PASSWORD == txtParola.Text))
+                {
+                    // Tamam'ın kendi DialogResult'ı yok: Mono onu tıklama işlenmeden verip formu hatalı girişte de kapatır.
+                    DialogResult = DialogResult.OK;
                     return;
+                }
             }
             MessageBox.Show("Kullanıcı adı ya da parola hatalı.", "Giriş");
-            DialogResult = DialogResult.None;
             txtParola.Clear();
             txtParola.Focus();
         }

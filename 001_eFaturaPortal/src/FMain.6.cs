@@ -225,7 +225,10 @@ namespace eFaturaPortal
          if (tanim != null)
             db.Database.Connection.ConnectionString = Utils.SetConnectionString(tanim);
          else
+         {
             Application.Exit();
+            return;
+         }
 
          tanim = Utils.dbTanimlari.Where(x => x.Tanımı == "EtsDb").FirstOrDefault();
          if (tanim != null)
@@ -247,7 +250,13 @@ namespace eFaturaPortal
                mnuSAYACDBCon.Tag = Utils.SetConnectionString(tanim);
          using (FLogin login = new FLogin())
          {
-            login.ShowDialog();
+            // A login not given ends the program here, after the dialog: Mono does not end the
+            // main loop on an Application.Exit made inside a modal dialog.
+            if (login.ShowDialog() != DialogResult.OK)
+            {
+               Application.Exit();
+               return;
+            }
          }
          // After login, the connection strings held by Utils replace those set from the saved
          // definitions above.
