@@ -19,7 +19,7 @@ namespace eFatura.Tests
     {
         const string Tedarikci = "9876543210";
         const BindingFlags Gizli = BindingFlags.Instance | BindingFlags.NonPublic;
-        static readonly string XsltKlasoru = Path.Combine(Application.StartupPath, "xslts", Tedarikci + ".xslt");
+        static readonly string XsltKopyasi = Path.Combine(Application.StartupPath, "xslts", Tedarikci + ".xslt");
 
         /// <summary>The supplier's stylesheet: shows the invoice type; over 100 bytes, so the viewer takes it.</summary>
         const string Xslt = "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:output method=\"text\"/>"
@@ -63,7 +63,7 @@ namespace eFatura.Tests
 
         /// <summary>
         /// The invoices a supplier sends: one .xml to branch 2 with its .xslt beside it, and a .zip holding an invoice to branch 1 and
-        /// a .zip with an invoice to a tax number no branch has. Branches 1 and 2, counters for accounts and invoices.
+        /// a .zip with an invoice to a tax number no branch has. Branches 1 and 2, counters for accounts and invoices; then the program is opened.
         /// </summary>
         static string[] Hazirla(Portal p, string hesapSayaci, double indirim = 100)
         {
@@ -73,7 +73,7 @@ namespace eFatura.Tests
             string xml = Fatura(gelen, "GIB2024000000001", "2222222222", xslt: true);
             string ic = Zip(Path.Combine(zarf, "ic.zip"), Fatura(Path.Combine(zarf, "ic"), "GIB2024000000003", "5555555555"));
             string zip = Zip(Path.Combine(gelen, "zarf.zip"), Fatura(zarf, "GIB2024000000002", "1111111111", indirim), ic);
-            if (File.Exists(XsltKlasoru)) File.Delete(XsltKlasoru);
+            if (File.Exists(XsltKopyasi)) File.Delete(XsltKopyasi);
             p.SaveDefinitions();
             p.Open();
             return new[] { xml, zip };
@@ -137,8 +137,8 @@ namespace eFatura.Tests
                     Satirlar(p.Ets, "SELECT ACIKLAMA || ':' || ADET || ':' || FBIRIM || ':' || BFIYAT x FROM FATISL ORDER BY FATISLID"));
                 Assert.AreEqual(4L, Portal.Scalar(p.Arsiv, "SELECT count(*) FROM EFATURA WHERE SUNUCU = 'Gelen'"));
                 Assert.AreEqual(3L, Portal.Scalar(p.Ets, "SELECT count(*) FROM EFATURA"));
-                Assert.AreEqual(Xslt, File.ReadAllText(XsltKlasoru));
-                File.Delete(XsltKlasoru);
+                Assert.AreEqual(Xslt, File.ReadAllText(XsltKopyasi));
+                File.Delete(XsltKopyasi);
             }
         }
 
@@ -158,8 +158,8 @@ namespace eFatura.Tests
                     Satirlar(p.Ets, "SELECT EFATNO || ':' || SUBEID || ':' || CARIID || ':' || TURADI || ':' || GTOPLAM x FROM FATURA ORDER BY FATID"));
                 Assert.AreEqual(4L, Portal.Scalar(p.Ets, "SELECT count(*) FROM FATISL"));
                 Assert.AreEqual(4L, Portal.Scalar(p.Arsiv, "SELECT count(*) FROM EFATURA WHERE SUNUCU = 'Gelen'"));
-                Assert.IsTrue(File.Exists(XsltKlasoru));
-                File.Delete(XsltKlasoru);
+                Assert.IsTrue(File.Exists(XsltKopyasi));
+                File.Delete(XsltKopyasi);
             }
         }
 
