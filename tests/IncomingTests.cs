@@ -111,7 +111,11 @@ namespace eFatura.Tests
                 if (f is ProgressWindow) bilgi = ((ProgressWindow)f).txtInfo.Text;
                 return false;
             };
+            // The program unpacks envelopes under the temp folder's e-Fatura and leaves them there: the test's are removed.
+            string acilan = Path.Combine(Path.GetTempPath(), "e-Fatura");
+            string[] once = Directory.Exists(acilan) ? Directory.GetDirectories(acilan) : new string[0];
             p.Click("mnuXMLAc");
+            if (Directory.Exists(acilan)) foreach (string d in Directory.GetDirectories(acilan).Except(once)) Directory.Delete(d, true);
             return bilgi;
         }
 
