@@ -144,6 +144,7 @@ namespace eFatura.Tests
         void AnswerTop()
         {
             Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (top == null) last = null; // a dialog shown again (e.g. the same SaveFileDialog) is answered again
             if (top == null || top == last) return;
             last = top;
             string text = TextOf(top);

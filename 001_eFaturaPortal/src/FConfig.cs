@@ -38,7 +38,7 @@ namespace eFaturaPortal
             StartPosition = FormStartPosition.CenterParent;
             CancelButton = btnIptal;
             Load += FConfig_Load;
-            FormClosed += (s, e) => db.Dispose();
+            Disposed += (s, e) => db.Dispose();
         }
 
         void FConfig_Load(object sender, EventArgs e)

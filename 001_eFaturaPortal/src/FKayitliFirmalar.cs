@@ -14,7 +14,7 @@ namespace eFaturaPortal
     {
         public Timer timer1 = new Timer();
         TextBox txtAra = new TextBox();
-        Label lblSayi = new Label();
+        Label lblSayi = new Label() { AutoSize = true };
         DataGridView grid = new DataGridView();
         BindingSource bs = new BindingSource();
         List<EFATURA_FIRMA> firmalar = new List<EFATURA_FIRMA>();

@@ -44,7 +44,7 @@ namespace eFaturaPortal
             StartPosition = FormStartPosition.CenterParent;
             CancelButton = btnIptal;
             Load += FSubeTanim_Load;
-            FormClosed += (s, e) => { if (db != null) db.Dispose(); };
+            Disposed += (s, e) => { if (db != null) db.Dispose(); };
         }
 
         void FSubeTanim_Load(object sender, EventArgs e)

@@ -20,14 +20,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public partial class GridView
     {
-        /// <summary>Captions, column widths and display texts of the visible columns of every row.</summary>
+        /// <summary>Captions, column widths and display texts of the visible columns of every shown row.</summary>
         void Table(out string[] head, out float[] widths, out List<string[]> rows)
         {
             List<GridColumn> cols = VisibleColumns();
             head = cols.Select(c => c.Caption ?? c.FieldName).ToArray();
             widths = cols.Select(c => (float)Math.Max(c.Width, 20)).ToArray();
             rows = new List<string[]>();
-            foreach (object row in Rows())
+            foreach (object row in VisibleRows())
                 rows.Add(cols.Select(c => c.DisplayText(Value(row, c))).ToArray());
         }
 
@@ -87,7 +87,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
             }
             int r = 1;
-            foreach (object row in Rows())
+            foreach (object row in VisibleRows())
             {
                 IRow xr = sheet.CreateRow(r++);
                 for (int i = 0; i < cols.Count; i++)
@@ -211,8 +211,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 doc.PrintPage += (s, e) =>
                 {
                     Graphics g = e.Graphics;
+                    // Mono's preview draws a landscape page on a portrait sheet: keep the table on the sheet.
+                    RectangleF sheet = g.VisibleClipBounds;
+                    sheet.Inflate(-e.MarginBounds.Left, -e.MarginBounds.Top);
+                    RectangleF area = RectangleF.Intersect(e.MarginBounds, sheet);
                     next = DrawTable((t, rc, h) => g.DrawString(t, h ? bold : font, Brushes.Black, rc, format),
-                        (x1, y1, x2, y2) => g.DrawLine(Pens.Gray, x1, y1, x2, y2), e.MarginBounds, font.GetHeight(g) + 4, head, widths, rows, next);
+                        (x1, y1, x2, y2) => g.DrawLine(Pens.Gray, x1, y1, x2, y2), area, font.GetHeight(g) + 4, head, widths, rows, next);
                     e.HasMorePages = next < rows.Count;
                 };
                 dialog.ShowDialog();

@@ -32,16 +32,30 @@ namespace DevExpress.XtraGrid
             RowHeadersWidth = 24,
             BackgroundColor = SystemColors.Window,
         };
+        /// <summary>The auto filter row above the rows (GridOptionsView.ShowAutoFilterRow).</summary>
+        internal readonly Panel FilterRow = new Panel { Dock = DockStyle.Top, Height = 22, Visible = false };
         object dataSource;
         BaseView mainView;
 
         public GridControl()
         {
             Controls.Add(Grid);
+            Controls.Add(FilterRow);
             Grid.DataError += (s, e) => e.ThrowException = false;
         }
 
-        public object DataSource { get { return dataSource; } set { dataSource = value; Grid.DataSource = value; } }
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                Grid.DataSource = value;
+                // Mono's DataGridView finds a column's field only when bound: a binding source given a new list binds again.
+                var bs = value as BindingSource;
+                if (bs != null) bs.DataSourceChanged += (s, e) => { if (dataSource == bs) { Grid.DataSource = null; Grid.DataSource = bs; } };
+            }
+        }
         public BaseView MainView { get { return mainView; } set { mainView = value; if (value != null) value.GridControl = this; } }
         public object MenuManager { get; set; }
         public OwnedCollection<RepositoryItem> RepositoryItems { get; } = new OwnedCollection<RepositoryItem>();
@@ -221,7 +235,70 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.Value = col.DisplayText(e.Value);
                 e.FormattingApplied = true;
             };
+            g.ColumnWidthChanged += (s, e) => PlaceFilterBoxes();
+            g.Scroll += (s, e) => PlaceFilterBoxes();
+            g.DataBindingComplete += (s, e) => { if (filters.Values.Any(b => b.Text != "")) ApplyFilter(); };
             if (!Initializing) SyncColumns();
+        }
+
+        readonly Dictionary<GridColumn, TextBox> filters = new Dictionary<GridColumn, TextBox>();
+
+        /// <summary>A box over each visible column in the auto filter row.</summary>
+        void SyncFilterRow(DataGridView g)
+        {
+            Panel panel = GridControl.FilterRow;
+            panel.Controls.Clear();
+            filters.Clear();
+            panel.Visible = OptionsView.ShowAutoFilterRow;
+            if (!OptionsView.ShowAutoFilterRow) return;
+            foreach (DataGridViewColumn c in g.Columns)
+            {
+                var box = new TextBox();
+                box.TextChanged += (s, e) => ApplyFilter();
+                filters[(GridColumn)c.Tag] = box;
+                panel.Controls.Add(box);
+            }
+            PlaceFilterBoxes();
+        }
+
+        void PlaceFilterBoxes()
+        {
+            DataGridView g = Grid;
+            if (g == null || filters.Count != g.Columns.Count) return;
+            int x = (g.RowHeadersVisible ? g.RowHeadersWidth : 0) - g.HorizontalScrollingOffset;
+            foreach (DataGridViewColumn c in g.Columns)
+            {
+                filters[(GridColumn)c.Tag].SetBounds(x, 0, c.Width, GridControl.FilterRow.Height);
+                x += c.Width;
+            }
+        }
+
+        /// <summary>Whether a row passes the auto filter row: each column's text begins with what its box holds.</summary>
+        bool Shown(object row)
+        {
+            return filters.All(f => f.Value.Text == "" || f.Key.DisplayText(Value(row, f.Key)).StartsWith(f.Value.Text, StringComparison.CurrentCultureIgnoreCase));
+        }
+
+        /// <summary>Hides the rows the filter holds back; the current row moves to a shown one (the grid can't hide it),
+        /// and with none shown the grid is unbound.</summary>
+        void ApplyFilter()
+        {
+            DataGridView g = Grid;
+            IList rows = Rows();
+            bool[] shown = rows.Cast<object>().Select(Shown).ToArray();
+            int first = Array.IndexOf(shown, true);
+            object source = first < 0 ? null : GridControl.DataSource;
+            if (g.DataSource != source) g.DataSource = source;
+            if (source == null || g.Rows.Count != rows.Count) return;
+            var position = (CurrencyManager)g.BindingContext[g.DataSource, g.DataMember];
+            if (position.Position < 0 || !shown[position.Position]) position.Position = first;
+            for (int i = 0; i < rows.Count; i++) g.Rows[i].Visible = shown[i];
+        }
+
+        /// <summary>The rows the grid shows (those the auto filter row lets through), in row-handle order.</summary>
+        internal List<object> VisibleRows()
+        {
+            return Rows().Cast<object>().Where(Shown).ToList();
         }
 
         public override void EndInit()
@@ -250,6 +327,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 });
             g.MultiSelect = OptionsSelection.MultiSelect;
             g.ReadOnly = !OptionsBehavior.Editable;
+            SyncFilterRow(g);
         }
 
         /// <summary>The bound rows, in row-handle order.</summary>
