@@ -9,8 +9,9 @@ namespace eFaturaPortal
         static void Main()
         {
             Application.EnableVisualStyles();
-            // As .NET does by default: an error a handler lets out (the code's messages travel as exceptions) is shown and the program goes on; Mono would end it.
-            Application.ThreadException += (s, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
+            // Mono reports no interactive session and ends the program on an exception a click lets through;
+            // the exception dialog is shown instead, as .NET does.
+            Application.ThreadException += (s, e) => { using (var d = new ThreadExceptionDialog(e.Exception)) d.ShowDialog(); };
             Utils.FMainForm = new FMain();
             Application.Run(Utils.FMainForm);
         }
