@@ -10,7 +10,7 @@ namespace eFaturaPortal
     /// Otel veritabanındaki kayıtlı e-fatura firmalarının (EFATURA_FIRMA) listesi; ünvan ya da
     /// vergi numarası ile aranır. FMain bir kez oluşturup saklar, kapatılınca yalnızca gizlenir.
     /// </summary>
-    public class FKayitliFirmalar : Form
+    public class FKayitliFirmalar : TekrarAcilanForm
     {
         public Timer timer1 = new Timer();
         TextBox txtAra = new TextBox();
@@ -76,26 +76,6 @@ namespace eFaturaPortal
         {
             timer1.Enabled = false;
             TalyadanGuncelle(false);
-        }
-
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            // Mono, Show ile açılmış bir formu sonra ShowDialog ile açınca formun kendisini de
-            // devre dışı bırakır ve form kapatılamaz; modal açılışta yeniden etkinleştirilir.
-            if (Modal && !Enabled)
-                Enabled = true;
-            base.OnVisibleChanged(e);
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            // Show ile açılmışken kapatılırsa yok edilmez, gizlenir; FMain aynı formu yeniden açar.
-            if (!Modal && e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
-            }
-            base.OnFormClosing(e);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace eFaturaPortal
     /// İşlem adımlarının yazıldığı pencere (Utils.ShowProcessForm). Show ile açıkken kapatılırsa
     /// gizlenir, yok edilmez; Utils aynı pencereyi yeniden kullanır.
     /// </summary>
-    public class ProgressWindow : Form
+    public class ProgressWindow : TekrarAcilanForm
     {
         public TextBox txtInfo = new TextBox();
 
@@ -23,25 +23,6 @@ namespace eFaturaPortal
             ClientSize = new System.Drawing.Size(600, 350);
             Controls.Add(txtInfo);
             StartPosition = FormStartPosition.CenterScreen;
-        }
-
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            // Mono, Show ile açılmış bir formu sonra ShowDialog ile açınca formun kendisini de
-            // devre dışı bırakır ve form kapatılamaz; modal açılışta yeniden etkinleştirilir.
-            if (Modal && !Enabled)
-                Enabled = true;
-            base.OnVisibleChanged(e);
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            if (!Modal && e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
-            }
-            base.OnFormClosing(e);
         }
     }
 }
