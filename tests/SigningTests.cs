@@ -110,6 +110,7 @@ namespace eFatura.Tests
         public void FendaNexSignsOneFile()
         {
             File.WriteAllText(tmp + "in.xml", Invoice("B1"));
+            File.WriteAllText(tmp + "out.xml", new string('x', 20000));   // an earlier, longer file is replaced whole
 
             Assert.AreEqual("", FendaNex(tmp + "in.xml", tmp + "out.xml", PIN));
 
@@ -224,6 +225,7 @@ namespace eFatura.Tests
             SampleBase.BASE_DIR = tmp;
             SampleBase.PIN = PIN;
             File.WriteAllText(tmp + "sample.txt", "imzalanacak veri");
+            File.WriteAllText(tmp + SmartCardSigner.SIGNATURE_FILENAME, new string('x', 20000));
             try { new SmartCardSigner().createDetachedBesWithSmartCard(); }
             finally { SampleBase.BASE_DIR = oldBase; SampleBase.PIN = oldPin; }
 

@@ -297,7 +297,7 @@ namespace xmlsig.samples.attributes
                 // when it is signed.
                 signature.sign(signer);
 
-                Stream stream = new FileStream(signedAbsolutePath, FileMode.OpenOrCreate);
+                Stream stream = new FileStream(signedAbsolutePath, FileMode.Create);
                 // Writes the XML preamble bytes first unless the document text already contains
                 // them.
                 if (!envelopeDoc.InnerXml.Contains(XmlUtil.XML_PREAMBLE_STR))

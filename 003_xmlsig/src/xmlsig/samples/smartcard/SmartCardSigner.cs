@@ -32,7 +32,7 @@ namespace xmlsig.samples.smartcard
                 ECertificate cert = SmartCardManager.getInstance().getSignatureCertificate(false, false);
                 signature.addKeyInfo(cert);
                 signature.sign(SmartCardManager.getInstance().getSigner(PIN, cert));
-                signature.write(new FileStream(BASE_DIR + SIGNATURE_FILENAME, FileMode.OpenOrCreate));
+                signature.write(new FileStream(BASE_DIR + SIGNATURE_FILENAME, FileMode.Create));
             }
             catch (XMLSignatureException e)
             {
