@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
@@ -152,9 +153,19 @@ namespace eFatura.Tests
                 p.Answer = (f, t) =>
                 {
                     if (!(f is FLisans)) return false;
-                    Portal.Pump(() => !f.Controls.OfType<Label>().Any(l => l.Text == "Okunuyor..."), 60000);
-                    labels = f.Controls.OfType<Label>().Select(l => l.Text).ToArray();
-                    return false;
+                    // Read only after FLisans_Shown has set the licence answer, its last step; the dialog's own loop runs this timer.
+                    var sw = Stopwatch.StartNew();
+                    var read = new Timer { Interval = 50 };
+                    read.Tick += (s, e) =>
+                    {
+                        string[] shown = f.Controls.OfType<Label>().Select(l => l.Text).ToArray();
+                        if (shown[3] == "" && sw.ElapsedMilliseconds < 60000) return;
+                        read.Dispose();
+                        labels = shown;
+                        f.DialogResult = DialogResult.OK;
+                    };
+                    read.Start();
+                    return true;
                 };
                 p.Click("mnuLisans");
                 Assert.AreEqual(new X509Certificate2(card, "1234").SerialNumber, labels[1]);
