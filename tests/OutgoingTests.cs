@@ -120,6 +120,63 @@ namespace eFatura.Tests
             }
         }
 
+        /// <summary>The listed window of Hazirla with more hotel invoices of branch 1 in the new tab (FATID 20 on).</summary>
+        static Portal Uzun(int ek)
+        {
+            Portal p = Hazirla();
+            for (int i = 0; i < ek; i++) Otel(p, 20 + i, "1111111111", Gun, 1);
+            p.Open();
+            Aralik(p);
+            p.Click("mnuFiltrele");
+            return p;
+        }
+
+        [Test]
+        public void ShorterListShowsItsFirstRowCurrent_EmptyListNone()
+        {
+            using (var p = Uzun(6))
+            {
+                DataGridView g = Izgara(p);
+                g.CurrentCell = g.Rows[7].Cells[0];
+                p.Seen.Clear();
+                p.Item<DevExpress.XtraTab.XtraTabControl>("TabG").SelectedTabPageIndex = 1;
+                Portal.Pump(() => false, 200);
+                Assert.AreEqual(new[] { 2, 0 }, new[] { g.Rows.Count, g.CurrentRow.Index });
+                p.Item<DevExpress.XtraTab.XtraTabControl>("TabG").SelectedTabPageIndex = 2;
+                Portal.Pump(() => false, 200);
+                Assert.AreEqual(0, g.Rows.Count);
+                Assert.IsNull(g.CurrentRow);
+                CollectionAssert.IsEmpty(p.Seen);
+            }
+        }
+
+        /// <summary>Clicks a row of the Giden grid through the X server (xdotool), holding the given key.</summary>
+        static void Tikla(DataGridView g, int row, string key = null)
+        {
+            System.Drawing.Rectangle r = g.GetCellDisplayRectangle(1, row, false);
+            System.Drawing.Point at = g.PointToScreen(new System.Drawing.Point(r.X + 5, r.Y + 5));
+            string args = "mousemove " + at.X + " " + at.Y + (key == null ? " click 1" : " keydown " + key + " click 1 keyup " + key);
+            using (var x = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+                Portal.Pump(() => x.HasExited, 10000);
+            Portal.Pump(() => false, 300);
+        }
+
+        [Test]
+        public void CtrlClickAddsARowToTheSelectionOrTakesItOut()
+        {
+            using (var p = Uzun(4))
+            {
+                DataGridView g = Izgara(p);
+                var view = p.Item<DevExpress.XtraGrid.Views.Grid.GridView>("gridView1");
+                Tikla(g, 1);
+                Tikla(g, 3, "ctrl");
+                Tikla(g, 4, "ctrl");
+                Assert.AreEqual(new[] { 1, 3, 4 }, view.GetSelectedRows());
+                Tikla(g, 3, "ctrl");
+                Assert.AreEqual(new[] { 1, 4 }, view.GetSelectedRows());
+            }
+        }
+
         [Test]
         public void FaturalarYuklendi_AsksOncePerBatchSetsTheStatusAndDeletesTheEnvelope()
         {
@@ -246,6 +303,11 @@ namespace eFatura.Tests
                 p.Click("mnuFatnoDuzelt");
                 Assert.AreEqual(42L, Portal.Scalar(p.Otel, "SELECT SIRANO FROM SAYACLAR WHERE TABLENAME = 'EFATURA_1111111111_FYS2024'"));
                 CollectionAssert.Contains(p.Seen, "Yeni E-Fatura no 42 olarak düzeltildi.");
+                string proposed = null;
+                p.Answer = (f, t) => t.Contains("Mali Yılı") ? Yaz(f, "2024") : f.GetType() == typeof(Form) && (proposed = f.Controls.OfType<TextBox>().First().Text) == null;
+                p.Click("mnuFatnoDuzelt");
+                Assert.AreEqual("41", proposed);
+                Assert.AreEqual(42L, Portal.Scalar(p.Otel, "SELECT SIRANO FROM SAYACLAR WHERE TABLENAME = 'EFATURA_1111111111_FYS2024'"));
                 p.Answer = (f, t) => Yaz(f, t.Contains("Mali Yılı") ? "2024" : "kırk");
                 Assert.Throws<FormatException>(() => p.Click("mnuFatnoDuzelt"));
                 Assert.AreEqual(42L, Portal.Scalar(p.Otel, "SELECT SIRANO FROM SAYACLAR WHERE TABLENAME = 'EFATURA_1111111111_FYS2024'"));

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Birim ya da döviz dönüşümleri: programdaki kod (KAYNAK) ve e-faturadaki kod (HEDEF).
-    /// Çağıran bindingSource1'i doldurur ve form kapanınca kaydeder.
+    /// Unit or currency mappings: the code in the program (KAYNAK) and the code in the e-invoice (HEDEF).
+    /// The caller fills bindingSource1 and saves when the form closes.
     /// </summary>
     public class FBirimler : Form
     {

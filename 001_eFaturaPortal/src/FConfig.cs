@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Bu programın CONFIG satırlarını (Utils.ReadExeIni/SaveExeIni anahtarları) düzenler;
-    /// değişiklikler Kaydet ile otel veritabanına yazılır.
+    /// Edits this program's CONFIG rows (the keys of Utils.ReadExeIni/SaveExeIni); Kaydet writes
+    /// the changes to the hotel database.
     /// </summary>
     public class FConfig : Form
     {

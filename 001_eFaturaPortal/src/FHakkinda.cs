@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Ürün adı ve sürümü.
+    /// The product name and version.
     /// </summary>
     public class FHakkinda : Form
     {

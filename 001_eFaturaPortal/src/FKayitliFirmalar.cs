@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Otel veritabanındaki kayıtlı e-fatura firmalarının (EFATURA_FIRMA) listesi; ünvan ya da
-    /// vergi numarası ile aranır. FMain bir kez oluşturup saklar, kapatılınca yalnızca gizlenir.
+    /// The list of registered e-invoice firms in the hotel database (EFATURA_FIRMA), searched by
+    /// title or tax number. FMain creates it once and keeps it; closing only hides it.
     /// </summary>
     public class FKayitliFirmalar : TekrarAcilanForm
     {
@@ -49,7 +49,7 @@ namespace eFaturaPortal
         }
 
         /// <summary>
-        /// Listeyi veritabanından yeniden okur; Mesaj true ise kaç firma okunduğunu da söyler.
+        /// Reads the list from the database again; when Mesaj is true it also says how many firms were read.
         /// </summary>
         public void TalyadanGuncelle(bool Mesaj)
         {
@@ -71,7 +71,7 @@ namespace eFaturaPortal
             lblSayi.Text = "Toplam " + firmalar.Count.ToString() + " firma, " + bs.Count.ToString() + " gösteriliyor.";
         }
 
-        // Başlangıçta listeyi bir kez yükler.
+        // Loads the list once at start-up.
         void timer1_Tick(object sender, EventArgs e)
         {
             timer1.Enabled = false;

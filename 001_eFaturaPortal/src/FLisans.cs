@@ -5,8 +5,8 @@ using xmlsig.samples.attributes;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Takılı kartın sertifika seri numarasını ve Utils.LicenceCheck'in bu seri için verdiği
-    /// cevabı gösterir.
+    /// Shows the certificate serial number of the inserted card and the answer Utils.LicenceCheck
+    /// gives for that serial.
     /// </summary>
     public class FLisans : Form
     {

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Kullanıcı girişi: kullanıcı adı ve parola otel veritabanının USER tablosundan denetlenir;
-    /// hatalı giriş söylenip yeniden sorulur; İptal ile kapanan girişte FMain programı kapatır.
+    /// User login: the user name and password are checked against the USER table of the hotel
+    /// database; a wrong login is reported and asked again; when the login closes with İptal, FMain ends the program.
     /// </summary>
     public class FLogin : Form
     {
@@ -49,7 +49,7 @@ namespace eFaturaPortal
                 db.Database.Connection.ConnectionString = Utils.OtelConStr;
                 if (db.USER.Any(x => x.USERNAME == txtKullaniciAdi.Text && x.PASSWORD == txtParola.Text))
                 {
-                    // Tamam'ın kendi DialogResult'ı yok: Mono onu tıklama işlenmeden verip formu hatalı girişte de kapatır.
+                    // Tamam has no DialogResult of its own: Mono would return it before the click is handled and close the form on a wrong login too.
                     DialogResult = DialogResult.OK;
                     return;
                 }

@@ -323,7 +323,8 @@ namespace eFaturaPortal
             var sTable = "EFATURA_"+sVdno+"_"+sSube+sYil;
 
 
-            s = Utilsx.SayacOkuFatNo(sTable, 0).ToString();
+            // The counter holds the next number, so the box proposes the one before it, the last used.
+            s = (Utilsx.SayacOkuFatNo(sTable, 0) - 1).ToString();
 
             if (Utilsx.InputBox("E-Fatura No Düzelt", "Lütfen sistemde kayıtlı olan son E-Fatura nosunu giriniz!", ref s) == DialogResult.OK)
             {

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Muhasebe veritabanındaki şubelerin e-fatura bilgilerini düzenler (v4: SUBELER, v3: ETSv3
-    /// şubeleri). CreateXML'in denetleyip okuduğu alanların hepsi burada girilir; Kaydet ile yazılır.
+    /// Edits the e-invoice details of the branches in the accounting database (v4: SUBELER, v3: the
+    /// ETSv3 branches). Every field that CreateXML checks and reads is entered here; Kaydet writes them.
     /// </summary>
     public class FSubeTanim : Form
     {

@@ -3,7 +3,7 @@ using System;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Gelen faturaların seçim listesindeki bir satır (XMLEFaturaAl.AddToSelectList).
+    /// One row of the selection list of incoming invoices (XMLEFaturaAl.AddToSelectList).
     /// </summary>
     public class FaturaSec
     {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// Yüklenecek gelen faturaların listesi; Tamam ile listedekilerin hepsi alınır.
+    /// The list of incoming invoices to import; Tamam imports every one in the list.
     /// </summary>
     public class FaturaSecList : Form
     {

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// İşlem adımlarının yazıldığı pencere (Utils.ShowProcessForm). Show ile açıkken kapatılırsa
-    /// gizlenir, yok edilmez; Utils aynı pencereyi yeniden kullanır.
+    /// The window the steps of a job are written to (Utils.ShowProcessForm). Closed while open
+    /// through Show, it is hidden, not disposed; Utils uses the same window again.
     /// </summary>
     public class ProgressWindow : TekrarAcilanForm
     {

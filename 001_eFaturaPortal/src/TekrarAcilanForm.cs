@@ -4,14 +4,14 @@ using System.Windows.Forms;
 namespace eFaturaPortal
 {
     /// <summary>
-    /// FMain'in bir kez oluşturup hem Show hem ShowDialog ile yeniden açtığı formların ortak davranışı.
+    /// What the forms have in common that FMain creates once and opens again through both Show and ShowDialog.
     /// </summary>
     public class TekrarAcilanForm : Form
     {
         protected override void OnVisibleChanged(EventArgs e)
         {
-            // Mono, Show ile açılmış bir formu sonra ShowDialog ile açınca formun kendisini de
-            // devre dışı bırakır ve form kapatılamaz; modal açılışta yeniden etkinleştirilir.
+            // When a form once opened through Show is opened through ShowDialog, Mono disables the
+            // form itself too and it can't be closed; it is enabled again when opened modally.
             if (Modal && !Enabled)
                 Enabled = true;
             base.OnVisibleChanged(e);
@@ -19,7 +19,7 @@ namespace eFaturaPortal
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Show ile açılmışken kapatılırsa yok edilmez, gizlenir; FMain aynı formu yeniden açar.
+            // Closed while opened through Show, it is hidden, not disposed; FMain opens the same form again.
             if (!Modal && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;

@@ -51,9 +51,15 @@ namespace DevExpress.XtraGrid
             {
                 dataSource = value;
                 Grid.DataSource = value;
-                // Mono's DataGridView finds a column's field only when bound: a binding source given a new list binds again.
+                // Mono's DataGridView finds a column's field only when bound: a binding source given a new list binds again,
+                // with its first row current. Mono tells the grid of the new list before it brings the current position
+                // within the list, so the grid lets go of the source until then.
                 var bs = value as BindingSource;
-                if (bs != null) bs.DataSourceChanged += (s, e) => { if (dataSource == bs) { Grid.DataSource = null; Grid.DataSource = bs; } };
+                if (bs != null)
+                {
+                    bs.CurrencyManager.MetaDataChanged += (s, e) => { if (dataSource == bs) Grid.DataSource = null; };
+                    bs.DataSourceChanged += (s, e) => { if (dataSource == bs) { bs.Position = 0; Grid.DataSource = null; Grid.DataSource = bs; } };
+                }
             }
         }
         public BaseView MainView { get { return mainView; } set { mainView = value; if (value != null) value.GridControl = this; } }
@@ -228,6 +234,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
             g.CellClick += (s, e) => { if (e.RowIndex >= 0) RowCellClick?.Invoke(this, new RowCellClickEventArgs(e.RowIndex, e.ColumnIndex >= 0 ? g.Columns[e.ColumnIndex].Tag as GridColumn : null)); };
             g.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(new Point(e.X + g.Left, e.Y + g.Top))); };
+            // Ctrl+click adds the row to the selection or takes it out; Mono's grid would leave none selected.
+            int[] kept = null;
+            g.MouseDown += (s, e) => kept = OptionsSelection.MultiSelect && e.Button == MouseButtons.Left && (Control.ModifierKeys & Keys.Control) != 0
+                ? g.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToArray() : null;
+            g.MouseUp += (s, e) =>
+            {
+                int row = g.HitTest(e.X, e.Y).RowIndex;
+                if (kept == null || row < 0) return;
+                foreach (int i in kept) if (i < g.Rows.Count) g.Rows[i].Selected = true;
+                g.Rows[row].Selected = !kept.Contains(row);
+                kept = null;
+            };
             g.CellFormatting += (s, e) =>
             {
                 var col = e.ColumnIndex >= 0 ? g.Columns[e.ColumnIndex].Tag as GridColumn : null;
