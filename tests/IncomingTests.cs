@@ -54,6 +54,28 @@ namespace eFatura.Tests
             return yol;
         }
 
+        /// <summary>
+        /// Fatura's invoice to branch 1 of type tur, without header discount, made two-rate: line 1 (600) at 20% with a 10% line
+        /// discount (60, net 540), line 2 (400) at 10%; the whole VAT 148 (the first rate's subtotal still says 100), payable 1088.
+        /// </summary>
+        static string IkiOranli(string dir, string ad, string tur)
+        {
+            string yol = Fatura(dir, ad, "1111111111", 0);
+            var d = new System.Xml.XmlDocument();
+            d.Load(yol);
+            Func<string, System.Xml.XmlNode> n = y => XMLHelper.SelectSingleNode(d.DocumentElement, y, "");
+            n("InvoiceTypeCode").InnerText = tur;
+            n("TaxTotal/TaxAmount").InnerText = "148.00";
+            n("LegalMonetaryTotal/AllowanceTotalAmount").InnerText = "60.00";
+            n("LegalMonetaryTotal/PayableAmount").InnerText = "1088.00";
+            n("InvoiceLine/TaxTotal/TaxSubtotal/Percent").InnerText = "20";
+            n("InvoiceLine/LineExtensionAmount").InnerText = "540.00";
+            n("InvoiceLine").InnerXml += "<cac:AllowanceCharge><cbc:ChargeIndicator>false</cbc:ChargeIndicator>"
+                + "<cbc:MultiplierFactorNumeric>0.1</cbc:MultiplierFactorNumeric><cbc:Amount currencyID=\"TRY\">60.00</cbc:Amount></cac:AllowanceCharge>";
+            d.Save(yol);
+            return yol;
+        }
+
         static string Zip(string yol, params string[] dosyalar)
         {
             using (ZipArchive z = ZipFile.Open(yol, ZipArchiveMode.Create))
@@ -195,6 +217,58 @@ namespace eFatura.Tests
                 }
             }
             finally { Thread.CurrentThread.CurrentCulture = eski; }
+        }
+
+        [Test]
+        public void IkiOranliSatirIndirimli_v3TutarlariVeFaturaTurleri()
+        {
+            using (var p = new Portal(true))
+            {
+                Hazirla(p, "ETS_CARI");
+                string gelen = Path.Combine(p.Dir, "iki");
+                Al(p, Zip(Path.Combine(p.Dir, "iki.zip"), IkiOranli(gelen, "GIB2024000000010", "TEVKIFAT"), IkiOranli(gelen, "GIB2024000000011", "IADE")), DialogResult.OK);
+
+                IkiOranliTutarlar(p);
+                Assert.AreEqual("GIB2024000000010:ALIŞ GIB2024000000011:SATIŞ İADE", Satirlar(p.Ets, "SELECT EFATNO || ':' || TURADI x FROM FATURA ORDER BY EFATNO"));
+            }
+        }
+
+        /// <summary>The first imported invoice is IkiOranli's: gross amounts, the line discount taken once.</summary>
+        static void IkiOranliTutarlar(Portal p)
+        {
+            const string ilk = " WHERE FATID = (SELECT min(FATID) FROM FATURA)";
+            Assert.AreEqual("1000.0:60.0:148.0:1088.0", Satirlar(p.Ets, "SELECT TOPLAM || ':' || SIND || ':' || round(KDV, 2) || ':' || GTOPLAM x FROM FATURA" + ilk));
+            Assert.AreEqual("600.0:300.0:10.0:60.0:20.0 400.0:200.0:0.0:0.0:10.0",
+                Satirlar(p.Ets, "SELECT ARATOPLAM || ':' || BFIYAT || ':' || SATIRIND || ':' || SATIRINDT || ':' || KDV x FROM FATISL" + ilk + " ORDER BY FATISLID"));
+        }
+
+        /// <summary>The list shows the whole VAT of a two-rate invoice and the discount derived from it; v4 stores the amounts v3 does.</summary>
+        [Test]
+        public void SecimListesi_IkiOranliKdvVeIndirim_v4Tutarlari()
+        {
+            using (var p = new Portal())
+            {
+                Hazirla(p, "MUH_HESAP");
+                var liste = new List<FaturaSec>();
+                Al(p, IkiOranli(Path.Combine(p.Dir, "iki"), "GIB2024000000010", "SATIS"), DialogResult.OK, liste);
+                Assert.AreEqual(148, liste.Single().KdvTutar, 1e-9);
+                Assert.AreEqual(60, liste.Single().İndirim, 1e-9);
+                IkiOranliTutarlar(p);
+            }
+        }
+
+        /// <summary>Cancelling the file dialog before anything was imported in the run imports nothing and shows no error.</summary>
+        [Test]
+        public void DosyaSecimiIptal_HicbirSeyAlmaz()
+        {
+            using (var p = new Portal())
+            {
+                Hazirla(p, "MUH_HESAP");
+                Utils.processWindow = null;
+                p.Answer = (f, t) => t.StartsWith("DialogForm: Gelen Fatura") && (f.DialogResult = DialogResult.Cancel) == DialogResult.Cancel;
+                Assert.DoesNotThrow(() => p.Click("mnuXMLAc"));
+                Assert.AreEqual(0L, Portal.Scalar(p.Ets, "SELECT count(*) FROM FATURA"));
+            }
         }
 
         /// <summary>The supplier address line: present parts only, in their order, each followed by a space; the date as yyyy.MM.dd.</summary>

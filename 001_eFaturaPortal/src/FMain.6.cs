@@ -117,10 +117,12 @@ namespace eFaturaPortal
             x.OpenXML(false);
          // ShowDialog throws on a form that is already visible, so the progress window is hidden
          // first.
-         Utils.processWindow.Hide();
-         Utils.processWindow.ShowDialog();
          if (Utils.processWindow != null)
+         {
+            Utils.processWindow.Hide();
+            Utils.processWindow.ShowDialog();
             Utils.processWindow.txtInfo.Clear();
+         }
          }
          finally
          {

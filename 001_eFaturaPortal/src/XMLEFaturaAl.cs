@@ -40,9 +40,9 @@ namespace eFaturaPortal
         string GetTurAdi()
         {
             string fatTur = Utils.innerText(XMLHelper.SelectSingleNode(XMLDoc.DocumentElement, "InvoiceTypeCode", ""));
-            // Only the exact code "SATIS" maps to "ALIŞ". Any other code, including an empty one,
-            // is stored as "SATIŞ İADE".
-            if (fatTur == "SATIS") return "ALIŞ"; else return "SATIŞ İADE";
+            // Only the exact code "IADE" is a sales return, "SATIŞ İADE". Every other code (SATIS,
+            // TEVKIFAT, ISTISNA and the rest), including an empty one, is a purchase, "ALIŞ".
+            if (fatTur == "IADE") return "SATIŞ İADE"; else return "ALIŞ";
         }
         /// <summary>
         /// Builds the supplier's first address line from the parts that are present. Each part is
@@ -259,12 +259,11 @@ namespace eFaturaPortal
             return Utils.innerText(XMLHelper.SelectSingleNode(XMLDoc.DocumentElement, "AccountingSupplierParty/Party/Contact/Telephone", ""));
         }
         /// <summary>
-        /// Reads only the first TaxSubtotal of the document, so an invoice with several tax rates
-        /// reports just that one amount here.
+        /// The whole tax of the document, over all its rates.
         /// </summary>
         string GetToplamKdv()
         {
-            return Utils.innerText(XMLHelper.SelectSingleNode(XMLDoc.DocumentElement, "TaxTotal/TaxSubtotal/TaxAmount", ""));
+            return Utils.innerText(XMLHelper.SelectSingleNode(XMLDoc.DocumentElement, "TaxTotal/TaxAmount", ""));
         }
         string GetToplamTutar()
         {
@@ -644,7 +643,8 @@ namespace eFaturaPortal
 
                                     string Tutar;
                                     node2 = XMLHelper.SelectSingleNode(Node.ParentNode.ParentNode, "LineExtensionAmount", "");
-                                    if (Utils.innerText(node2) != "") Tutar = Utils.innerText(node2); else Tutar = "0";
+                                    // The discount is added back to the net line amount, as in v4.
+                                    if (Utils.innerText(node2) != "") Tutar = (Convert.ToDouble(Utils.innerText(node2), newCulture) + fSatirIndT).ToString(newCulture); else Tutar = "0";
 
                                     theFatura.KDV = theFatura.KDV + (Convert.ToDouble(Tutar, newCulture) - fSatirIndT) * (Convert.ToDouble(KDVOrani, newCulture) / 100);
 
