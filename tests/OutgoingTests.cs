@@ -120,7 +120,7 @@ namespace eFatura.Tests
             }
         }
 
-        /// <summary>The listed window of Hazirla with more hotel invoices of branch 1 in the new tab (FATID 20 on).</summary>
+        /// <summary>The listed window of Hazirla with ek more waiting (Bekleyen) hotel invoices of branch 1, FATID 20 on.</summary>
         static Portal Uzun(int ek)
         {
             Portal p = Hazirla();
