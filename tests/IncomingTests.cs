@@ -76,6 +76,18 @@ namespace eFatura.Tests
             return yol;
         }
 
+        /// <summary>IkiOranli's invoice of type SATIS with its first line at 0%: the whole VAT is line 2's 40.</summary>
+        static string IlkSatirKdvsiz(string dir, string ad)
+        {
+            string yol = IkiOranli(dir, ad, "SATIS");
+            var d = new System.Xml.XmlDocument();
+            d.Load(yol);
+            XMLHelper.SelectSingleNode(d.DocumentElement, "InvoiceLine/TaxTotal/TaxSubtotal/Percent", "").InnerText = "0";
+            XMLHelper.SelectSingleNode(d.DocumentElement, "TaxTotal/TaxAmount", "").InnerText = "40.00";
+            d.Save(yol);
+            return yol;
+        }
+
         static string Zip(string yol, params string[] dosyalar)
         {
             using (ZipArchive z = ZipFile.Open(yol, ZipArchiveMode.Create))
@@ -226,10 +238,12 @@ namespace eFatura.Tests
             {
                 Hazirla(p, "ETS_CARI");
                 string gelen = Path.Combine(p.Dir, "iki");
-                Al(p, Zip(Path.Combine(p.Dir, "iki.zip"), IkiOranli(gelen, "GIB2024000000010", "TEVKIFAT"), IkiOranli(gelen, "GIB2024000000011", "IADE")), DialogResult.OK);
+                Al(p, Zip(Path.Combine(p.Dir, "iki.zip"), IkiOranli(gelen, "GIB2024000000010", "TEVKIFAT"), IkiOranli(gelen, "GIB2024000000011", "IADE"),
+                    IlkSatirKdvsiz(gelen, "GIB2024000000012")), DialogResult.OK);
 
                 IkiOranliTutarlar(p);
-                Assert.AreEqual("GIB2024000000010:ALIŞ GIB2024000000011:SATIŞ İADE", Satirlar(p.Ets, "SELECT EFATNO || ':' || TURADI x FROM FATURA ORDER BY EFATNO"));
+                Assert.AreEqual("GIB2024000000010:ALIŞ GIB2024000000011:SATIŞ İADE GIB2024000000012:ALIŞ", Satirlar(p.Ets, "SELECT EFATNO || ':' || TURADI x FROM FATURA ORDER BY EFATNO"));
+                IlkSatirKdvsizTutar(p);
             }
         }
 
@@ -254,7 +268,15 @@ namespace eFatura.Tests
                 Assert.AreEqual(148, liste.Single().KdvTutar, 1e-9);
                 Assert.AreEqual(60, liste.Single().İndirim, 1e-9);
                 IkiOranliTutarlar(p);
+                Al(p, IlkSatirKdvsiz(Path.Combine(p.Dir, "iki"), "GIB2024000000012"), DialogResult.OK);
+                IlkSatirKdvsizTutar(p);
             }
+        }
+
+        /// <summary>The document's VAT stands in only for lines that carry none at all, not for a first line at 0%.</summary>
+        static void IlkSatirKdvsizTutar(Portal p)
+        {
+            Assert.AreEqual("40.0", Satirlar(p.Ets, "SELECT round(KDV, 2) x FROM FATURA WHERE EFATNO = 'GIB2024000000012'"));
         }
 
         /// <summary>Cancelling the file dialog before anything was imported in the run imports nothing and shows no error.</summary>

@@ -112,6 +112,9 @@ namespace eFatura.Tests
                 p.Item<DevExpress.XtraBars.BarEditItem>("mnuSube").EditValue = 2;
                 Portal.Pump(() => false, 200);
                 CollectionAssert.AreEquivalent(new[] { "ETS:-11", "O/M:2" }, Satirlar(p));
+                p.Item<DevExpress.XtraBars.BarEditItem>("mnuSube").EditValue = null; // no branch chosen: all of them
+                Portal.Pump(() => false, 200);
+                CollectionAssert.AreEquivalent(new[] { "ETS:-10", "ETS:-11", "O/M:1", "O/M:2" }, Satirlar(p));
                 p.Item<DevExpress.XtraBars.BarEditItem>("mnuSube").EditValue = 1;
                 p.Item<DevExpress.XtraTab.XtraTabControl>("TabG").SelectedTabPageIndex = 1;
                 Portal.Pump(() => false, 200);

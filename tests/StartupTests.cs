@@ -219,6 +219,8 @@ namespace eFatura.Tests
                 p.Answer = (f, t) => DataLink(f, () => "iptal", false);
                 p.Click("mnuDBCon");
                 Assert.AreEqual(new[] { yeni + "-otel", yeni + "-ets", yeni + "-sayac" }, new[] { Sunucu("OtelDb"), Sunucu("EtsDb"), Sunucu("SayacDB") });
+                // A definition with a port names the server as SQL Server takes it: server,port.
+                Assert.AreEqual("srv,1433", new System.Data.SqlClient.SqlConnectionStringBuilder(Utils.SetConnectionString(new DbTanım { Sunucu = "srv", Port = 1433, VeriTabanı = "ETS", KullanıcıAdı = "sa" })).DataSource);
             }
         }
 

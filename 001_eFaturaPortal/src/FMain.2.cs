@@ -33,7 +33,8 @@ namespace eFaturaPortal
                 // makes its type match the hotel projection's Guid? column.
                 Guid? guid = null;
                 DateTime bas = Convert.ToDateTime(mnuBaslangic.EditValue);
-                DateTime bit = Convert.ToDateTime(mnuBitis.EditValue);
+                // An empty end date leaves that end of the range open.
+                DateTime bit = mnuBitis.EditValue == null ? DateTime.MaxValue : Convert.ToDateTime(mnuBitis.EditValue);
                 // The V4 path also accepts the 62 and 63 document types and filters by branch; the
                 // older path only takes 52 and 53, with no branch filter.
                 if (Utils.isEtsV4())
@@ -89,10 +90,10 @@ namespace eFaturaPortal
                     // comparison ignores case.
                     if (Utils.isOtelV4() || Utils.EtsConStr.ToUpper() != Utils.OtelConStr.ToUpper())
                     {
-                        // With subeId 0 this takes the first branch row, so the hotel query is
-                        // filtered by that branch's tax number. If no branch row matches, sube is
-                        // null and reading SUBEVDNO in the query throws, which the catch below
-                        // turns into a message box.
+                        // With subeId 0 (all branches) the hotel query takes every branch's
+                        // invoices; otherwise it is filtered by the chosen branch's tax number. If no
+                        // branch row matches, sube is null and reading SUBEVDNO in the query throws,
+                        // which the catch below turns into a message box.
                         SUBELER sube = etsDb.SUBELER.FirstOrDefault((x) => x.SUBEID == subeId || subeId == 0);
                         var abb =
                             from otell in db.VW_EFATURA
@@ -101,7 +102,7 @@ namespace eFaturaPortal
                                 (otell.TARIH ?? DateTime.Today) >= bas &&
                                 (otell.TARIH ?? DateTime.Today) <= bit &&
                                 otell.EFATURADURUM == TabG.SelectedTabPageIndex + 1 &&
-                                otell.GVDNO == sube.SUBEVDNO
+                                (subeId == 0 || otell.GVDNO == sube.SUBEVDNO)
                             )
                             select new
                             {

@@ -186,7 +186,7 @@ namespace eFaturaPortal
             if (efatnr == "" && dir != "")
             {
                 string eFaturaFatPrefiks = Utils.ReadExeIni("eFatura", "Fatura prefiks", "FYS");
-                string eFaturaFatYil = fat.TARIH.Value.Year.ToString();
+                string eFaturaFatYil = (fat.TARIH ?? DateTime.Today).Year.ToString();
                 string subeno = Utils.ToSafeString(subeOb.GetType().GetProperty("SUBEVDNO").GetValue(subeOb, null));
                 string subenoSql = subeno.Replace("'", "''");
                 string prefiksSql = eFaturaFatPrefiks.Replace("'", "''");
@@ -253,7 +253,7 @@ namespace eFaturaPortal
                 EFaturaNo = efatnr,
                 FaturaNo = fat.FATNO,
                 VergiDairesi = fat.VD,
-                VergiNumarasi = fat.VDNO.Replace(" ", ""),
+                VergiNumarasi = Utils.ToSafeString(fat.VDNO).Replace(" ", ""),
                 FaturaDovizi = fat.FATURADOVIZI,
                 DovizKuru = fat.KUR ?? 1,
                 Aciklama = fat.ACIKLAMA,

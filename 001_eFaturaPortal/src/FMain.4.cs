@@ -62,7 +62,7 @@ namespace eFaturaPortal
             if (g == "" && dir != "") //temp dizine olusturuyorsa esgec sayi arttirma
             {
                 string prefiks = Utils.ReadExeIni("eFatura", "Fatura prefiks", "FYS");
-                string son = fat.TARIH.Value.Year.ToString();
+                string son = (fat.TARIH ?? DateTime.Today).Year.ToString();
                 string subeVDNO = Utils.ToSafeString(sube.GetType().GetProperty("SUBEVDNO").GetValue(sube, null));
 
                 int i = Utils.SayacOkuFatNo("EFATURA_" + prefiks + son, 1);
@@ -126,7 +126,7 @@ namespace eFaturaPortal
             eFatura.IrsaliyeNo = fat.IRSALIYENO;
             eFatura.IrsaliyeTarih = fat.IRSALIYETARIHI;
             eFatura.VergiDairesi = fat.VD;
-            eFatura.VergiNumarasi = fat.VDNO.Replace(" ", "");
+            eFatura.VergiNumarasi = Utils.ToSafeString(fat.VDNO).Replace(" ", "");
             eFatura.FaturaDovizi = fat.FATURADOVIZI;
             eFatura.DovizKuru = fat.KUR ?? 1;
             eFatura.Aciklama = fat.ACIKLAMA;
@@ -264,6 +264,7 @@ namespace eFaturaPortal
             };
             adb.EFATURA.Add(FAT);
             adb.SaveChanges();
+            adb.Dispose();
             // A second context on the main connection string holds the copy; removing and
             // re-adding keeps one row per UUID there, while the archive insert above always adds a
             // new row.

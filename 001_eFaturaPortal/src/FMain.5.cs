@@ -203,8 +203,8 @@ namespace eFaturaPortal
                     KayitliFirmalar.Show();
                     KayitliFirmalar.TalyadanGuncelle(true);
                 }
-                // Returns before HideWaitForm when the answer is No, so here the wait form is left
-                // for other code to close.
+                // Marking stops here whatever the answer, so the wait form is closed first.
+                Utils.HideWaitForm();
                 return;
             }
 
@@ -367,14 +367,10 @@ namespace eFaturaPortal
                         VW_EFATURA eft;
                         eft = db.VW_EFATURA.FirstOrDefault(x => x.FATID == cusParams.fatId);
 
-                        // eft is dereferenced here before the null check below, so a missing
-                        // invoice fails with a null reference and not with the message.
-                        fatNo = Utilsx.ToSafeString(eft.EFATNO);
-
-
-
                         if (eft == null)
                             throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura bulunamadı"));
+
+                        fatNo = Utilsx.ToSafeString(eft.EFATNO);
 
                         var efn = db.VW_EFATURAISL.Where(x => x.FATID == cusParams.fatId).ToList();
 

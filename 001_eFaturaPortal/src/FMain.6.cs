@@ -19,12 +19,12 @@ namespace eFaturaPortal
       private void mnuFiltre2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
       {
          // The values are read once into an object so the query gets them as plain values, not as
-         // editor reads. A null date editor converts to DateTime.MinValue, which leaves that end
-         // of the range open.
+         // editor reads. An empty start date converts to DateTime.MinValue and an empty end date
+         // is taken as DateTime.MaxValue, which leaves that end of the range open.
          var filtre = new
          {
             bas = Convert.ToDateTime(mnuBaslangic.EditValue),
-            bit = Convert.ToDateTime(mnuBitis.EditValue),
+            bit = mnuBitis.EditValue == null ? DateTime.MaxValue : Convert.ToDateTime(mnuBitis.EditValue),
             subeID = Convert.ToInt32(mnuSube.EditValue ?? 0)
          };
          // A null TARIH is compared as today's date, and a null FISTURID becomes 0, which is not

@@ -25,7 +25,7 @@ namespace eFaturaPortal
 
             if (OD.ShowDialog() != DialogResult.OK) return;
             string dosya = OD.FileName;
-            SqlConnection conn = new SqlConnection("Data Source=db.example;Initial Catalog=STD_REPORTS;Persist Security Info=True;User ID=sa;Password=<PASSWORD>");
+            SqlConnection conn = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["SysFirma"].ConnectionString);
 
             System.Data.DataSet set = new System.Data.DataSet();
             set.ReadXml(dosya, System.Data.XmlReadMode.InferSchema);
@@ -54,7 +54,7 @@ namespace eFaturaPortal
                     cmd.ExecuteNonQuery();
                 }
             }
-            cmd = new SqlCommand(@"truncate table EFATURA_FIRMA
+            cmd = new SqlCommand(@"truncate table TALYASETUP..EFATURA_FIRMA
                                        insert into TALYASETUP..EFATURA_FIRMA(VDNO,UNVANI,KAYITTARIHI,TIPI,KODU)  
                                        select VDNO,UNVANI,KAYITTARIHI,TIPI,KODU from " + tabloadi + @"
                                        drop table " + tabloadi, conn);
@@ -145,7 +145,7 @@ namespace eFaturaPortal
         {
             AutoUpdaterDotNET.AutoUpdater.CanIgnoreVersion = false;
             AutoUpdaterDotNET.AutoUpdater.CanRemindLater = false;
-            AutoUpdaterDotNET.AutoUpdater.Start("http://updates.example/Update/efatura.xml");
+            AutoUpdaterDotNET.AutoUpdater.Start("https://updates.example/Update/efatura.xml");
         }
 
         private void mnuKapat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

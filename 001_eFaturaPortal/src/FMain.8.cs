@@ -2328,6 +2328,29 @@ namespace eFaturaPortal
             // 
             // gridView3
             // 
+            this.gridView3.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.colEFATURADURUM2,
+            this.colTARIH2,
+            this.colFATNO2,
+            this.colEFATNO2,
+            this.colUNVANI2,
+            this.colVD2,
+            this.colVDNO2,
+            this.colFATURATOPLAM2,
+            this.colFATURAINDIRIM2,
+            this.colFATURAKDV2,
+            this.colGENELTOPLAM2,
+            this.colFISTURID2,
+            this.colACIKLAMA2,
+            this.colFATID2,
+            this.colCARIID2,
+            this.colUUID2,
+            this.colFATURANETTOPLAM2,
+            this.colFATURADRES2,
+            this.colTEL2,
+            this.colFAX2,
+            this.colEMAIL2,
+            this.colEFATURAZARF2});
             this.gridView3.GridControl = this.gridGidenETS;
             this.gridView3.Name = "gridView3";
             // 

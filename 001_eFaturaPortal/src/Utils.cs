@@ -482,7 +482,7 @@ namespace eFaturaPortal
             viewOlustur("VW_EFATURAISL", @" SELECT  FATURA.FATID, FATISLID AS SATIRNO, CAST(ISNULL(ADET,1) AS FLOAT) AS SATIRADET,   
    BFIYAT AS SATIRBFIYAT,(((ADET*BFIYAT)*(FATISL.KDV/100))) AS SATIRKDVTUTAR,    
   FATISL.KDV AS SATIRKDVORAN, CASE WHEN ISNULL(STOK.STOKID,-1) = -1 THEN FATISL.ACIKLAMA ELSE STOK.ADI END AS SATIRACIKLAMA, ISNULL(FATISL.FBIRIM,'ADET') FBIRIM,   
-   ARATOPLAM = (BFIYAT) , FATISL.KDVACIKLAMA   
+   ARATOPLAM = (ISNULL(ADET,1)*BFIYAT) , FATISL.KDVACIKLAMA   
    FROM FATURA  
   INNER JOIN FATISL ON FATISL.FATID=FATURA.FATID  
   LEFT JOIN STOK ON FATISL.STOKID=STOK.STOKID  
@@ -667,8 +667,9 @@ namespace eFaturaPortal
                 Varmi = db.Database.SqlQuery<int>(@"select cast(s.max_length as int)   
                       from sys.columns s  
                       where s.object_id = OBJECT_ID('TALYASETUP..EFATURA_FIRMA') and s.name = 'KODU'");
-                if (Varmi.FirstOrDefault() < 250)
-                    db.Database.ExecuteSqlCommand("ALTER TABLE TALYASETUP.[dbo].[EFATURA_FIRMA] ALTER COLUMN [KODU] VARCHAR(250)");
+                // max_length counts bytes, two a character in NVARCHAR.
+                if (Varmi.FirstOrDefault() < 500)
+                    db.Database.ExecuteSqlCommand("ALTER TABLE TALYASETUP.[dbo].[EFATURA_FIRMA] ALTER COLUMN [KODU] NVARCHAR(250)");
 
                 Varmi = FMainForm.etsDb.Database.SqlQuery<int>(@"select count(*) from sys.tables t
                   where t.name = 'EFATURA_BIRIM'");
@@ -1026,6 +1027,7 @@ namespace eFaturaPortal
 
             DialogResult dialogResult = form.ShowDialog();
             value = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
 
@@ -1095,7 +1097,7 @@ namespace eFaturaPortal
             if (Tanım == null) return "";
             return new SqlConnectionStringBuilder()
             {
-                DataSource = Tanım.Sunucu + ((Tanım.Port == 0) ? "" : Tanım.Port.ToString()),
+                DataSource = Tanım.Sunucu + ((Tanım.Port == 0) ? "" : "," + Tanım.Port.ToString()),
                 InitialCatalog = Tanım.VeriTabanı,
                 UserID = Tanım.KullanıcıAdı,
                 Password = (Tanım.Parola ?? "").ToString(),

@@ -496,12 +496,12 @@ namespace eFaturaPortal
                                     // read. The loop stops at the first sibling with any other
                                     // name.
                                     if ((firstNode != null) && (firstNode.Name == "cac:InvoiceLine")) Node = firstNode; else Node = null;
-
-                                    // When the per-line rates add up to 0, the document-level tax
-                                    // amount is used instead.
-                                    if (theFatura.KDV == 0 && Convert.ToDouble(GetToplamKdv(), newCulture) > 0)
-                                        theFatura.KDV = Convert.ToDouble(GetToplamKdv(), newCulture);
                                 };
+
+                                // When the per-line rates of all lines add up to 0, the
+                                // document-level tax amount is used instead.
+                                if (theFatura.KDV == 0 && Convert.ToDouble(GetToplamKdv(), newCulture) > 0)
+                                    theFatura.KDV = Convert.ToDouble(GetToplamKdv(), newCulture);
 
                                 // The header and all its lines are written in a single
                                 // SaveChanges, so a failure stores none of them.
@@ -673,10 +673,10 @@ namespace eFaturaPortal
                                     i += 1;
                                     firstNode = firstNode.NextSibling;
                                     if ((firstNode != null) && (firstNode.Name == "cac:InvoiceLine")) Node = firstNode; else Node = null;
-
-                                    if (theFatura.KDV == 0 && Convert.ToDouble(GetToplamKdv(), newCulture) > 0)
-                                        theFatura.KDV = Convert.ToDouble(GetToplamKdv(), newCulture);
                                 };
+
+                                if (theFatura.KDV == 0 && Convert.ToDouble(GetToplamKdv(), newCulture) > 0)
+                                    theFatura.KDV = Convert.ToDouble(GetToplamKdv(), newCulture);
 
                                 etsFatura.SaveChanges();
                                 Utils.ShowProcessForm(GetFatNo() + " nolu fatura içeri alındı...");

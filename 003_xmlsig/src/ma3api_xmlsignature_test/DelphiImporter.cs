@@ -277,17 +277,23 @@ namespace ma3api_xmlsignature_test
                 selected = DelphiImporter.askOption(null, null,
                         tmpList, "Okuyucu Listesi", new[] { "Tamam" });
 
+                //Cancel Secildi, imza atilmamali
+                if (selected < 0)
+                    return;
                 selectedReader = tmpList[selected];
             }
             System.Windows.Forms.MessageBox.Show("1");
             var slotAndCardType = SmartOp.getSlotAndCardType(selectedReader);
             System.Windows.Forms.MessageBox.Show("2");
-            Pair<long, CardType> slotCard = SmartOp.findCardTypeAndSlot();
+            Pair<long, CardType> slotCard = slotAndCardType;
             bsc = new P11SmartCard(slotCard.getmObj2());
             // The session must be open before certificates can be read from the card.
             bsc.openSession(slotCard.getmObj1());
             List<byte[]> certList = bsc.getSignatureCertificates();
             ECertificate cert = selectCertificate(false, false, certList);
+            //Cancel Secildi, imza atilmamali
+            if (cert == null)
+                return;
             signature_0.addKeyInfo(cert);
             // Sign with smartcard signer
             bsc.login(pinNo);

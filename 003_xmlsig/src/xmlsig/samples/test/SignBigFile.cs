@@ -86,6 +86,7 @@ namespace xmlsig.samples.test
 
         public XmlDocument newBigEnvelope()
         {
+            Exception cause = null;
             try
             {
                 byte[] envelopeBytes = File.ReadAllBytes(BASE_DIR + "xmlFileN.xml");
@@ -102,11 +103,11 @@ namespace xmlsig.samples.test
             catch (Exception ex)
             {
                 Console.WriteLine(ex.StackTrace);
+                cause = ex;
             }
 
-            // Any failure above is printed and replaced by this exception, without the original as
-            // inner cause.
-            throw new ESYAException("Cant construct envelope xml ");
+            // Any failure above is printed and passed on as the inner cause of this exception.
+            throw new ESYAException("Cant construct envelope xml ", cause);
         }
 
     }
