@@ -85,6 +85,7 @@ namespace eFatura.Tests
                 Assert.AreEqual(1, sube.EditValue);
                 Assert.AreEqual("Otel programı için vergi numarası bilgisi girilmemiş.", p.Item<BarStaticItem>("mnuKritik").Caption);
 
+                p.Item<FKayitliFirmalar>("KayitliFirmalar").timer1.Enabled = false; // its tick would outlive these definitions
                 p.Main.Dispose();
                 p.Seen.Clear();
                 p.Open();
