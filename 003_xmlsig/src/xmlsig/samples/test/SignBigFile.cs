@@ -1,3 +1,4 @@
+using log4net.Config;
 using NUnit.Framework;
 using System;
 using System.IO;
@@ -6,9 +7,7 @@ using tr.gov.tubitak.uekae.esya.api.common;
 using tr.gov.tubitak.uekae.esya.api.common.crypto;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature.util;
-using xmlsig.samples.test;
 using xmlsig.samples.utils;
-using Declaration = log4net.Config.XmlConfigurator;
 
 namespace xmlsig.samples.test
 {
@@ -26,7 +25,7 @@ namespace xmlsig.samples.test
         {
             // Logging is configured and the license loaded before any test calls the signature
             // API.
-            Declaration.Configure(new FileInfo(ROOT_DIR + "config\\log4net.xml"));
+            XmlConfigurator.Configure(new FileInfo(ROOT_DIR + "config\\log4net.xml"));
             loadLicense();
         }
 

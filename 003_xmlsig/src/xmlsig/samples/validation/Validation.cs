@@ -1,3 +1,4 @@
+using log4net.Config;
 using NUnit.Framework;
 using System;
 using System.Collections.Generic;
@@ -11,7 +12,6 @@ using tr.gov.tubitak.uekae.esya.api.xmlsignature;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature.document;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature.model.xades;
 using xmlsig.samples.utils;
-using Declaration = log4net.Config.XmlConfigurator;
 
 namespace xmlsig.samples.validation
 {
@@ -25,7 +25,7 @@ namespace xmlsig.samples.validation
         [OneTimeSetUp]
         public static void setUp()
         {
-            Declaration.Configure(new FileInfo(ROOT_DIR + "config\\log4net.xml"));
+            XmlConfigurator.Configure(new FileInfo(ROOT_DIR + "config\\log4net.xml"));
             loadLicense();
         }
 
@@ -50,7 +50,6 @@ namespace xmlsig.samples.validation
             if (signingCertificate.isMaliMuhurCertificate())
             {
                 //Dogrulama ilkeleri olusturulur
-                policy = new ValidationPolicy(); // Default policy for signed files
                 String policyPath = ROOT_DIR + "/docs/config/test/certval-policy-malimuhur.xml";
                 policy = PolicyReader.readValidationPolicy(policyPath);
 
@@ -60,7 +59,6 @@ namespace xmlsig.samples.validation
             else
             {
                 //Dogrulama ilkeleri olusturulur
-                policy = new ValidationPolicy(); // Default policy for signed files
                 String policyPath = ROOT_DIR + "/docs/config/test/certval-policy-test.xml";
                 policy = PolicyReader.readValidationPolicy(policyPath);
 
