@@ -105,32 +105,28 @@ namespace ma3api_xmlsignature_test
                     return e.Message;
                 }
             }
-            string zour = "";
-            string zush = "";
+            string signedFile = "";
             try
             {
                 if (Directory.Exists(UnsignedPath))
                 {
                     // ToList takes a snapshot, so deleting files inside the loop does not disturb
-                    // it. zush ends up holding the last file processed.
+                    // it. signedFile ends up holding the last file processed.
                     foreach (var item in Directory.GetFiles(UnsignedPath, "*.uxml").ToList())
                     {
-                        FileInfo fi = new FileInfo(item);
-                        zour = item;
                         // Drops the five characters ".uxml" and adds ".xml". For example,
                         // "C:\a\b\<guid>\A1.uxml" becomes "C:\a\b\<guid>\A1.xml".
-                        zush = item.Substring(0, item.Length - 5) + ".xml";
-                        env.createEnvelopedBESWithNewC14NToSignedInfo(zour, zush, Password);
+                        signedFile = item.Substring(0, item.Length - 5) + ".xml";
+                        env.createEnvelopedBESWithNewC14NToSignedInfo(item, signedFile, Password);
                         // Deleted only after signing returns, so the zip holds only signed files.
                         // A signing failure throws past this line, skipping the delete and the
                         // zip.
                         File.Delete(item);
                     }
-                    string pakGIBPaketAdi = "";
-                    // zush stays empty when no file was signed, and then no zip is made.
-                    if (zush != "")
+                    // signedFile stays empty when no file was signed, and then no zip is made.
+                    if (signedFile != "")
                     {
-                        FileInfo fi = new FileInfo(zush);
+                        FileInfo fi = new FileInfo(signedFile);
                         // Uses the parent of the GUID folder's parent and the local date. For
                         // "C:\a\b\<guid>\A1.xml" this gives "C:\a\Gonder\<yyyy-MM-dd>\".
                         string ZipPath = fi.Directory.Parent.Parent.FullName + "\\Gonder\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\";
@@ -138,18 +134,15 @@ namespace ma3api_xmlsignature_test
 
                         // The GUID folder name becomes the zip name, so every call adds a distinct
                         // zip to the day folder.
-                        pakGIBPaketAdi = fi.Directory.Name;
-                        string zp = ZipPath + pakGIBPaketAdi + ".zip";
-                        FastZip za = new FastZip();
+                        string paketAdi = fi.Directory.Name;
+                        string zipFile = ZipPath + paketAdi + ".zip";
+                        FastZip zip = new FastZip();
                         // Recursive, with an empty filter, so every file left in the folder is
                         // packed.
-                        za.CreateZip(zp, UnsignedPath, true, "");
+                        zip.CreateZip(zipFile, UnsignedPath, true, "");
                         // Reached only after CreateZip returns, so a failed zip leaves the signed
                         // files on disk.
                         fi.Directory.Delete(true);
-                        fi = null;
-
-
                     }
                     return "ok";
                 }
@@ -163,9 +156,8 @@ namespace ma3api_xmlsignature_test
             }
         }
         /// <summary>
-        /// With both flags false every certificate qualifies. Despite its name, nonQCerts holds
-        /// whichever certificates pass the filter, qualified ones included when checkIsQualified is
-        /// set. Returns null if the user cancels the list.
+        /// With both flags false every certificate qualifies. Returns null if the user cancels the
+        /// list.
         /// </summary>
         private ECertificate selectCertificate(bool checkIsQualified, bool checkBeingNonQualified, List<byte[]> aCerts)
         {
@@ -175,30 +167,30 @@ namespace ma3api_xmlsignature_test
             if (checkIsQualified && checkBeingNonQualified)
                 throw new ESYAException("Bir sertifika ya nitelikli sertifikadir, ya niteliksiz sertifikadir. Hem nitelikli hem niteliksiz olamaz");
 
-            List<ECertificate> nonQCerts = new List<ECertificate>();
+            List<ECertificate> matchingCerts = new List<ECertificate>();
             foreach (var aCert in aCerts)
             {
                 ECertificate c = new ECertificate(aCert);
                 if (checkIsQualified)
                 {
                     if (c.isQualifiedCertificate())
-                        nonQCerts.Add(c);
+                        matchingCerts.Add(c);
                 }
                 else if (checkBeingNonQualified)
                 {
                     if (!c.isQualifiedCertificate())
-                        nonQCerts.Add(c);
+                        matchingCerts.Add(c);
                 }
                 else
                 {
-                    nonQCerts.Add(c);
+                    matchingCerts.Add(c);
                 }
             }
 
             ECertificate cert = null;
 
             //Secilecek nitelikli veya niteliksiz sertifika yoksa hata firlat
-            if (nonQCerts.Count == 0)
+            if (matchingCerts.Count == 0)
             {
                 //Nitelikli sertifika eklemek gerekiyor ama kartta nitelikli sertifika yoksa hata firlat
                 if (checkIsQualified)
@@ -208,23 +200,21 @@ namespace ma3api_xmlsignature_test
                 if (checkBeingNonQualified)
                     throw new ESYAException("Kartta niteliksiz sertifika bulunmuyor");
             }//Tek secilecek nitelikli veya niteliksiz sertifika varsa direk cert'e ata
-            else if (nonQCerts.Count == 1)
+            else if (matchingCerts.Count == 1)
             {
-                cert = nonQCerts[0];
+                cert = matchingCerts[0];
             }//Birden fazla secilecek sertifika varsa, secim yapilabilmesi icin listele
             else
             {
                 //Secim yapabilmek icin sertifika listesi hazirla
-                String[] options = new String[nonQCerts.Count];
-                for (int i = 0; i < nonQCerts.Count; i++)
+                String[] options = new String[matchingCerts.Count];
+                for (int i = 0; i < matchingCerts.Count; i++)
                 {
-                    options[i] = nonQCerts[i].getSubject().getCommonNameAttribute();
+                    options[i] = matchingCerts[i].getSubject().getCommonNameAttribute();
                 }
                 //Listeden Sertifika sec
-                int selected = 0;
-
-                // Options are built in nonQCerts order, so the returned index maps straight back.
-                selected = DelphiImporter.askOption(null, null,
+                // Options are built in matchingCerts order, so the returned index maps straight back.
+                int selected = askOption(null, null,
                         options, "Sertifika Listesi", new[] { "Tamam" });
 
                 //Cancel Secildi, imza atilmamali, hicbir degisiklik yapmadan cikilmali
@@ -232,7 +222,7 @@ namespace ma3api_xmlsignature_test
                     cert = null;
                 else
                     //Secilen sertifikayi cert'e ata
-                    cert = nonQCerts[selected];
+                    cert = matchingCerts[selected];
             }
 
             return cert;
@@ -255,37 +245,36 @@ namespace ma3api_xmlsignature_test
             context.Config = new Config(configxml);
             context.Document = envelopeDoc;
 
-            XMLSignature signature_0 = new XMLSignature(context, false);
-            signature_0.SigningTime = DateTime.Now;
-            envelopeDoc.DocumentElement.AppendChild(signature_0.Element);
+            XMLSignature signature = new XMLSignature(context, false);
+            signature.SigningTime = DateTime.Now;
+            envelopeDoc.DocumentElement.AppendChild(signature.Element);
 
             // "#data1" is a same-document reference, so the document needs an element whose Id is
             // data1.
-            signature_0.addDocument("#data1", "text/xml", false);
+            signature.addDocument("#data1", "text/xml", false);
 
-            var tmpList = SmartOp.getCardTerminals();
+            var terminals = SmartOp.getCardTerminals();
             string selectedReader = "";
-            if (tmpList == null || tmpList.Length == 0)
+            if (terminals == null || terminals.Length == 0)
                 throw new SmartCardException("Kart takılı kart okuyucu bulunamadı");
 
             int selected = 0;
             // With a single reader no list is shown.
-            if (tmpList.Length == 1)
-                selectedReader = tmpList[selected];
+            if (terminals.Length == 1)
+                selectedReader = terminals[selected];
             else
             {
-                selected = DelphiImporter.askOption(null, null,
-                        tmpList, "Okuyucu Listesi", new[] { "Tamam" });
+                selected = askOption(null, null,
+                        terminals, "Okuyucu Listesi", new[] { "Tamam" });
 
                 //Cancel Secildi, imza atilmamali
                 if (selected < 0)
                     return;
-                selectedReader = tmpList[selected];
+                selectedReader = terminals[selected];
             }
-            System.Windows.Forms.MessageBox.Show("1");
-            var slotAndCardType = SmartOp.getSlotAndCardType(selectedReader);
-            System.Windows.Forms.MessageBox.Show("2");
-            Pair<long, CardType> slotCard = slotAndCardType;
+            MessageBox.Show("1");
+            Pair<long, CardType> slotCard = SmartOp.getSlotAndCardType(selectedReader);
+            MessageBox.Show("2");
             bsc = new P11SmartCard(slotCard.getmObj2());
             // The session must be open before certificates can be read from the card.
             bsc.openSession(slotCard.getmObj1());
@@ -294,20 +283,20 @@ namespace ma3api_xmlsignature_test
             //Cancel Secildi, imza atilmamali
             if (cert == null)
                 return;
-            signature_0.addKeyInfo(cert);
+            signature.addKeyInfo(cert);
             // Sign with smartcard signer
             bsc.login(pinNo);
             // Login comes before getSigner, because PKCS#11 private-key operations require a
             // logged-in session.
             mSigner = bsc.getSigner(cert, Algorithms.SIGNATURE_RSA_SHA256);
-            signature_0.sign(mSigner);
+            signature.sign(mSigner);
 
             //write to file
             String outputPath = rootPath + "\\docs\\samples\\signatures\\output\\";
             Directory.CreateDirectory(outputPath);
             String output = outputPath + SIGNATURE_FILENAME;
             envelopeDoc.Save(output);
-            System.Windows.Forms.MessageBox.Show("xml imza atıldı... imzalı dosya yeri:" + outputPath);
+            MessageBox.Show("xml imza atıldı... imzalı dosya yeri:" + outputPath);
 
         }
     }
