@@ -85,14 +85,12 @@ namespace xmlsig.samples.attributes
 
                     if (Certificate.isMaliMuhurCertificate())
                     {
-                        policy = new ValidationPolicy();
                         String policyXml = ROOT_DIR + "/docs/config/test/certval-policy-malimuhur.xml";
                         policy = PolicyReader.readValidationPolicy(policyXml);
                         ValidationSystem vs = CertificateValidation.createValidationSystem(policy);
                     }
                     else
                     {
-                        policy = new ValidationPolicy();
                         String policyXml = ROOT_DIR + "/docs/config/test/certval-policy-test.xml";
                         policy = PolicyReader.readValidationPolicy(policyXml);
                         ValidationSystem vs = CertificateValidation.createValidationSystem(policy);
@@ -126,30 +124,30 @@ namespace xmlsig.samples.attributes
             if (checkIsQualified && checkBeingNonQualified)
                 throw new ESYAException("Bir sertifika ya nitelikli sertifikadir, ya niteliksiz sertifikadir. Hem nitelikli hem niteliksiz olamaz");
 
-            System.Collections.Generic.List<ECertificate> nonQCerts = new System.Collections.Generic.List<ECertificate>();
+            System.Collections.Generic.List<ECertificate> matchingCerts = new System.Collections.Generic.List<ECertificate>();
             foreach (var aCert in aCerts)
             {
                 ECertificate c = new ECertificate(aCert);
                 if (checkIsQualified)
                 {
                     if (c.isQualifiedCertificate())
-                        nonQCerts.Add(c);
+                        matchingCerts.Add(c);
                 }
                 else if (checkBeingNonQualified)
                 {
                     if (!c.isQualifiedCertificate())
-                        nonQCerts.Add(c);
+                        matchingCerts.Add(c);
                 }
                 else
                 {
-                    nonQCerts.Add(c);
+                    matchingCerts.Add(c);
                 }
             }
 
             ECertificate cert = null;
 
             //Secilecek nitelikli veya niteliksiz sertifika yoksa hata firlat
-            if (nonQCerts.Count == 0)
+            if (matchingCerts.Count == 0)
             {
                 //Nitelikli sertifika eklemek gerekiyor ama kartta nitelikli sertifika yoksa hata firlat
                 if (checkIsQualified)
@@ -159,22 +157,20 @@ namespace xmlsig.samples.attributes
                 if (checkBeingNonQualified)
                     throw new ESYAException("Kartta niteliksiz sertifika bulunmuyor");
             }//Tek secilecek nitelikli veya niteliksiz sertifika varsa direk cert'e ata
-            else if (nonQCerts.Count == 1)
+            else if (matchingCerts.Count == 1)
             {
-                cert = nonQCerts[0];
+                cert = matchingCerts[0];
             }//Birden fazla secilecek sertifika varsa, secim yapilabilmesi icin listele
             else
             {
                 //Secim yapabilmek icin sertifika listesi hazirla
-                String[] options = new String[nonQCerts.Count];
-                for (int i = 0; i < nonQCerts.Count; i++)
+                String[] options = new String[matchingCerts.Count];
+                for (int i = 0; i < matchingCerts.Count; i++)
                 {
-                    options[i] = nonQCerts[i].getSubject().getCommonNameAttribute();
+                    options[i] = matchingCerts[i].getSubject().getCommonNameAttribute();
                 }
                 //Listeden Sertifika sec
-                int selected = 0;
-
-                selected = askOption(null, null,
+                int selected = askOption(null, null,
                         options, "Sertifika Listesi", new[] { "Tamam" });
 
                 //Cancel Secildi, imza atilmamali, hicbir degisiklik yapmadan cikilmali
@@ -182,7 +178,7 @@ namespace xmlsig.samples.attributes
                     cert = null;
                 else
                     //Secilen sertifikayi cert'e ata
-                    cert = nonQCerts[selected];
+                    cert = matchingCerts[selected];
             }
 
             return cert;
@@ -307,8 +303,6 @@ namespace xmlsig.samples.attributes
                 }
                 envelopeDoc.Save(stream);
                 stream.Close();
-
-                envelopeDoc = null;
             }
             catch (Exception e)
             {

@@ -26,10 +26,7 @@ namespace xmlsig.samples.validation
                 if (certificate.isMaliMuhurCertificate())
                 {
                     //Dogrulama ilkeleri olusturulur
-                    policy = new ValidationPolicy(); // Default policy for signed files
                     String policyPath = ROOT_DIR + "/docs/config/test/certval-policy-malimuhur.xml";
-                    // The policy read from the file replaces the default instance created just
-                    // above.
                     policy = PolicyReader.readValidationPolicy(policyPath);
 
                     //Dogrulama ilkeleri verilerek validation system olusturulur
@@ -53,7 +50,6 @@ namespace xmlsig.samples.validation
                 else
                 {
                     //Dogrulama ilkeleri olusturulur
-                    policy = new ValidationPolicy(); // Default policy for signed files
                     String policyPath = ROOT_DIR + "/docs/config/test/certval-policy-test.xml";
                     policy = PolicyReader.readValidationPolicy(policyPath);
 
