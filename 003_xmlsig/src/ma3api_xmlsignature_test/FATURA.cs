@@ -289,15 +289,15 @@ namespace ma3api_xmlsignature_test {
             set { _siraNo = value; }
         }
 
-        private double _uyguananTutar;
+        private double _uygulananTutar;
         /// <summary>
         /// İsteğe bağlı olan ve vergi kesintisine uygulanan tutarın ayrıca belirtilmesi için kullanılan alan.
         /// Doldurulmaz ise kesintinin uygulandığı tutar olarak varsayılacaktır
         /// </summary>
         public double UygulananTutar
         {
-            get { return _uyguananTutar; }
-            set { _uyguananTutar = value; }
+            get { return _uygulananTutar; }
+            set { _uygulananTutar = value; }
         }
 
         private String _kdvMuafiyetSebebi;
