@@ -55,14 +55,6 @@ namespace tr.gov.tubitak.uekae.esya.api.smartcard.pkcs11
             return new Pair<long, CardType>(slot, CardType.PKCS12_FILE);
         }
 
-        public static Pair<long, CardType> findCardTypeAndSlot()
-        {
-            string[] terminals = getCardTerminals();
-            if (terminals.Length == 0)
-                throw new SmartCardException("Kart takılı kart okuyucu bulunamadı (" + SETTING + " ayarı)");
-            return getSlotAndCardType(terminals[0]);
-        }
-
         internal static string cardFile(long slot)
         {
             string[] terminals = getCardTerminals();
