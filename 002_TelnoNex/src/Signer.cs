@@ -20,8 +20,8 @@ namespace TelnoNex
         string result="OK";
           try{
              
-              SignedInfoEnveloped SignedInfoEnveloped = new SignedInfoEnveloped();
-              SignedInfoEnveloped.createEnvelopedBESWithNewC14NToSignedInfo(unsignedAbsolutePath, signedAbsolutePath, Password);
+              SignedInfoEnveloped signer = new SignedInfoEnveloped();
+              signer.createEnvelopedBESWithNewC14NToSignedInfo(unsignedAbsolutePath, signedAbsolutePath, Password);
               
          }
          catch(Exception ex){
