@@ -6,7 +6,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Xml.Schema;
 using System.Security.Cryptography;
-using xmlsig.samples;
+using xmlsig.samples.attributes;
 
 namespace FendaNex
 {
@@ -14,32 +14,31 @@ namespace FendaNex
     {
         static void Main(string[] args)
         {
-            xmlsig.samples.attributes.SignedInfoEnveloped signer = new xmlsig.samples.attributes.SignedInfoEnveloped();
+            SignedInfoEnveloped signer = new SignedInfoEnveloped();
 
             // Console.WriteLine goes nowhere from here on, so all progress messages are silent;
             // only Console.Error output reaches the user.
             Console.SetOut(TextWriter.Null);
             string girdi="";
             string cikti="";
-            string smnumara;
+            string pin;
             Boolean hata = false;
             Console.WriteLine("İşlem başlatılıyor...");
             try
             {
                 if (Directory.Exists(args[0]))
                 {
-                    smnumara = args[1];
+                    pin = args[1];
                     List<string> DocumentList = Directory.GetFiles(args[0], "*.uxml").ToList();
-                    foreach(string girdi2 in DocumentList)
+                    foreach(string uxml in DocumentList)
                     {
-                        Console.WriteLine(girdi2 + " için imza atılıyor...");
-                        girdi = girdi2;
+                        Console.WriteLine(uxml + " için imza atılıyor...");
                         // Drops the five-character ".uxml" extension, so a.uxml is signed into
                         // a.xml in the same folder.
-                        cikti = girdi2.Substring(0,girdi2.Length-5) + ".xml";
-                        signer.createEnvelopedBESWithNewC14NToSignedInfo(girdi, cikti, smnumara);
+                        cikti = uxml.Substring(0,uxml.Length-5) + ".xml";
+                        signer.createEnvelopedBESWithNewC14NToSignedInfo(uxml, cikti, pin);
                         //Dosyayı temizler.
-                        File.Delete(girdi);
+                        File.Delete(uxml);
                     }
 
                     //Klasör paketlenip Gonder altına taşınır.
@@ -62,7 +61,6 @@ namespace FendaNex
                         // in place.
                         ZipFile.CreateFromDirectory(args[0], zipFile);
                         fi.Directory.Delete(true);
-                        fi = null;
                     }
                 }
                 else
@@ -71,7 +69,7 @@ namespace FendaNex
                     {
                         girdi = args[0];
                         cikti = args[1];
-                        smnumara = args[2];
+                        pin = args[2];
                     }
                     catch
                     {
@@ -79,11 +77,11 @@ namespace FendaNex
                         // makes the tool wait for a key press.
                         girdi = "C:\\eFaturaPaket\\XML\\FATURA2013_09_016.xml";
                         cikti = "C:\\eFaturaPaket\\XML\\imzali.xml";
-                        smnumara = "000000";
+                        pin = "000000";
                         hata = true;
                     }
 
-                    signer.createEnvelopedBESWithNewC14NToSignedInfo(girdi, cikti, smnumara);
+                    signer.createEnvelopedBESWithNewC14NToSignedInfo(girdi, cikti, pin);
                 }
 
                 if (hata)
