@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace eFatura.Tests
 {
     /// <summary>
-    /// Outgoing invoices (FMain.2-5, 7): the list of both sources, status buttons, signed envelopes, the invoice
+    /// Outgoing invoices: the list of both sources, status buttons, signed envelopes, the invoice
     /// window, removing numbers and fixing the counter, on stand-in databases with two branches.
     /// </summary>
     [TestFixture]
@@ -317,7 +317,7 @@ namespace eFatura.Tests
             }
         }
 
-        /// <summary>FMain.3 CreateXML of a hotel invoice, as mnuXMLYap (dir given) and the double click ("") call it.</summary>
+        /// <summary>CreateXML of a hotel invoice, as mnuXMLYap (dir given) and the double click ("") call it.</summary>
         static System.Xml.XmlDocument Olustur(Portal p, int id, string dir = "")
         {
             var m = typeof(FMain).GetMethod("CreateXML", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,

@@ -27,7 +27,7 @@ namespace eFatura.Tests
         [Test]
         public void XMLOlustur_ReadersFindTheInvoice()
         {
-            // Filled as FMain.3 CreateXML fills it: firm from the branch row, customer, lines with VAT and a withholding, a branch.
+            // Filled as FMain.CreateXML fills it for a hotel invoice: firm from the branch row, customer, lines with VAT and a withholding, a branch.
             var f = new FATURA
             {
                 FaturaTur = "SATIS", FaturaTipi = "TEMELFATURA", Tarih = new DateTime(2024, 3, 15), EFaturaNo = "FYS2024000000042", FaturaNo = "A1",
