@@ -81,7 +81,7 @@ namespace eFatura.Tests
                     f.Close();
                     return true;
                 };
-                p.Click("mnuBirmler");
+                p.Click("mnuBirimler");
                 Assert.AreEqual(Enum.GetNames(typeof(ma3api_xmlsignature_test.EFBirimCins)).Length, rows);
                 Assert.AreEqual("KGM", Portal.Scalar(p.Ets, "SELECT HEDEF FROM EFATURA_BIRIM WHERE KAYNAK = 'Kg'"));
                 Assert.AreEqual("KGM", Utils.KaynakToHedefBirim("Kg"));

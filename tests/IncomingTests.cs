@@ -318,7 +318,7 @@ namespace eFatura.Tests
             p.Item<DevExpress.XtraBars.BarEditItem>("mnuBaslangic").EditValue = new DateTime(2024, 3, 1);
             p.Item<DevExpress.XtraBars.BarEditItem>("mnuBitis").EditValue = new DateTime(2024, 3, 31);
             p.Click("mnuFiltre2");
-            return ((IEnumerable<WV_EFATURA_ALIS>)p.Item<BindingSource>("bsGiden").DataSource).Select(x => x.FATID).ToArray();
+            return ((IEnumerable<WV_EFATURA_ALIS>)p.Item<BindingSource>("bsGelen").DataSource).Select(x => x.FATID).ToArray();
         }
 
         [Test]
@@ -355,7 +355,7 @@ namespace eFatura.Tests
                 Portal.Sql(p.Ets, "INSERT INTO FATISL (FATID, STOKID, ACIKLAMA, KDV, ADET, BFIYAT, FBIRIM) VALUES (2, -1, 'Havlu', 10, 5, 100, 'Adet')");
                 p.SaveDefinitions();
                 p.Open();
-                p.Item<DevExpress.XtraBars.Ribbon.RibbonControl>("ribbon").SelectedPage = p.Item<DevExpress.XtraBars.Ribbon.RibbonPage>("pageGiden");
+                p.Item<DevExpress.XtraBars.Ribbon.RibbonControl>("ribbon").SelectedPage = p.Item<DevExpress.XtraBars.Ribbon.RibbonPage>("pageGelen");
                 int[] satirlar = Listele(p);
                 var grid = p.Item<DevExpress.XtraGrid.GridControl>("gridControl1").Controls.OfType<DataGridView>().Single();
                 var goster = new List<string>();

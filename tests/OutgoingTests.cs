@@ -53,7 +53,7 @@ namespace eFatura.Tests
             Portal.Sql(p.Ets, "INSERT INTO FATISL (FATID,STOKID,KDV,ADET,FBIRIM,BFIYAT) VALUES (@p0,5,18,4,'Adet',50)", id);
         }
 
-        static IList Liste(Portal p) { return (IList)p.Item<BindingSource>("bsGelen").DataSource; }
+        static IList Liste(Portal p) { return (IList)p.Item<BindingSource>("bsGiden").DataSource; }
 
         static string[] Satirlar(Portal p)
         {

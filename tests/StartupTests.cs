@@ -126,7 +126,7 @@ namespace eFatura.Tests
                 p.SaveDefinitions();
                 p.Open();
                 RibbonControl ribbon = p.Item<RibbonControl>("ribbon");
-                CollectionAssert.AreEqual(new[] { "pageGelen", "pageGiden", "pageServis", "pageYardim" }, ribbon.Pages.Where(x => x.Visible).Select(x => x.Name));
+                CollectionAssert.AreEqual(new[] { "pageGiden", "pageGelen", "pageServis", "pageYardim" }, ribbon.Pages.Where(x => x.Visible).Select(x => x.Name));
                 XtraTabControl pc = p.Item<XtraTabControl>("PC");
                 Assert.AreEqual(0, pc.SelectedTabPageIndex);
                 Assert.IsTrue(p.Item<DevExpress.XtraGrid.GridControl>("gridGiden").Visible);
@@ -134,11 +134,11 @@ namespace eFatura.Tests
                     p.Item<DevExpress.XtraGrid.Views.Grid.GridView>("gridView1").Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex).Select(x => x.Caption));
                 CollectionAssert.AreEqual(new[] { "Bekleyen", "Hazırlanmış", "Yüklenmiş", "Gönderilmiş" }, p.Item<XtraTabControl>("TabG").TabPages.Select(x => x.Text));
 
-                ribbon.SelectedPage = p.Item<RibbonPage>("pageGiden");
+                ribbon.SelectedPage = p.Item<RibbonPage>("pageGelen");
                 Assert.AreEqual(1, pc.SelectedTabPageIndex);
                 ribbon.SelectedPage = p.Item<RibbonPage>("pageServis");
                 Assert.AreEqual(1, pc.SelectedTabPageIndex);
-                ribbon.SelectedPage = p.Item<RibbonPage>("pageGelen");
+                ribbon.SelectedPage = p.Item<RibbonPage>("pageGiden");
                 Assert.AreEqual(0, pc.SelectedTabPageIndex);
             }
         }

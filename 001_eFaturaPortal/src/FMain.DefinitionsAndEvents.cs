@@ -118,7 +118,7 @@ namespace eFaturaPortal
                 Bilgiver("Hazır");
                 Utils.HideWaitForm();
 
-                bsGelen.ResetBindings(true);
+                bsGiden.ResetBindings(true);
 
             }
         }
@@ -164,7 +164,7 @@ namespace eFaturaPortal
             mnuFiltrele.PerformClick();
         }
 
-        private void mnuBirmler_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void mnuBirimler_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             using (FBirimler frm = new FBirimler())
             {

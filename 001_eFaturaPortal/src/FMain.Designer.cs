@@ -208,7 +208,7 @@ namespace eFaturaPortal
             this.mnuBeklet1 = new DevExpress.XtraBars.BarButtonItem();
             this.mnuFirmalar1 = new DevExpress.XtraBars.BarButtonItem();
             this.mnuKapat = new DevExpress.XtraBars.BarButtonItem();
-            this.mnuBirmler = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuBirimler = new DevExpress.XtraBars.BarButtonItem();
             this.mnuDovizler = new DevExpress.XtraBars.BarButtonItem();
             this.mnuKritik = new DevExpress.XtraBars.BarStaticItem();
             this.mnuLisans = new DevExpress.XtraBars.BarButtonItem();
@@ -222,10 +222,10 @@ namespace eFaturaPortal
             this.rpArac = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.rpgPrint = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.rpgExport = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-            this.pageGelen = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.pageGiden = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.fileRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.exitRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-            this.pageGiden = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.pageGelen = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroup2 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.ribbonPageGroup3 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.ribbonPageGroup5 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
@@ -236,7 +236,7 @@ namespace eFaturaPortal
             this.pageYardim = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.helpRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.rpLisans = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-            this.pageGelenETS = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.pageGidenETS = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroup6 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.ribbonPageGroup7 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.repositoryItemDateEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemDateEdit();
@@ -258,7 +258,7 @@ namespace eFaturaPortal
             this.shtYuklenmis = new DevExpress.XtraTab.XtraTabPage();
             this.shtOnaylanmis = new DevExpress.XtraTab.XtraTabPage();
             this.gridGiden = new DevExpress.XtraGrid.GridControl();
-            this.bsGelen = new System.Windows.Forms.BindingSource(this.components);
+            this.bsGiden = new System.Windows.Forms.BindingSource(this.components);
             this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colEFATURADURUM = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemImageComboBox1 = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
@@ -292,7 +292,7 @@ namespace eFaturaPortal
             this.repositoryItemImageComboBox5 = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
             this.xtraTabPage2 = new DevExpress.XtraTab.XtraTabPage();
             this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.bsGiden = new System.Windows.Forms.BindingSource(this.components);
+            this.bsGelen = new System.Windows.Forms.BindingSource(this.components);
             this.gridView2 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colEFATURADURUM1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemImageComboBox2 = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
@@ -381,7 +381,7 @@ namespace eFaturaPortal
             ((System.ComponentModel.ISupportInitialize)(this.TabG)).BeginInit();
             this.TabG.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridGiden)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsGelen)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bsGiden)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemHyperLinkEdit1)).BeginInit();
@@ -390,7 +390,7 @@ namespace eFaturaPortal
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox5)).BeginInit();
             this.xtraTabPage2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsGiden)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bsGelen)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox2)).BeginInit();
             this.xtraTabPage3.SuspendLayout();
@@ -461,7 +461,7 @@ namespace eFaturaPortal
             this.mnuBeklet1,
             this.mnuFirmalar1,
             this.mnuKapat,
-            this.mnuBirmler,
+            this.mnuBirimler,
             this.mnuDovizler,
             this.mnuKritik,
             this.mnuLisans,
@@ -477,11 +477,11 @@ namespace eFaturaPortal
             this.ribbon.PageCategoryAlignment = DevExpress.XtraBars.Ribbon.RibbonPageCategoryAlignment.Right;
             this.ribbon.PageHeaderItemLinks.Add(this.iAbout);
             this.ribbon.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
-            this.pageGelen,
             this.pageGiden,
+            this.pageGelen,
             this.pageServis,
             this.pageYardim,
-            this.pageGelenETS});
+            this.pageGidenETS});
             this.ribbon.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.repositoryItemDateEdit1,
             this.repositoryItemDateEdit2,
@@ -1182,14 +1182,14 @@ namespace eFaturaPortal
             this.mnuKapat.SuperTip = superToolTip32;
             this.mnuKapat.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuKapat_ItemClick);
             // 
-            // mnuBirmler
+            // mnuBirimler
             // 
-            this.mnuBirmler.Caption = "Stok Birim Cinsleri";
-            this.mnuBirmler.Id = 113;
-            this.mnuBirmler.LargeImageIndex = 33;
-            this.mnuBirmler.Name = "mnuBirmler";
-            this.mnuBirmler.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
-            this.mnuBirmler.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuBirmler_ItemClick);
+            this.mnuBirimler.Caption = "Stok Birim Cinsleri";
+            this.mnuBirimler.Id = 113;
+            this.mnuBirimler.LargeImageIndex = 33;
+            this.mnuBirimler.Name = "mnuBirimler";
+            this.mnuBirimler.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.mnuBirimler.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuBirimler_ItemClick);
             // 
             // mnuDovizler
             // 
@@ -1331,13 +1331,13 @@ namespace eFaturaPortal
             this.rpgExport.Name = "rpgExport";
             this.rpgExport.Text = "Dışa Aktar";
             // 
-            // pageGelen
+            // pageGiden
             // 
-            this.pageGelen.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.pageGiden.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
             this.fileRibbonPageGroup,
             this.exitRibbonPageGroup});
-            this.pageGelen.Name = "pageGelen";
-            this.pageGelen.Text = "Giden E-Fatura Listesi";
+            this.pageGiden.Name = "pageGiden";
+            this.pageGiden.Text = "Giden E-Fatura Listesi";
             // 
             // fileRibbonPageGroup
             // 
@@ -1360,14 +1360,14 @@ namespace eFaturaPortal
             this.exitRibbonPageGroup.Name = "exitRibbonPageGroup";
             this.exitRibbonPageGroup.Text = "Çıkış";
             // 
-            // pageGiden
+            // pageGelen
             // 
-            this.pageGiden.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.pageGelen.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
             this.ribbonPageGroup2,
             this.ribbonPageGroup3,
             this.ribbonPageGroup5});
-            this.pageGiden.Name = "pageGiden";
-            this.pageGiden.Text = "Gelen E-Fatura Listesi";
+            this.pageGelen.Name = "pageGelen";
+            this.pageGelen.Text = "Gelen E-Fatura Listesi";
             // 
             // ribbonPageGroup2
             // 
@@ -1421,7 +1421,7 @@ namespace eFaturaPortal
             // rpgTanimlar
             // 
             this.rpgTanimlar.ItemLinks.Add(this.mnuSubeler);
-            this.rpgTanimlar.ItemLinks.Add(this.mnuBirmler);
+            this.rpgTanimlar.ItemLinks.Add(this.mnuBirimler);
             this.rpgTanimlar.ItemLinks.Add(this.mnuDovizler);
             this.rpgTanimlar.Name = "rpgTanimlar";
             this.rpgTanimlar.Text = "Tanımlar";
@@ -1448,14 +1448,14 @@ namespace eFaturaPortal
             this.rpLisans.Name = "rpLisans";
             this.rpLisans.Text = "Lisans";
             // 
-            // pageGelenETS
+            // pageGidenETS
             // 
-            this.pageGelenETS.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.pageGidenETS.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
             this.ribbonPageGroup6,
             this.ribbonPageGroup7});
-            this.pageGelenETS.Name = "pageGelenETS";
-            this.pageGelenETS.Text = "Giden ETS E-Fatura Listesi";
-            this.pageGelenETS.Visible = false;
+            this.pageGidenETS.Name = "pageGidenETS";
+            this.pageGidenETS.Text = "Giden ETS E-Fatura Listesi";
+            this.pageGidenETS.Visible = false;
             // 
             // ribbonPageGroup6
             // 
@@ -1683,7 +1683,7 @@ namespace eFaturaPortal
             this.gridGiden.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.gridGiden.DataSource = this.bsGelen;
+            this.gridGiden.DataSource = this.bsGiden;
             this.gridGiden.Location = new System.Drawing.Point(0, 0);
             this.gridGiden.MainView = this.gridView1;
             this.gridGiden.MenuManager = this.ribbon;
@@ -2003,7 +2003,7 @@ namespace eFaturaPortal
             // 
             // gridControl1
             // 
-            this.gridControl1.DataSource = this.bsGiden;
+            this.gridControl1.DataSource = this.bsGelen;
             this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridControl1.Location = new System.Drawing.Point(0, 0);
             this.gridControl1.MainView = this.gridView2;
@@ -2016,9 +2016,9 @@ namespace eFaturaPortal
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView2});
             // 
-            // bsGiden
+            // bsGelen
             // 
-            this.bsGiden.DataSource = typeof(WV_EFATURA_ALIS);
+            this.bsGelen.DataSource = typeof(WV_EFATURA_ALIS);
             // 
             // gridView2
             // 
@@ -2585,7 +2585,7 @@ namespace eFaturaPortal
             ((System.ComponentModel.ISupportInitialize)(this.TabG)).EndInit();
             this.TabG.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gridGiden)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsGelen)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bsGiden)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemHyperLinkEdit1)).EndInit();
@@ -2594,7 +2594,7 @@ namespace eFaturaPortal
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox5)).EndInit();
             this.xtraTabPage2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsGiden)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bsGelen)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox2)).EndInit();
             this.xtraTabPage3.ResumeLayout(false);

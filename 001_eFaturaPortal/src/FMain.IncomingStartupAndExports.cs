@@ -30,7 +30,7 @@ namespace eFaturaPortal
          // A null TARIH is compared as today's date, and a null FISTURID becomes 0, which is not
          // in the list, so those rows are dropped. A branch ID of 0 turns the branch condition off
          // and lists every branch.
-         bsGiden.DataSource = etsDb.WV_EFATURA_ALIS.Where(x => (x.TARIH ?? DateTime.Today) >= filtre.bas && (x.TARIH ?? DateTime.Today) <= filtre.bit && new int[] { 51,61,54,64 }.Contains(x.FISTURID ?? 0) && x.EFATURADURUM == 1 && (x.GSUBEID == filtre.subeID || filtre.subeID == 0)).ToList();
+         bsGelen.DataSource = etsDb.WV_EFATURA_ALIS.Where(x => (x.TARIH ?? DateTime.Today) >= filtre.bas && (x.TARIH ?? DateTime.Today) <= filtre.bit && new int[] { 51,61,54,64 }.Contains(x.FISTURID ?? 0) && x.EFATURADURUM == 1 && (x.GSUBEID == filtre.subeID || filtre.subeID == 0)).ToList();
       }
 
       private void gridView2_DoubleClick(object sender, EventArgs e)

@@ -139,12 +139,12 @@ namespace eFaturaPortal
                         // nullable versus non-nullable difference would make the two sequences
                         // different types.
                         if (etsList.Count > 0)
-                            bsGelen.DataSource = etsList.Concat(all).ToList();
+                            bsGiden.DataSource = etsList.Concat(all).ToList();
                         else
-                            bsGelen.DataSource = all;
+                            bsGiden.DataSource = all;
                     }
                     else
-                        bsGelen.DataSource = etsList;
+                        bsGiden.DataSource = etsList;
                 }
                 else
                 {
@@ -234,12 +234,12 @@ namespace eFaturaPortal
                             };
                         var all = abb.ToList();
                         if (etsList.Count > 0)
-                            bsGelen.DataSource = etsList.Concat(all).ToList();
+                            bsGiden.DataSource = etsList.Concat(all).ToList();
                         else
-                            bsGelen.DataSource = all;
+                            bsGiden.DataSource = all;
                     }
                     else
-                        bsGelen.DataSource = etsList;
+                        bsGiden.DataSource = etsList;
                 }
             }
             catch (Exception ex)

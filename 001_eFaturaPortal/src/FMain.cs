@@ -32,7 +32,7 @@ namespace eFaturaPortal
         private DevExpress.XtraBars.BarButtonItem mnuCikis;
         private DevExpress.XtraBars.BarButtonItem iHelp;
         private DevExpress.XtraBars.BarButtonItem iAbout;
-        private DevExpress.XtraBars.Ribbon.RibbonPage pageGelen;
+        private DevExpress.XtraBars.Ribbon.RibbonPage pageGiden;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup fileRibbonPageGroup;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup exitRibbonPageGroup;
         private DevExpress.XtraBars.Ribbon.RibbonPage pageYardim;
@@ -45,7 +45,7 @@ namespace eFaturaPortal
         private DevExpress.XtraEditors.ButtonEdit buttonEdit;
         private DevExpress.XtraBars.Ribbon.RibbonStatusBar ribbonStatusBar;
         private DevExpress.Utils.ImageCollection ribbonImageCollection;
-        private DevExpress.XtraBars.Ribbon.RibbonPage pageGiden;
+        private DevExpress.XtraBars.Ribbon.RibbonPage pageGelen;
         private DevExpress.XtraBars.Ribbon.RibbonPage pageServis;
         private DevExpress.XtraTab.XtraTabControl PC;
         private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
@@ -64,7 +64,7 @@ namespace eFaturaPortal
         private DevExpress.XtraBars.BarButtonItem mnuFirmalar;
         private DevExpress.XtraGrid.GridControl gridControl1;
         private DevExpress.XtraGrid.Views.Grid.GridView gridView2;
-        private System.Windows.Forms.BindingSource bsGelen;
+        private System.Windows.Forms.BindingSource bsGiden;
         private DevExpress.XtraBars.PopupMenu popupMenu1;
         private DevExpress.XtraBars.BarButtonItem barButtonItem1;
         private DevExpress.XtraBars.BarButtonItem barButtonItem4;
@@ -82,7 +82,7 @@ namespace eFaturaPortal
         private DevExpress.XtraBars.BarButtonItem mnuFiltre2;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup2;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup3;
-        private System.Windows.Forms.BindingSource bsGiden;
+        private System.Windows.Forms.BindingSource bsGelen;
         private DevExpress.XtraGrid.Columns.GridColumn colEFATURADURUM1;
         private DevExpress.XtraGrid.Columns.GridColumn colTARIH1;
         private DevExpress.XtraGrid.Columns.GridColumn colFATNO1;
@@ -127,7 +127,7 @@ namespace eFaturaPortal
         public DevExpress.XtraBars.BarButtonItem mnuSysFirma;
         public DevExpress.Utils.ImageCollection ribbonImageCollectionLarge;
         private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox repositoryItemImageComboBox2;
-        private DevExpress.XtraBars.Ribbon.RibbonPage pageGelenETS;
+        private DevExpress.XtraBars.Ribbon.RibbonPage pageGidenETS;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup6;
         private DevExpress.XtraBars.BarButtonItem mnuTarih1;
         private DevExpress.XtraBars.BarEditItem mnuBaslangic1;
@@ -214,7 +214,7 @@ namespace eFaturaPortal
         private DevExpress.XtraGrid.Columns.GridColumn colDATABASETUR;
         private DevExpress.XtraGrid.Columns.GridColumn gridDOVIZ;
         private DevExpress.XtraGrid.Columns.GridColumn colDOVIZ;
-        private DevExpress.XtraBars.BarButtonItem mnuBirmler;
+        private DevExpress.XtraBars.BarButtonItem mnuBirimler;
         private DevExpress.XtraBars.BarButtonItem mnuDovizler;
         private DevExpress.XtraBars.BarStaticItem mnuKritik;
         private DevExpress.XtraBars.BarButtonItem mnuLisans;
@@ -378,15 +378,15 @@ namespace eFaturaPortal
         }
 
         /// <summary>
-        /// Keeps the content tabs in step with the ribbon: the incoming page shows tab 0 and the
-        /// outgoing page shows tab 1. Any other ribbon page leaves the current tab as it is. If the
+        /// Keeps the content tabs in step with the ribbon: the outgoing page shows tab 0 and the
+        /// incoming page shows tab 1. Any other ribbon page leaves the current tab as it is. If the
         /// tabs in PC are reordered, these indexes must change with them.
         /// </summary>
         private void ribbon_SelectedPageChanged(object sender, EventArgs e)
         {
-            if (ribbon.SelectedPage == pageGelen)
+            if (ribbon.SelectedPage == pageGiden)
                 PC.SelectedTabPageIndex = 0;
-            else if (ribbon.SelectedPage == pageGiden)
+            else if (ribbon.SelectedPage == pageGelen)
                 PC.SelectedTabPageIndex = 1;
         }
         
