@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars;
-using Utilsx = eFaturaPortal.Utils;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.IO;
@@ -35,64 +34,57 @@ namespace eFaturaPortal
             {
                 var signedInfo = new SignedInfoEnveloped();
 
-                string id;
-                int i;
                 Bilgiver("Faturalar oluşturmak için hazırlanıyor...");
-                id = Guid.NewGuid().ToString();
+                string id = Guid.NewGuid().ToString();
                 var xmlDir = XMLPath + id + "\\";
                 if (!Directory.Exists(xmlDir)) Directory.CreateDirectory(xmlDir);
 
                 // When no branch is selected, subeID becomes 0, and the lookups below then take
                 // the first branch found.
-                var cusParams = new
-                {
-                    subeID = Convert.ToInt32(mnuSube.EditValue??0)
-                };
+                int subeID = Convert.ToInt32(mnuSube.EditValue??0);
 
                 var sVdno = "";
 
                 // FirstOrDefault returns null when there are no branch rows, and reading SUBEVDNO
                 // from that null throws before any XML is written.
-                if (Utilsx.isEtsV4())
-                    sVdno = Utilsx.ToSafeString(
-                        etsDb.SUBELER.FirstOrDefault(x => cusParams.subeID == x.SUBEID ||
-                                                        cusParams.subeID == 0)
+                if (Utils.isEtsV4())
+                    sVdno = Utils.ToSafeString(
+                        etsDb.SUBELER.FirstOrDefault(x => subeID == x.SUBEID ||
+                                                        subeID == 0)
                                                     .SUBEVDNO);
                 else
-                    sVdno = Utilsx.ToSafeString(
-                        etsV3.SUBELER.FirstOrDefault(x => cusParams.subeID == x.SUBEID ||
-                                                        cusParams.subeID == 0)
+                    sVdno = Utils.ToSafeString(
+                        etsV3.SUBELER.FirstOrDefault(x => subeID == x.SUBEID ||
+                                                        subeID == 0)
                                                     .SUBEVDNO);
 
                 // Rows with a positive FATID are read from the hotel/accounting views through db,
                 // while zero or negative ids are read from the purchase views through etsDb using
                 // the negated id, so a row shown as -123 loads purchase invoice 123.
-                foreach (int i_loopVariable in gridView1.GetSelectedRows())
+                foreach (int i in gridView1.GetSelectedRows())
                 {
-                    i = i_loopVariable;
-                    var cusParrams2 = new { aiw = cusParams, fatId = Convert.ToInt32(gridView1.GetRowCellValue(i, colFATID)) };
+                    int fatId = Convert.ToInt32(gridView1.GetRowCellValue(i, colFATID));
 
-                    if (cusParrams2.fatId > 0)
+                    if (fatId > 0)
                     {
-                        var efn = db.VW_EFATURA.FirstOrDefault(x => x.FATID == cusParrams2.fatId);
+                        var fat = db.VW_EFATURA.FirstOrDefault(x => x.FATID == fatId);
 
-                        var eft = db.VW_EFATURAISL.Where(x => x.FATID == cusParrams2.fatId).ToList();
+                        var fatisl = db.VW_EFATURAISL.Where(x => x.FATID == fatId).ToList();
 
-                        CreateXML(xmlDir, efn, eft);
+                        CreateXML(xmlDir, fat, fatisl);
                     }
                     else
                     {
                         // An id of zero also lands in this branch, and negating it leaves zero, so
                         // FirstOrDefault may return null and that null is handed to CreateXML.
-                        var efn = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == cusParrams2.fatId * -1);
+                        var fat = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == fatId * -1);
 
-                        var eft = etsDb.VW_EFATURAISL_ALIS.Where(x => x.FATID == cusParrams2.fatId * -1).ToList();
+                        var fatisl = etsDb.VW_EFATURAISL_ALIS.Where(x => x.FATID == fatId * -1).ToList();
 
-                        CreateXML(xmlDir, efn, eft);
+                        CreateXML(xmlDir, fat, fatisl);
                     }
                 }
 
-                string uxFile = "";
                 string xFile = "";
 
 
@@ -103,9 +95,7 @@ namespace eFaturaPortal
                 {
                     if (Directory.Exists(xmlDir))
                     {
-                        string PWord2;
-
-                        PWord2 = Utilsx.ReadExeIni("eFatura", "Anahtar Parolasi", "");
+                        string parola = Utils.ReadExeIni("eFatura", "Anahtar Parolasi", "");
 
                         var uXfiles = Directory.GetFiles(xmlDir, "*.uxml").ToList();
 
@@ -115,13 +105,11 @@ namespace eFaturaPortal
 
                             Bilgiver(fi.Name + " için imza atılıyor...");
 
-                            uxFile = uXfile;
-
                             // Drops the five-character ".uxml" extension and adds ".xml", so
                             // "abc.uxml" becomes "abc.xml"; the signed file is written next to its
                             // unsigned source.
                             xFile = uXfile.Substring(0, uXfile.Length - 5) + ".xml";
-                            signedInfo.createEnvelopedBESWithNewC14NToSignedInfo(uxFile, xFile, PWord2);
+                            signedInfo.createEnvelopedBESWithNewC14NToSignedInfo(uXfile, xFile, parola);
 
                             // The unsigned file is archived before it is deleted, so the only copy
                             // of the unsigned XML left afterwards is the archived one.
@@ -137,16 +125,16 @@ namespace eFaturaPortal
                         if (xFile != "")
                         {
                             Bilgiver("Zip dosyası oluşturuluyor");
-                            var zaf = new FileInfo(xFile);
+                            var fi = new FileInfo(xFile);
                             // The envelope goes two levels above the batch folder, under Gonder,
                             // then the current date, then the branch tax number; with no branch
                             // tax number the last segment is empty and a doubled backslash appears
                             // in the path.
-                            var zarfYol = zaf.Directory.Parent.Parent.FullName + "\\Gonder\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\"+sVdno+"\\";
+                            var zarfYol = fi.Directory.Parent.Parent.FullName + "\\Gonder\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\"+sVdno+"\\";
                             if (!Directory.Exists(zarfYol)) Directory.CreateDirectory(zarfYol);
                             // The zip is named after the batch folder, which is the GUID created
                             // above, so each run produces its own envelope name.
-                            ZarfAdi = zaf.Directory.Name;
+                            ZarfAdi = fi.Directory.Name;
                             var dosyaYolu = zarfYol + ZarfAdi + ".zip";
                             var fZip = new FastZip();
                             // Zips the entire batch folder, so any leftover files in it are
@@ -154,19 +142,17 @@ namespace eFaturaPortal
                             // first.
                             fZip.CreateZip(dosyaYolu, xmlDir, true, "");
 
-                            zaf.Directory.Delete(true);
-                            zaf = null;
+                            fi.Directory.Delete(true);
                         }
 
                         // Status and envelope are written for every selected row, including rows
                         // whose XML was not produced, using the signed FATID with the negative ids
                         // left as they are.
                         Bilgiver("Faturaların durumları değiştiriliyor...");
-                        foreach (int i_loopVariable in  gridView1.GetSelectedRows())
+                        foreach (int i in gridView1.GetSelectedRows())
                         {
-                            i = i_loopVariable;
                             var fId = Convert.ToInt32(gridView1.GetRowCellValue(i, colFATID));
-                            SetEfaturaDurum(fId, 2);
+                            SetEfaturaDurum(fId, (int)FaturaDurumlar.HAZIRLANMIS);
                             SetEfaturaZarf(fId, ZarfAdi);
                         }
                     }
@@ -210,7 +196,7 @@ namespace eFaturaPortal
 
             string sql;
 
-            if(Utilsx.isOtelV4())
+            if(Utils.isOtelV4())
             { 
                 // An invoice becomes 1 only when its tax number (spaces removed) matches a
                 // registered company and its date is on or after that company's registration date;
@@ -219,7 +205,7 @@ namespace eFaturaPortal
 	                FROM VW_EFATURA
 	                LEFT JOIN (SELECT DISTINCT VDNO, KAYITTARIHI FROM TALYASETUP..EFATURA_FIRMA) FIRMA ON FIRMA.VDNO = REPLACE(ISNULL(VW_EFATURA.VDNO,''), ' ', '') 
                     WHERE ISNULL(VW_EFATURA.EFATURADURUM ,0) IN (0,1)
-                      AND VW_EFATURA.TARIH >= '" + Utilsx.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") 
+                      AND VW_EFATURA.TARIH >= '" + Utils.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") 
                       + @"'
                       AND VW_EFATURA.TARIH >= ISNULL(FIRMA.KAYITTARIHI,VW_EFATURA.TARIH) 
                       AND VW_EFATURA.TARIH BETWEEN '"
@@ -231,13 +217,13 @@ namespace eFaturaPortal
                 db.Database.ExecuteSqlCommand(sql);
 
             }
-            else if(Utilsx.EtsConStr.ToUpper() != Utilsx.OtelConStr.ToUpper())
+            else if(Utils.EtsConStr.ToUpper() != Utils.OtelConStr.ToUpper())
             { 
                 sql = @"UPDATE VW_EFATURA SET EFATURADURUM = CASE WHEN FIRMA.KAYITTARIHI IS NULL THEN 0 ELSE 1 END 
   	                 FROM VW_EFATURA
 	                 LEFT JOIN (SELECT DISTINCT VDNO, KAYITTARIHI FROM TALYASETUP..EFATURA_FIRMA) FIRMA ON FIRMA.VDNO = REPLACE(ISNULL(VW_EFATURA.VDNO,''), ' ', '') 
                      WHERE ISNULL(VW_EFATURA.EFATURADURUM ,0) IN (0,1)
-                       AND VW_EFATURA.TARIH >= '" + Utilsx.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") +
+                       AND VW_EFATURA.TARIH >= '" + Utils.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") +
 
                     @"'
                        AND VW_EFATURA.TARIH >= ISNULL(FIRMA.KAYITTARIHI,VW_EFATURA.TARIH) 
@@ -257,7 +243,7 @@ namespace eFaturaPortal
 	                  LEFT JOIN (SELECT DISTINCT VDNO, KAYITTARIHI FROM TALYASETUP..EFATURA_FIRMA) FIRMA ON FIRMA.VDNO = REPLACE(ISNULL(WV_EFATURA_ALIS.VDNO,''), ' ', '') 
                       WHERE ISNULL(WV_EFATURA_ALIS.EFATURADURUM ,0) IN (0,1)
 		                AND FISTURID IN (52,53,62,63)
-                        AND WV_EFATURA_ALIS.TARIH >= '" + Utilsx.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") 
+                        AND WV_EFATURA_ALIS.TARIH >= '" + Utils.GetFirmaKayitTarihi().ToString("yyyy-MM-dd") 
                             + @"'
 		                AND WV_EFATURA_ALIS.TARIH >= ISNULL(FIRMA.KAYITTARIHI,WV_EFATURA_ALIS.TARIH) 
 		                AND WV_EFATURA_ALIS.TARIH BETWEEN '"
@@ -284,49 +270,48 @@ namespace eFaturaPortal
         }
         private void mnuGenelBakim_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Utilsx.FixDB();
+            Utils.FixDB();
             MessageBox.Show("Genel bakım tamamlandı.");
         }
         private void mnuBakimV4_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Utilsx.createViewsForV4();
+            Utils.createViewsForV4();
         }
 
         private void mnuBakimV3_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Utilsx.createViewsForV3();
+            Utils.createViewsForV3();
         }
 
         private void mnuFatnoDuzelt_ItemClick(object sender, ItemClickEventArgs e)
         {
-            string s;
-            var cusParams = new { subeID = Convert.ToInt32(mnuSube.EditValue??0) }; s = "";
-            var sSube = Utilsx.ReadExeIni("eFatura", "Fatura prefiks", "FYS");
+            int subeID = Convert.ToInt32(mnuSube.EditValue??0);
+            var sPrefiks = Utils.ReadExeIni("eFatura", "Fatura prefiks", "FYS");
             var sYil = DateTime.Today.Year.ToString();
             Utils.InputBox("Fatura Mali Yılı", "Lütfen hangi yıl için numara düzeltmesi yapacağınızı seçin.", ref sYil);
             
             var sVdno = "";
-            if (Utilsx.isEtsV4())
-                sVdno = Utilsx.ToSafeString(
-                    etsDb.SUBELER.FirstOrDefault(x => cusParams.subeID == x.SUBEID ||
-                                                    cusParams.subeID == 0)
+            if (Utils.isEtsV4())
+                sVdno = Utils.ToSafeString(
+                    etsDb.SUBELER.FirstOrDefault(x => subeID == x.SUBEID ||
+                                                    subeID == 0)
                                                 .SUBEVDNO);
             else
-                sVdno = Utilsx.ToSafeString(
-                    etsV3.SUBELER.FirstOrDefault(x => cusParams.subeID == x.SUBEID ||
-                                                    cusParams.subeID == 0)
+                sVdno = Utils.ToSafeString(
+                    etsV3.SUBELER.FirstOrDefault(x => subeID == x.SUBEID ||
+                                                    subeID == 0)
                                                 .SUBEVDNO);
 
 
             // The counter key joins the branch tax number, the prefix from the ini file and the
             // year, for example "EFATURA_" + vdno + "_FYS2024".
-            var sTable = "EFATURA_"+sVdno+"_"+sSube+sYil;
+            var sTable = "EFATURA_"+sVdno+"_"+sPrefiks+sYil;
 
 
             // The counter holds the next number, so the box proposes the one before it, the last used.
-            s = (Utilsx.SayacOkuFatNo(sTable, 0) - 1).ToString();
+            string s = (Utils.SayacOkuFatNo(sTable, 0) - 1).ToString();
 
-            if (Utilsx.InputBox("E-Fatura No Düzelt", "Lütfen sistemde kayıtlı olan son E-Fatura nosunu giriniz!", ref s) == DialogResult.OK)
+            if (Utils.InputBox("E-Fatura No Düzelt", "Lütfen sistemde kayıtlı olan son E-Fatura nosunu giriniz!", ref s) == DialogResult.OK)
             {
                 // The user enters the last number already used, and the counter stores the next
                 // one, so entering 41 saves 42; input that is not a number throws here.
@@ -334,8 +319,8 @@ namespace eFaturaPortal
                 var sTableSql = sTable.Replace("'", "''");
                 // Delete then insert replaces the counter row; the two statements are separate, so
                 // if the insert fails the row is left missing.
-                Utilsx.QRun("DELETE FROM SAYACLAR  WHERE [TABLENAME] = '" + sTableSql + "'", Utilsx.FMainForm.SayacDb);
-                Utilsx.QRun("INSERT INTO SAYACLAR  ([TABLENAME],SIRANO) VALUES ('" + sTableSql + "','" + s + "')", Utilsx.FMainForm.SayacDb);
+                Utils.QRun("DELETE FROM SAYACLAR  WHERE [TABLENAME] = '" + sTableSql + "'", Utils.FMainForm.SayacDb);
+                Utils.QRun("INSERT INTO SAYACLAR  ([TABLENAME],SIRANO) VALUES ('" + sTableSql + "','" + s + "')", Utils.FMainForm.SayacDb);
                 MessageBox.Show("Yeni E-Fatura no " + s + " olarak düzeltildi.");
             }
             else
@@ -354,60 +339,57 @@ namespace eFaturaPortal
         {
             try
             {
-                foreach (int i_loopVariable in gridView1.GetSelectedRows())
+                foreach (int i in gridView1.GetSelectedRows())
                 {
-                    var dbTur = (string)gridView1.GetRowCellValue(i_loopVariable, colDATABASETUR);
+                    var dbTur = (string)gridView1.GetRowCellValue(i, colDATABASETUR);
                     // Math.Abs turns the negative purchase ids back into real FATIDs; which
                     // database is read depends on DATABASETUR, not on the sign.
-                    var cusParams = new { fatId = Math.Abs((int)gridView1.GetRowCellValue(i_loopVariable, colFATID)) };
+                    int fatId = Math.Abs((int)gridView1.GetRowCellValue(i, colFATID));
                     var fatNo = "";
                     string xslt = "", fname = "";
                     if (dbTur == "O/M")
                     {
-                        VW_EFATURA eft;
-                        eft = db.VW_EFATURA.FirstOrDefault(x => x.FATID == cusParams.fatId);
+                        VW_EFATURA fat = db.VW_EFATURA.FirstOrDefault(x => x.FATID == fatId);
 
-                        if (eft == null)
-                            throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura bulunamadı"));
+                        if (fat == null)
+                            throw (new ApplicationException(Utils.ToSafeString(fatId) + " id li fatura bulunamadı"));
 
-                        fatNo = Utilsx.ToSafeString(eft.EFATNO);
+                        fatNo = Utils.ToSafeString(fat.EFATNO);
 
-                        var efn = db.VW_EFATURAISL.Where(x => x.FATID == cusParams.fatId).ToList();
+                        var fatisl = db.VW_EFATURAISL.Where(x => x.FATID == fatId).ToList();
 
                         // ToList never returns null, so this check never fires; an invoice with no
                         // lines still reaches CreateXML.
-                        if (efn == null)
-                            throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura satırları bulunamadı"));
+                        if (fatisl == null)
+                            throw (new ApplicationException(Utils.ToSafeString(fatId) + " id li fatura satırları bulunamadı"));
 
                         // An empty directory passes to CreateXML, which here only returns a file
                         // name for viewing.
-                        fname = CreateXML("", eft, efn);
+                        fname = CreateXML("", fat, fatisl);
 
-                        Bilgiver(Utilsx.ToSafeString(eft.EFATNO) + " numaralı fatura görüntüleniyor...");
+                        Bilgiver(Utils.ToSafeString(fat.EFATNO) + " numaralı fatura görüntüleniyor...");
                     }
                     else
                     {
-                        WV_EFATURA_ALIS eft;
-
-                        eft = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == cusParams.fatId);
+                        WV_EFATURA_ALIS fat = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == fatId);
 
 
-                        if (eft == null)
-                            throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura bulunamadı"));
+                        if (fat == null)
+                            throw (new ApplicationException(Utils.ToSafeString(fatId) + " id li fatura bulunamadı"));
 
-                        var efn = etsDb.VW_EFATURAISL_ALIS.Where(x => x.FATID == cusParams.fatId).ToList();
+                        var fatisl = etsDb.VW_EFATURAISL_ALIS.Where(x => x.FATID == fatId).ToList();
 
-                        if (efn == null)
-                            throw (new ApplicationException(Utilsx.ToSafeString(cusParams.fatId) + " id li fatura satırları bulunamadı"));
+                        if (fatisl == null)
+                            throw (new ApplicationException(Utils.ToSafeString(fatId) + " id li fatura satırları bulunamadı"));
 
-                        fatNo = Utilsx.ToSafeString(eft.EFATNO);
+                        fatNo = Utils.ToSafeString(fat.EFATNO);
 
-                        fname = CreateXML("", eft, efn);
-                        Bilgiver(Utilsx.ToSafeString(eft.EFATNO) + " numaralı fatura görüntüleniyor...");
+                        fname = CreateXML("", fat, fatisl);
+                        Bilgiver(Utils.ToSafeString(fat.EFATNO) + " numaralı fatura görüntüleniyor...");
                         // Only purchase invoices can use a per-supplier stylesheet named after
                         // their tax number; when none exists xslt stays empty.
-                        if (File.Exists(Application.StartupPath + "\\xslts\\" + eft.VDNO + ".xslt"))
-                            xslt = Application.StartupPath + "\\xslts\\" + eft.VDNO + ".xslt";
+                        if (File.Exists(Application.StartupPath + "\\xslts\\" + fat.VDNO + ".xslt"))
+                            xslt = Application.StartupPath + "\\xslts\\" + fat.VDNO + ".xslt";
                     }
 
 
