@@ -43,7 +43,7 @@ namespace eFaturaPortal
                     // filter below and the branch lookup. The cast assumes the editor holds a
                     // boxed int.
                     int subeId = (int)(mnuSube.EditValue ?? 0);
-                    var aa0 =
+                    var etsQuery =
                         from etss in etsDb.WV_EFATURA_ALIS
                         where
                         (
@@ -84,7 +84,7 @@ namespace eFaturaPortal
                         };
                     // The query is materialised here so the database call runs inside the try and
                     // the wait form stays up until the rows have arrived.
-                    var etsList = aa0.ToList();
+                    var etsList = etsQuery.ToList();
                     // The hotel/market source is read when the hotel module is enabled or when it
                     // lives in a different database than the accounting one; the connection-string
                     // comparison ignores case.
@@ -95,7 +95,7 @@ namespace eFaturaPortal
                         // branch row matches, sube is null and reading SUBEVDNO in the query throws,
                         // which the catch below turns into a message box.
                         SUBELER sube = etsDb.SUBELER.FirstOrDefault((x) => x.SUBEID == subeId || subeId == 0);
-                        var abb =
+                        var otelQuery =
                             from otell in db.VW_EFATURA
                             where
                             (
@@ -133,7 +133,7 @@ namespace eFaturaPortal
                                 EFATURAZARF = otell.EFATURAZARF,
                                 EFATURAINDYOK = otell.EFATURAINDYOK,
                             };
-                        var all = abb.ToList();
+                        var all = otelQuery.ToList();
                         // Concat needs both anonymous types to match in member names, order and
                         // types, so every field in the two projections must stay aligned. Even a
                         // nullable versus non-nullable difference would make the two sequences
@@ -148,7 +148,7 @@ namespace eFaturaPortal
                 }
                 else
                 {
-                    var aa0 =
+                    var etsQuery =
                         from etss in etsDb.WV_EFATURA_ALIS
                         where
                         (
@@ -189,50 +189,50 @@ namespace eFaturaPortal
                             EFATURAZARF = guid,
                             EFATURAINDYOK = etss.EFATURAINDYOK,
                         };
-                    var etsList = aa0.ToList();
+                    var etsList = etsQuery.ToList();
                     // Without the hotel module the second source is only read when its connection
                     // string differs from the accounting one, so the same database is never listed
                     // twice.
                     if (Utils.EtsConStr.ToUpper() != Utils.OtelConStr.ToUpper())
                     {
-                        var abb =
-                            from etss in db.VW_EFATURA
+                        var otelQuery =
+                            from otell in db.VW_EFATURA
                             where
                             (
-                                (etss.TARIH ?? DateTime.Today) >= bas &&
-                                (etss.TARIH ?? DateTime.Today) <= bit &&
-                                etss.EFATURADURUM == TabG.SelectedTabPageIndex + 1
+                                (otell.TARIH ?? DateTime.Today) >= bas &&
+                                (otell.TARIH ?? DateTime.Today) <= bit &&
+                                otell.EFATURADURUM == TabG.SelectedTabPageIndex + 1
                             )
                             select new
                             {
                                 DATABASETUR = "O/M",
-                                EFATTURU = etss.EFATTURU,
-                                FISTURID = etss.FISTURID,
-                                ACIKLAMA = etss.ACIKLAMA,
-                                FATID = etss.FATID,
-                                CARIID = etss.CARIID,
-                                UUID = etss.UUID,
-                                FATNO = etss.FATNO,
-                                EFATNO = etss.EFATNO,
-                                EFATURADURUM = etss.EFATURADURUM,
-                                TARIH = etss.TARIH,
-                                FATURATOPLAM = etss.FATURATOPLAM,
-                                GENELTOPLAM = etss.GENELTOPLAM,
-                                FATURAINDIRIM = etss.FATURAINDIRIM,
-                                FATURAKDV = etss.FATURAKDV,
-                                FATURANETTOPLAM = etss.FATURANETTOPLAM,
-                                UNVANI = etss.UNVANI,
-                                FATURADRES = etss.FATURADRES,
-                                VD = etss.VD,
-                                VDNO = etss.VDNO.Replace(" ", ""),
-                                TEL1 = etss.TEL1,
-                                FAX = etss.FAX,
-                                EMAIL = etss.EMAIL,
-                                DOVIZ = etss.DOVIZ,
-                                EFATURAZARF = etss.EFATURAZARF,
-                                EFATURAINDYOK = etss.EFATURAINDYOK,
+                                EFATTURU = otell.EFATTURU,
+                                FISTURID = otell.FISTURID,
+                                ACIKLAMA = otell.ACIKLAMA,
+                                FATID = otell.FATID,
+                                CARIID = otell.CARIID,
+                                UUID = otell.UUID,
+                                FATNO = otell.FATNO,
+                                EFATNO = otell.EFATNO,
+                                EFATURADURUM = otell.EFATURADURUM,
+                                TARIH = otell.TARIH,
+                                FATURATOPLAM = otell.FATURATOPLAM,
+                                GENELTOPLAM = otell.GENELTOPLAM,
+                                FATURAINDIRIM = otell.FATURAINDIRIM,
+                                FATURAKDV = otell.FATURAKDV,
+                                FATURANETTOPLAM = otell.FATURANETTOPLAM,
+                                UNVANI = otell.UNVANI,
+                                FATURADRES = otell.FATURADRES,
+                                VD = otell.VD,
+                                VDNO = otell.VDNO.Replace(" ", ""),
+                                TEL1 = otell.TEL1,
+                                FAX = otell.FAX,
+                                EMAIL = otell.EMAIL,
+                                DOVIZ = otell.DOVIZ,
+                                EFATURAZARF = otell.EFATURAZARF,
+                                EFATURAINDYOK = otell.EFATURAINDYOK,
                             };
-                        var all = abb.ToList();
+                        var all = otelQuery.ToList();
                         if (etsList.Count > 0)
                             bsGiden.DataSource = etsList.Concat(all).ToList();
                         else
