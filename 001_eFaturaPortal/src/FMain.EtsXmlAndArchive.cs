@@ -22,7 +22,7 @@ namespace eFaturaPortal
         private string CreateXML(string dir, WV_EFATURA_ALIS fat, List<VW_EFATURAISL_ALIS> fatisl)
         {
 
-            object sube = new object();
+            object sube;
 
             // The branch row comes from either the v4 or v3 context with different entity types,
             // so it is held as object and every field is read through reflection by property name;
@@ -57,44 +57,44 @@ namespace eFaturaPortal
                     throw new ApplicationException("Şube tanımlarında bilgileri tamamlamadan devam edemezsiniz.");
             }
 
-            string g = Utils.ToSafeString(fat.EFATNO);
+            string efatnr = Utils.ToSafeString(fat.EFATNO);
             /* .................... EFATURA NO ALMAK ICIN .................... */
-            if (g == "" && dir != "") //temp dizine olusturuyorsa esgec sayi arttirma
+            if (efatnr == "" && dir != "") //temp dizine olusturuyorsa esgec sayi arttirma
             {
                 string prefiks = Utils.ReadExeIni("eFatura", "Fatura prefiks", "FYS");
-                string son = (fat.TARIH ?? DateTime.Today).Year.ToString();
+                string yil = (fat.TARIH ?? DateTime.Today).Year.ToString();
                 string subeVDNO = Utils.ToSafeString(sube.GetType().GetProperty("SUBEVDNO").GetValue(sube, null));
 
-                int i = Utils.SayacOkuFatNo("EFATURA_" + prefiks + son, 1);
+                int genelSayac = Utils.SayacOkuFatNo("EFATURA_" + prefiks + yil, 1);
 
-                int sayac = Utils.SayacOkuFatNo("EFATURA_" + subeVDNO + "_" + prefiks + son, 1);
+                int sayac = Utils.SayacOkuFatNo("EFATURA_" + subeVDNO + "_" + prefiks + yil, 1);
                 // The branch counter only ever moves up to the global one: when the year-wide
                 // counter is ahead, its row is renamed to this branch's key (after dropping the
                 // branch's old row) so numbering continues from the higher value, and the global
                 // row is then parked at -999999.
-                if (i > sayac)
+                if (genelSayac > sayac)
                 {
                     string sqlSubeVDNO = subeVDNO.Replace("'", "''");
                     string sqlPrefiks = prefiks.Replace("'", "''");
-                    Utils.QRun("DELETE FROM SAYACLAR  WHERE [TABLENAME] = 'EFATURA_" + sqlSubeVDNO + "_" + sqlPrefiks + son + "'", SayacDb, false);
-                    Utils.QRun("UPDATE SAYACLAR  SET TABLENAME = 'EFATURA_" + sqlSubeVDNO + "_" + sqlPrefiks + son + "' WHERE TABLENAME = 'EFATURA_" + sqlPrefiks + son + "'", SayacDb, false);
+                    Utils.QRun("DELETE FROM SAYACLAR  WHERE [TABLENAME] = 'EFATURA_" + sqlSubeVDNO + "_" + sqlPrefiks + yil + "'", SayacDb, false);
+                    Utils.QRun("UPDATE SAYACLAR  SET TABLENAME = 'EFATURA_" + sqlSubeVDNO + "_" + sqlPrefiks + yil + "' WHERE TABLENAME = 'EFATURA_" + sqlPrefiks + yil + "'", SayacDb, false);
                     // Reading the global counter again here recreates its row under the old name
                     // after the rename; the update below then sets that row's number.
-                    Utils.SayacOkuFatNo("EFATURA_" + prefiks + son, 1);
-                    Utils.QRun("UPDATE SAYACLAR  SET SIRANO = -999999 WHERE TABLENAME = 'EFATURA_" + sqlPrefiks + son + "'", SayacDb, false);
-                    sayac = i;
+                    Utils.SayacOkuFatNo("EFATURA_" + prefiks + yil, 1);
+                    Utils.QRun("UPDATE SAYACLAR  SET SIRANO = -999999 WHERE TABLENAME = 'EFATURA_" + sqlPrefiks + yil + "'", SayacDb, false);
+                    sayac = genelSayac;
                 }
 
                 if (sayac == 0) sayac = 1;
-                g = sayac.ToString();
+                efatnr = sayac.ToString();
                 // Left-pads the counter with zeros to nine digits, e.g. 42 becomes "000000042";
                 // the number is then prefixed with prefix and year, as in FYS2024000000042. A
                 // counter longer than nine digits makes Substring throw.
-                g = ("000000000".Substring(1, 9 - g.Length) + g).ToString();
-                g = prefiks + son + g;
+                efatnr = "000000000".Substring(1, 9 - efatnr.Length) + efatnr;
+                efatnr = prefiks + yil + efatnr;
                 // The invoice ID is passed negated to SetEfaturaNo.
                 int FATID = fat.FATID * -1;
-                SetEfaturaNo(FATID, g);
+                SetEfaturaNo(FATID, efatnr);
             }
             /* .................... XML OLUSTUR .................... */
             ma3api_xmlsignature_test.FATURA eFatura = new ma3api_xmlsignature_test.FATURA();
@@ -121,7 +121,7 @@ namespace eFaturaPortal
             eFatura.Tarih = fat.TARIH ?? DateTime.Today;
             eFatura.FirmaUnvani = fat.UNVANI;
             eFatura.SiparisNo = fat.SIPARISNO;
-            eFatura.EFaturaNo = g;
+            eFatura.EFaturaNo = efatnr;
             eFatura.FaturaNo = fat.FATNO;
             eFatura.IrsaliyeNo = fat.IRSALIYENO;
             eFatura.IrsaliyeTarih = fat.IRSALIYETARIHI;
@@ -164,62 +164,61 @@ namespace eFaturaPortal
                     Ulke = "Türkiye"
                 };
 
-            int i2 = 0;
-            foreach (VW_EFATURAISL_ALIS i in fatisl)
+            int i = 0;
+            foreach (VW_EFATURAISL_ALIS isl in fatisl)
             {
-                eFatura.FaturaDetay[i2] = new ma3api_xmlsignature_test.FATURADETAY()
+                eFatura.FaturaDetay[i] = new ma3api_xmlsignature_test.FATURADETAY()
                 {
-                    Aciklama = i.SATIRACIKLAMA,
-                    Adet = Convert.ToDouble(i.SATIRADET),
-                    Birim = Utils.KaynakToHedefBirim(i.FBIRIM),
+                    Aciklama = isl.SATIRACIKLAMA,
+                    Adet = isl.SATIRADET,
+                    Birim = Utils.KaynakToHedefBirim(isl.FBIRIM),
 
-                    BirimFiyat = fat.EFATURAINDYOK == true ? i.ARATOPLAM / i.SATIRADET : (i.SATIRBFIYAT ?? 0),
-                    AraToplam = i.ARATOPLAM,
-                    KdvOran = i.SATIRKDVORAN ?? 0,
-                    KdvSizlikNedeni = (i.SATIRKDVTUTAR ?? 0) <= 0 ? (Utils.ToSafeString(i.KDVACIKLAMA).Trim()) : "",
-                    KdvTutar = i.SATIRKDVTUTAR ?? 0,
-                    TevkifatOran = i.TEV_ORAN,
-                    TevkifatTutar = i.TEV_TUTAR,
-                    KdvDagilim = new KDVDAGILIM[(i.TEV_ORAN > 0) ? 2 : 1]
+                    BirimFiyat = fat.EFATURAINDYOK == true ? isl.ARATOPLAM / isl.SATIRADET : (isl.SATIRBFIYAT ?? 0),
+                    AraToplam = isl.ARATOPLAM,
+                    KdvOran = isl.SATIRKDVORAN ?? 0,
+                    KdvSizlikNedeni = (isl.SATIRKDVTUTAR ?? 0) <= 0 ? (Utils.ToSafeString(isl.KDVACIKLAMA).Trim()) : "",
+                    KdvTutar = isl.SATIRKDVTUTAR ?? 0,
+                    TevkifatOran = isl.TEV_ORAN,
+                    TevkifatTutar = isl.TEV_TUTAR,
+                    KdvDagilim = new KDVDAGILIM[(isl.TEV_ORAN > 0) ? 2 : 1]
                 };
-                eFatura.FaturaDetay[i2].KdvDagilim[0] = new KDVDAGILIM()
+                eFatura.FaturaDetay[i].KdvDagilim[0] = new KDVDAGILIM()
                 {
                     Adi = "KDV",
                     Kodu = "0015",
-                    KdvSizlikNedeni = eFatura.FaturaDetay[i2].KdvSizlikNedeni,
-                    KdvTutari = i.SATIRKDVTUTAR ?? 0,
-                    Orani = i.SATIRKDVORAN ?? 0,
+                    KdvSizlikNedeni = eFatura.FaturaDetay[i].KdvSizlikNedeni,
+                    KdvTutari = isl.SATIRKDVTUTAR ?? 0,
+                    Orani = isl.SATIRKDVORAN ?? 0,
                     SiraNo = 1,
-                    UygulananTutar = i.ARATOPLAM
+                    UygulananTutar = isl.ARATOPLAM
                 };
-                if (i.TEV_ORAN > 0)
-                    eFatura.FaturaDetay[i2].KdvDagilim[1] = new KDVDAGILIM()
+                if (isl.TEV_ORAN > 0)
+                    eFatura.FaturaDetay[i].KdvDagilim[1] = new KDVDAGILIM()
                     {
                         Adi = "KDV TEVKİFAT",
                         Kodu = "9015",
                         KdvSizlikNedeni = "",
-                        KdvTutari = i.TEV_TUTAR,
-                        Orani = i.TEV_ORAN,
+                        KdvTutari = isl.TEV_TUTAR,
+                        Orani = isl.TEV_ORAN,
                         SiraNo = 2,
-                        UygulananTutar = i.SATIRKDVTUTAR ?? 0,
+                        UygulananTutar = isl.SATIRKDVTUTAR ?? 0,
                     };
-                i2++;
+                i++;
             }
 
             // Without Default.xslt next to the executable an empty path is passed, and the XML is
             // built without a stylesheet.
-            String xsltFile = System.Windows.Forms.Application.StartupPath.ToString() + "\\Default.xslt";
-            if (!System.IO.File.Exists(xsltFile))
+            String xsltFile = Application.StartupPath + "\\Default.xslt";
+            if (!File.Exists(xsltFile))
                 xsltFile = "";
 
             XMLHelper.xPat = 1454;
             XmlDocument doc = XMLHelper.XMLOlustur(eFatura, xsltFile);
             // The file is saved only when a directory is given; the XML text is returned in both
             // cases.
-            if (dir != "") doc.Save(dir + g + ".uxml");
+            if (dir != "") doc.Save(dir + efatnr + ".uxml");
 
-            string s1 = doc.InnerXml;
-            return s1;
+            return doc.InnerXml;
         }
 
         /// <summary>
@@ -241,7 +240,7 @@ namespace eFaturaPortal
             Guid UUID = new Guid(Utils.innerText(XMLHelper.SelectSingleNode(myXML.DocumentElement, "UUID")));
 
             ArsivDB adb = new ArsivDB();
-            adb.Database.Connection.ConnectionString = Utils.ReadExeIni("eFatura", "Arsiv ConStr", ""); ;
+            adb.Database.Connection.ConnectionString = Utils.ReadExeIni("eFatura", "Arsiv ConStr", "");
             // With no archive connection string in the ini file, a built-in connection string is
             // used.
             if (adb.Database.Connection.ConnectionString == "") adb.Database.Connection.ConnectionString = @"Data Source=arsiv.example;Initial Catalog=EFATURA_ARSIV;Persist Security Info=True;User ID=sa;Password=YOUR_PASSWORD";
@@ -249,7 +248,7 @@ namespace eFaturaPortal
             // The customer name is cut to 50 characters to fit the column it is stored in.
             if (firma.Length > 50) firma = firma.Substring(0, 50);
 
-            EFATURA FAT = new EFATURA
+            EFATURA kayit = new EFATURA
             {
                 ID = Guid.NewGuid(),
                 SUNUCU = Tipi,
@@ -262,7 +261,7 @@ namespace eFaturaPortal
                 XML = myXML.InnerXml
 
             };
-            adb.EFATURA.Add(FAT);
+            adb.EFATURA.Add(kayit);
             adb.SaveChanges();
             adb.Dispose();
             // A second context on the main connection string holds the copy; removing and
@@ -271,9 +270,9 @@ namespace eFaturaPortal
             adb = new ArsivDB();
             adb.Database.Connection.ConnectionString = Utils.EtsConStr;
 
-            EFATURA fat = adb.EFATURA.Where(x => x.UUID == FAT.UUID).FirstOrDefault();
-            if (fat != null) adb.EFATURA.Remove(fat);
-            adb.EFATURA.Add(FAT);
+            EFATURA eski = adb.EFATURA.Where(x => x.UUID == kayit.UUID).FirstOrDefault();
+            if (eski != null) adb.EFATURA.Remove(eski);
+            adb.EFATURA.Add(kayit);
             adb.SaveChanges();
             adb.Dispose();
 

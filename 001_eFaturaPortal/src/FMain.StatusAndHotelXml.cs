@@ -78,15 +78,13 @@ namespace eFaturaPortal
         {
             try
             {
-                int rh;
                 int eFDurum;
                 int FaturaDurum;
                 int fatID;
                 Bilgiver("Seçilen kayıtların durumları değiştiriliyor...");
                 DialogResult rslt = DialogResult.No;
-                foreach (int i in gridView1.GetSelectedRows())
+                foreach (int rh in gridView1.GetSelectedRows())
                 {
-                    rh = i;
                     eFDurum = (int)gridView1.GetRowCellValue(rh, colEFATURADURUM);
                     // The target status comes from the Tag of the clicked button, so each status
                     // button must carry a FaturaDurumlar value there.
@@ -94,12 +92,12 @@ namespace eFaturaPortal
                     // The question is asked once: after the first Yes, rslt short-circuits it for
                     // the rest of the selection. A No stops the loop, but rows already changed
                     // stay changed.
-                    if (rslt == DialogResult.Yes || MessageBox.Show(string.Format("Seçili faturalar \"{0}\" durumundan \"{1}\" durumuna alınacak. Emin misiniz ?", ((FMain.FaturaDurumlar)eFDurum).ToString(), ((FMain.FaturaDurumlar)FaturaDurum).ToString()), "Soru", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (rslt == DialogResult.Yes || MessageBox.Show(string.Format("Seçili faturalar \"{0}\" durumundan \"{1}\" durumuna alınacak. Emin misiniz ?", ((FaturaDurumlar)eFDurum).ToString(), ((FaturaDurumlar)FaturaDurum).ToString()), "Soru", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         rslt = DialogResult.Yes;
                         // The change applies only when it moves the status forward, or when the
                         // target is BEKLET, which may be set from any status.
-                        if (FaturaDurum == (int)FMain.FaturaDurumlar.BEKLET || eFDurum < FaturaDurum)
+                        if (FaturaDurum == (int)FaturaDurumlar.BEKLET || eFDurum < FaturaDurum)
                         {
                             fatID = (int)gridView1.GetRowCellValue(rh, this.colFATID);
 
@@ -344,7 +342,7 @@ namespace eFaturaPortal
                 i++;
             }
 
-            string xsltPath = Application.StartupPath.ToString() + "\\Default.xslt";
+            string xsltPath = Application.StartupPath + "\\Default.xslt";
             // A missing stylesheet does not stop the build; an empty path is passed instead.
             if (!File.Exists(xsltPath))
             {
