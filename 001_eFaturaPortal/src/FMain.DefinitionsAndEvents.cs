@@ -98,19 +98,19 @@ namespace eFaturaPortal
                         if (id > 0)
                         {
                             int fatId = Math.Abs((int)gridView1.GetRowCellValue(row, colFATID));
-                            VW_EFATURA istekler = db.VW_EFATURA.FirstOrDefault(x => x.FATID == fatId);
-                            Bilgiver(istekler.EFATNO + " numaralı faturanın numarası kaldırılıyor...");
-                            db.Database.ExecuteSqlCommand("UPDATE VW_EFATURA SET EFATNO = '' WHERE FATID = 0" + istekler.FATID);
-                            istekler.EFATNO = "";
+                            VW_EFATURA fatura = db.VW_EFATURA.FirstOrDefault(x => x.FATID == fatId);
+                            Bilgiver(fatura.EFATNO + " numaralı faturanın numarası kaldırılıyor...");
+                            db.Database.ExecuteSqlCommand("UPDATE VW_EFATURA SET EFATNO = '' WHERE FATID = 0" + fatura.FATID);
+                            fatura.EFATNO = "";
                         }
                         else
                         {
                             int fatId = Math.Abs((int)gridView1.GetRowCellValue(row, colFATID));
-                            WV_EFATURA_ALIS istekler = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == fatId);
-                            Bilgiver(istekler.EFATNO + " numaralı faturanın numarası kaldırılıyor...");
+                            WV_EFATURA_ALIS fatura = etsDb.WV_EFATURA_ALIS.FirstOrDefault(x => x.FATID == fatId);
+                            Bilgiver(fatura.EFATNO + " numaralı faturanın numarası kaldırılıyor...");
 
-                            etsDb.Database.ExecuteSqlCommand("UPDATE WV_EFATURA_ALIS SET EFATNO = '' WHERE FATID = 0" + istekler.FATID);
-                            istekler.EFATNO = "";
+                            etsDb.Database.ExecuteSqlCommand("UPDATE WV_EFATURA_ALIS SET EFATNO = '' WHERE FATID = 0" + fatura.FATID);
+                            fatura.EFATNO = "";
                         }
                     }
                 }

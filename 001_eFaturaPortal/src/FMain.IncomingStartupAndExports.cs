@@ -41,23 +41,20 @@ namespace eFaturaPortal
          {
             foreach (int i in gridView2.GetSelectedRows())
             {
-            var uuid = new
-            {
-               uuid = (Guid)gridView2.GetRowCellValue(i, colUUID1)
-            };
+            Guid uuid = (Guid)gridView2.GetRowCellValue(i, colUUID1);
             string xml = "";
             string fatno = "";
             byte[] xsl = null;
             // The archived XML is preferred. Only when the UUID has no archive row is the invoice
             // rebuilt from accounting views.
-            var arsivXML = arsiv.EFATURA.Where(x => x.UUID == uuid.uuid).FirstOrDefault();
+            var arsivXML = arsiv.EFATURA.Where(x => x.UUID == uuid).FirstOrDefault();
             if (arsivXML != null)
             {
                xml = Utils.ToSafeString(arsivXML.XML);
-               XMLEFaturaAl xEFaturaSat = new XMLEFaturaAl();
-                xEFaturaSat.LoadXML(xml);
-               fatno = xEFaturaSat.GetFatNo();
-               xsl = Convert.FromBase64String(xEFaturaSat.GetXSLT());
+               XMLEFaturaAl xEFaturaAl = new XMLEFaturaAl();
+                xEFaturaAl.LoadXML(xml);
+               fatno = xEFaturaAl.GetFatNo();
+               xsl = Convert.FromBase64String(xEFaturaAl.GetXSLT());
                // An XSLT shorter than 100 bytes counts as absent, and null is passed to the viewer
                // instead.
                if(xsl.Count() < 100)
@@ -68,23 +65,23 @@ namespace eFaturaPortal
             else
             {
 
-               var fatId = new { fatId = (int)gridView2.GetRowCellValue(i, colFATID1) };
-               Bilgiver(fatId.fatId + " idli fatura hazırlanıyor...");
-               WV_EFATURA_ALIS ealis = etsDb.WV_EFATURA_ALIS.Where(x => x.FATID == fatId.fatId).FirstOrDefault();
+               int fatId = (int)gridView2.GetRowCellValue(i, colFATID1);
+               Bilgiver(fatId + " idli fatura hazırlanıyor...");
+               WV_EFATURA_ALIS ealis = etsDb.WV_EFATURA_ALIS.Where(x => x.FATID == fatId).FirstOrDefault();
                if (ealis != null)
                {
-                  List<VW_EFATURAISL_ALIS> ealisi = etsDb.VW_EFATURAISL_ALIS.Where(x => x.FATID == fatId.fatId).ToList();
+                  List<VW_EFATURAISL_ALIS> ealisi = etsDb.VW_EFATURAISL_ALIS.Where(x => x.FATID == fatId).ToList();
                   // An invoice header without lines stops the whole loop. Any selected rows after
                   // it are not shown, but the finally block still resets the status.
                   if(ealisi.FirstOrDefault() == null)
-                     throw new ApplicationException(fatId.fatId + " Id numaralı faturanın alt satırları yok.");
+                     throw new ApplicationException(fatId + " Id numaralı faturanın alt satırları yok.");
                   xml = CreateXML("", ealis, ealisi);
                   Bilgiver(Utils.ToSafeString(ealis.EFATNO) + " numaralı fatura görüntüleniyor...");
                   fatno = Utils.ToSafeString(ealis.EFATNO);
                }
                else
                {
-                  throw new ApplicationException(fatId.fatId + " Id numaralı fatura bulunamadı.");
+                  throw new ApplicationException(fatId + " Id numaralı fatura bulunamadı.");
                }
             }
 
@@ -151,12 +148,12 @@ namespace eFaturaPortal
          else
             constr = (mnuSAYACDBCon.Tag ?? "").ToString();
          }
-         string ttx = Utils.PromptDataSource(constr);
+         string secilen = Utils.PromptDataSource(constr);
          // An empty result is taken as a cancel, and nothing is saved.
-         if (ttx == "")
+         if (secilen == "")
             return;
 
-         csb.ConnectionString = ttx;
+         csb.ConnectionString = secilen;
 
          // Any menu item other than the hotel or ETS item maps to the SayacDB entry. The same name
          // must be used here and in the assignment below, or a duplicate entry is added.
@@ -211,13 +208,13 @@ namespace eFaturaPortal
 
             Utils.dbTanimlari = Utils.ReadDBs();
          DbTanım tanim = Utils.dbTanimlari.Where(x => x.Tanımı == "OtelDb").FirstOrDefault();
-         DialogResult qqq = DialogResult.No;
+         DialogResult cevap = DialogResult.No;
          // Declining closes the application. Accepting runs the connection dialog and then reloads
          // the list saved by that dialog.
          if (tanim == null)
          {
-            qqq = MessageBox.Show("Otel programının veritabanını seçmemişsiniz. Şimdi seçmek ister misiniz?", "DB Seç", MessageBoxButtons.YesNo);
-            if (qqq == DialogResult.No)
+            cevap = MessageBox.Show("Otel programının veritabanını seçmemişsiniz. Şimdi seçmek ister misiniz?", "DB Seç", MessageBoxButtons.YesNo);
+            if (cevap == DialogResult.No)
                Application.Exit();
             else
                mnuDBCon.PerformClick();
@@ -236,9 +233,9 @@ namespace eFaturaPortal
          if (tanim != null)
             etsDb.Database.Connection.ConnectionString = Utils.SetConnectionString(tanim);
          else
-            if (qqq == DialogResult.Yes || MessageBox.Show("Ets programının veritabanını seçmemişsiniz. Şimdi seçmek ister misiniz?", "DB Seç", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (cevap == DialogResult.Yes || MessageBox.Show("Ets programının veritabanını seçmemişsiniz. Şimdi seçmek ister misiniz?", "DB Seç", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-               if (qqq == DialogResult.Yes)
+               if (cevap == DialogResult.Yes)
                   MessageBox.Show("Ets programının veritabanını seçiniz.");
                mnuETSDBCon.PerformClick();
                tanim = Utils.dbTanimlari.Where(x => x.Tanımı == "EtsDb").FirstOrDefault();

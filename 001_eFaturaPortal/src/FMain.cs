@@ -303,7 +303,7 @@ namespace eFaturaPortal
         /// Ends with a backslash, so file names can be appended directly. It sits under the startup
         /// folder, not under a user data folder.
         /// </summary>
-        String XMLPath = Application.StartupPath.ToString() + "\\XML\\";
+        String XMLPath = Application.StartupPath + "\\XML\\";
         #endregion
 
         /// <summary>
