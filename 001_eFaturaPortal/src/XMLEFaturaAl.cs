@@ -121,9 +121,9 @@ namespace eFaturaPortal
             }
             else
             {
-                var etsDb = Utils.FMainForm.etsV3;
+                var etsV3 = Utils.FMainForm.etsV3;
 
-                var muhHesap = etsDb.ETS_CARI.Where(x => x.VDNO.Replace(" ", "") == vdNo).FirstOrDefault();
+                var muhHesap = etsV3.ETS_CARI.Where(x => x.VDNO.Replace(" ", "") == vdNo).FirstOrDefault();
                 if (muhHesap == null)
                 {
                     muhHesap = new ETSv3_ETS_CARI();
@@ -138,8 +138,8 @@ namespace eFaturaPortal
                     muhHesap.EMAIL = GetEmail();
                     muhHesap.WEB = GetWeb();
 
-                    etsDb.ETS_CARI.Add(muhHesap);
-                    etsDb.SaveChanges();
+                    etsV3.ETS_CARI.Add(muhHesap);
+                    etsV3.SaveChanges();
                 }
                 // The v3 branch creates the account without showing the "created" message that v4
                 // shows.
@@ -209,11 +209,11 @@ namespace eFaturaPortal
         string GetSubeId()
         {
             #region GetSubeId
-            XmlNode SupPartyIdentification = XMLHelper.SelectSingleNode(XMLDoc.DocumentElement, "AccountingCustomerParty/Party", "");
+            XmlNode CustomerParty = XMLHelper.SelectSingleNode(XMLDoc.DocumentElement, "AccountingCustomerParty/Party", "");
             XmlNode Identification;
             string SbVdNo = "";
-            if (SupPartyIdentification != null)
-                foreach (XmlNode item in SupPartyIdentification.ChildNodes)
+            if (CustomerParty != null)
+                foreach (XmlNode item in CustomerParty.ChildNodes)
                 {
                     Identification = XMLHelper.SelectSingleNode(item, "ID", "");
                     if (Identification != null && Identification.Attributes.Count > 0)
@@ -335,9 +335,8 @@ namespace eFaturaPortal
 
             int i = 1;
             XmlNode Node = null;
-            string newFatId = "";
             // Reserved once, before any checks. The same id goes on the header and on every line.
-            newFatId = GetNewFatId();
+            string newFatId = GetNewFatId();
 
             try
             {
@@ -390,9 +389,9 @@ namespace eFaturaPortal
                             theFatura.KUR = Convert.ToDouble(GetKur(), newCulture);
                             theFatura.FISIVAR = false;
                             theFatura.BABSHARIC = false;
-                            string a = GetAciklama();
+                            string fisAciklama = GetAciklama();
                             // The note is cut to 100 characters.
-                            theFatura.ACIKLAMA = a.Substring(0, a.Length > 100 ? 100 : a.Length);
+                            theFatura.ACIKLAMA = fisAciklama.Substring(0, fisAciklama.Length > 100 ? 100 : fisAciklama.Length);
                             theFatura.EFATURADURUM = 1;
                             theFatura.EFATNO = GetFatNo();
 
@@ -460,7 +459,7 @@ namespace eFaturaPortal
                                         // Adds the discount back to get the gross line amount. For
                                         // example, a net amount of 90 with a discount of 10 gives
                                         // Tutar 100.
-                                        double dTutar = Convert.ToDouble(Utils.innerText(node2), newCulture) + Convert.ToDouble(fSatirIndT, newCulture);
+                                        double dTutar = Convert.ToDouble(Utils.innerText(node2), newCulture) + fSatirIndT;
                                         Tutar = dTutar.ToString(newCulture); 
                                     }
                                     else Tutar = "0";
@@ -468,7 +467,7 @@ namespace eFaturaPortal
                                     // Tax is taken on the net amount. Continuing the example at a
                                     // rate of 20, (100 - 10) * 0.20 = 18 is added to the header
                                     // KDV.
-                                    theFatura.KDV = theFatura.KDV + (Convert.ToDouble(Tutar, newCulture) - Convert.ToDouble(fSatirIndT, newCulture)) * (Convert.ToDouble(KDVOrani, newCulture) / 100);
+                                    theFatura.KDV = theFatura.KDV + (Convert.ToDouble(Tutar, newCulture) - fSatirIndT) * (Convert.ToDouble(KDVOrani, newCulture) / 100);
 
                                     // STOKID -1 stands for a line that is not tied to a stock
                                     // item.
@@ -557,9 +556,9 @@ namespace eFaturaPortal
                         // new Guid throws on a missing or malformed UUID. The outer catch reports
                         // this, and the invoice is skipped.
                         Guid guid = new Guid(GetGuid());
-                        ETSv3Entities etsFatura = new ETSv3Entities();
-                        etsFatura.Database.Connection.ConnectionString = Utils.EtsConStr;
-                        if (etsFatura.FATURA.Where(x => x.UUID == guid).FirstOrDefault() == null)
+                        ETSv3Entities etsV3 = new ETSv3Entities();
+                        etsV3.Database.Connection.ConnectionString = Utils.EtsConStr;
+                        if (etsV3.FATURA.Where(x => x.UUID == guid).FirstOrDefault() == null)
                         {
                             ETSv3_FATURA theFatura = new ETSv3_FATURA();
                             Utils.ShowProcessForm(GetFatNo() + " nolu fatura içeri alınıyor...");
@@ -590,8 +589,8 @@ namespace eFaturaPortal
                             // The rate is always "1", so parsing without newCulture gives the same
                             // value.
                             theFatura.DKURU = Convert.ToDouble(GetKur());
-                            string a = GetAciklama();
-                            theFatura.ACIKLAMA = a.Substring(0, a.Length > 100 ? 100 : a.Length);
+                            string fisAciklama = GetAciklama();
+                            theFatura.ACIKLAMA = fisAciklama.Substring(0, fisAciklama.Length > 100 ? 100 : fisAciklama.Length);
                             theFatura.EFATURADURUM = 1;
                             theFatura.EFATNO = theFatura.FATNO;
 
@@ -599,7 +598,7 @@ namespace eFaturaPortal
 
                             try
                             {
-                                etsFatura.FATURA.Add(theFatura);
+                                etsV3.FATURA.Add(theFatura);
 
                                 Node = XMLHelper.SelectSingleNode(XMLDoc.DocumentElement, "InvoiceLine", "");
                                 XmlNode firstNode = Node;
@@ -651,7 +650,7 @@ namespace eFaturaPortal
                                     // Makes sure a STOK row with id -1 exists for the placeholder
                                     // STOKID used on the lines below. It runs once per line, and
                                     // the IF NOT EXISTS guard makes repeats harmless.
-                                    Utils.QRun("IF NOT EXISTS(SELECT * FROM STOK WHERE STOKID=-1) INSERT INTO STOK (STOKID,KODU) VALUES(-1,'-1') ", etsFatura, true);
+                                    Utils.QRun("IF NOT EXISTS(SELECT * FROM STOK WHERE STOKID=-1) INSERT INTO STOK (STOKID,KODU) VALUES(-1,'-1') ", etsV3, true);
 
                                     ETSv3_FATISL fisl = new ETSv3_FATISL()
                                     {
@@ -678,7 +677,7 @@ namespace eFaturaPortal
                                 if (theFatura.KDV == 0 && Convert.ToDouble(GetToplamKdv(), newCulture) > 0)
                                     theFatura.KDV = Convert.ToDouble(GetToplamKdv(), newCulture);
 
-                                etsFatura.SaveChanges();
+                                etsV3.SaveChanges();
                                 Utils.ShowProcessForm(GetFatNo() + " nolu fatura içeri alındı...");
 
                             }
