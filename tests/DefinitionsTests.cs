@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace eFatura.Tests
 {
     /// <summary>
-    /// The definition jobs of the portal (branches, units, settings, registered firms, licence, about), the grid
+    /// The portal's definitions (branches, units, settings, registered firms, licence, about), the grid
     /// exports and print preview, and the maintenance build's version check, each from its menu.
     /// </summary>
     [TestFixture]

@@ -227,7 +227,7 @@ namespace eFatura.Tests
             {
                 Environment.SetEnvironmentVariable("SMARTCARD_PFX", Path.Combine(TestContext.CurrentContext.TestDirectory, "data", "card.p12"));
                 Portal.Sql(p.Ets, "UPDATE SUBELER SET ILCE = NULL WHERE SUBEID = 1");
-                // The branch form opens; the branch's data is completed while it is open (the form itself is the definitions' job).
+                // The branch form opens; the branch's data is completed while it is open (the form itself is tested with the definitions).
                 p.Answer = (f, t) => f is FSubeTanim && Portal.Sql(p.Ets, "UPDATE SUBELER SET ILCE = 'Muratpaşa' WHERE SUBEID = 1") < 0;
                 Sec(p, -10, 1);
                 p.Click("mnuXMLYap");

@@ -15,7 +15,7 @@ using xmlsig.samples.validation;
 namespace eFatura.Tests
 {
     /// <summary>
-    /// Signing jobs of FendaNex, TelnoNex and xmlsig with the stand-in card data/card.p12
+    /// Signing through FendaNex, TelnoNex and xmlsig with the stand-in card data/card.p12
     /// (PIN 1234, issued by data/ca.cer); data/expired.cer is an expired certificate of that issuer.
     /// </summary>
     [TestFixture]
