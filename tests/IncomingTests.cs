@@ -357,7 +357,7 @@ namespace eFatura.Tests
                 p.Open();
                 p.Item<DevExpress.XtraBars.Ribbon.RibbonControl>("ribbon").SelectedPage = p.Item<DevExpress.XtraBars.Ribbon.RibbonPage>("pageGelen");
                 int[] satirlar = Listele(p);
-                var grid = p.Item<DevExpress.XtraGrid.GridControl>("gridControl1").Controls.OfType<DataGridView>().Single();
+                var grid = p.Item<DevExpress.XtraGrid.GridControl>("gridGelen").Controls.OfType<DataGridView>().Single();
                 var goster = new List<string>();
                 foreach (int fatId in new[] { 1, 2 })
                 {

@@ -285,7 +285,7 @@ namespace eFatura.Tests
                 Portal.Sql(p.Otel, "UPDATE VW_EFATURA SET EFATNO = 'FYS2024000000007'");
                 Portal.Sql(p.Ets, "UPDATE FATURA SET EFATNO = 'FYS2024000000008'");
                 Sec(p, 1, -10);
-                p.Click("barButtonItem5");
+                p.Click("mnuEFaturaNoSil");
                 Assert.AreEqual(new object[] { "", "", "FYS2024000000007", "FYS2024000000008" }, new[] { Otel(p, "EFATNO", 1), Ets(p, "EFATNO", 10), Otel(p, "EFATNO", 3), Ets(p, "EFATNO", 12) });
             }
         }

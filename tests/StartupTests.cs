@@ -157,16 +157,16 @@ namespace eFatura.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR"); // the program's users' culture: "Bu Ay" sets dd.MM.yyyy text
                 try
                 {
-                    p.Click("barButtonItem3");
+                    p.Click("mnuBuYil");
                     Assert.AreEqual(new[] { new DateTime(bugun.Year, 1, 1), new DateTime(bugun.Year, 12, 31) }, new[] { bas.EditValue, bit.EditValue });
                     Assert.AreEqual(new[] { new DateTime(bugun.Year, 1, 1), new DateTime(bugun.Year, 12, 31) }, gorunen());
-                    p.Click("barButtonItem4");
+                    p.Click("mnuBuHafta");
                     Assert.AreEqual(new[] { bugun.AddDays(-(int)bugun.DayOfWeek), bugun }, new[] { bas.EditValue, bit.EditValue });
                     Assert.AreEqual(new[] { bugun.AddDays(-(int)bugun.DayOfWeek), bugun }, gorunen());
-                    p.Click("barButtonItem2");
+                    p.Click("mnuBuAy");
                     Assert.AreEqual(new[] { ayBasi.ToString("dd.MM.yyyy"), aySonu.ToString("dd.MM.yyyy") }, new[] { bas.EditValue, bit.EditValue });
                     Assert.AreEqual(new[] { ayBasi, aySonu }, gorunen());
-                    p.Click("barButtonItem1");
+                    p.Click("mnuBugun");
                     Assert.AreEqual(new[] { bugun, bugun }, new[] { bas.EditValue, bit.EditValue });
                     Assert.AreEqual(new[] { bugun, bugun }, gorunen());
                 }

@@ -81,7 +81,7 @@ namespace eFaturaPortal
 
         }
 
-        private void barButtonItem5_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void mnuEFaturaNoSil_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (TabG.SelectedTabPageIndex == 0)
             {

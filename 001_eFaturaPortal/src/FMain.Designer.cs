@@ -165,10 +165,10 @@ namespace eFaturaPortal
             this.iAbout = new DevExpress.XtraBars.BarButtonItem();
             this.mnuTarih = new DevExpress.XtraBars.BarButtonItem();
             this.popupMenu1 = new DevExpress.XtraBars.PopupMenu(this.components);
-            this.barButtonItem1 = new DevExpress.XtraBars.BarButtonItem();
-            this.barButtonItem4 = new DevExpress.XtraBars.BarButtonItem();
-            this.barButtonItem2 = new DevExpress.XtraBars.BarButtonItem();
-            this.barButtonItem3 = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuBugun = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuBuHafta = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuBuAy = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuBuYil = new DevExpress.XtraBars.BarButtonItem();
             this.mnuEFaturaBul = new DevExpress.XtraBars.BarButtonItem();
             this.mnuFiltrele = new DevExpress.XtraBars.BarButtonItem();
             this.mnuBaslangic = new DevExpress.XtraBars.BarEditItem();
@@ -196,7 +196,7 @@ namespace eFaturaPortal
             this.mnuVideoHelp = new DevExpress.XtraBars.BarButtonItem();
             this.mnuSysFirma = new DevExpress.XtraBars.BarButtonItem();
             this.mnuSubeler = new DevExpress.XtraBars.BarButtonItem();
-            this.barButtonItem5 = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuEFaturaNoSil = new DevExpress.XtraBars.BarButtonItem();
             this.mnuTarih1 = new DevExpress.XtraBars.BarButtonItem();
             this.mnuBaslangic1 = new DevExpress.XtraBars.BarEditItem();
             this.mnuBitis1 = new DevExpress.XtraBars.BarEditItem();
@@ -291,7 +291,7 @@ namespace eFaturaPortal
             this.repositoryItemComboBox1 = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
             this.repositoryItemImageComboBox5 = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
             this.xtraTabPage2 = new DevExpress.XtraTab.XtraTabPage();
-            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
+            this.gridGelen = new DevExpress.XtraGrid.GridControl();
             this.bsGelen = new System.Windows.Forms.BindingSource(this.components);
             this.gridView2 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colEFATURADURUM1 = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -389,7 +389,7 @@ namespace eFaturaPortal
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemComboBox1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox5)).BeginInit();
             this.xtraTabPage2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridGelen)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsGelen)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox2)).BeginInit();
@@ -428,10 +428,10 @@ namespace eFaturaPortal
             this.mnuGonder,
             this.mnuBeklet,
             this.mnuFirmalar,
-            this.barButtonItem1,
-            this.barButtonItem2,
-            this.barButtonItem3,
-            this.barButtonItem4,
+            this.mnuBugun,
+            this.mnuBuAy,
+            this.mnuBuYil,
+            this.mnuBuHafta,
             this.mnuInfo,
             this.mnuGenelBakim,
             this.mnuBakimV4,
@@ -449,7 +449,7 @@ namespace eFaturaPortal
             this.mnuVideoHelp,
             this.mnuSysFirma,
             this.mnuSubeler,
-            this.barButtonItem5,
+            this.mnuEFaturaNoSil,
             this.mnuTarih1,
             this.mnuBaslangic1,
             this.mnuBitis1,
@@ -578,40 +578,40 @@ namespace eFaturaPortal
             // 
             // popupMenu1
             // 
-            this.popupMenu1.ItemLinks.Add(this.barButtonItem1);
-            this.popupMenu1.ItemLinks.Add(this.barButtonItem4);
-            this.popupMenu1.ItemLinks.Add(this.barButtonItem2);
-            this.popupMenu1.ItemLinks.Add(this.barButtonItem3);
+            this.popupMenu1.ItemLinks.Add(this.mnuBugun);
+            this.popupMenu1.ItemLinks.Add(this.mnuBuHafta);
+            this.popupMenu1.ItemLinks.Add(this.mnuBuAy);
+            this.popupMenu1.ItemLinks.Add(this.mnuBuYil);
             this.popupMenu1.Name = "popupMenu1";
             this.popupMenu1.Ribbon = this.ribbon;
             // 
-            // barButtonItem1
+            // mnuBugun
             // 
-            this.barButtonItem1.Caption = "Bugün";
-            this.barButtonItem1.Id = 73;
-            this.barButtonItem1.Name = "barButtonItem1";
-            this.barButtonItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick);
+            this.mnuBugun.Caption = "Bugün";
+            this.mnuBugun.Id = 73;
+            this.mnuBugun.Name = "mnuBugun";
+            this.mnuBugun.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuBugun_ItemClick);
             // 
-            // barButtonItem4
+            // mnuBuHafta
             // 
-            this.barButtonItem4.Caption = "Bu Hafta";
-            this.barButtonItem4.Id = 76;
-            this.barButtonItem4.Name = "barButtonItem4";
-            this.barButtonItem4.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem4_ItemClick);
+            this.mnuBuHafta.Caption = "Bu Hafta";
+            this.mnuBuHafta.Id = 76;
+            this.mnuBuHafta.Name = "mnuBuHafta";
+            this.mnuBuHafta.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuBuHafta_ItemClick);
             // 
-            // barButtonItem2
+            // mnuBuAy
             // 
-            this.barButtonItem2.Caption = "Bu Ay";
-            this.barButtonItem2.Id = 74;
-            this.barButtonItem2.Name = "barButtonItem2";
-            this.barButtonItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem2_ItemClick);
+            this.mnuBuAy.Caption = "Bu Ay";
+            this.mnuBuAy.Id = 74;
+            this.mnuBuAy.Name = "mnuBuAy";
+            this.mnuBuAy.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuBuAy_ItemClick);
             // 
-            // barButtonItem3
+            // mnuBuYil
             // 
-            this.barButtonItem3.Caption = "Bu Yıl";
-            this.barButtonItem3.Id = 75;
-            this.barButtonItem3.Name = "barButtonItem3";
-            this.barButtonItem3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem3_ItemClick);
+            this.mnuBuYil.Caption = "Bu Yıl";
+            this.mnuBuYil.Id = 75;
+            this.mnuBuYil.Name = "mnuBuYil";
+            this.mnuBuYil.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuBuYil_ItemClick);
             // 
             // mnuEFaturaBul
             // 
@@ -996,12 +996,12 @@ namespace eFaturaPortal
             this.mnuSubeler.SuperTip = superToolTip21;
             this.mnuSubeler.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuSubeler_ItemClick);
             // 
-            // barButtonItem5
+            // mnuEFaturaNoSil
             // 
-            this.barButtonItem5.Caption = "E-Fatura Numalarını Sil";
-            this.barButtonItem5.Id = 96;
-            this.barButtonItem5.Name = "barButtonItem5";
-            this.barButtonItem5.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem5_ItemClick);
+            this.mnuEFaturaNoSil.Caption = "E-Fatura Numalarını Sil";
+            this.mnuEFaturaNoSil.Id = 96;
+            this.mnuEFaturaNoSil.Name = "mnuEFaturaNoSil";
+            this.mnuEFaturaNoSil.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuEFaturaNoSil_ItemClick);
             // 
             // mnuTarih1
             // 
@@ -1996,24 +1996,24 @@ namespace eFaturaPortal
             // 
             // xtraTabPage2
             // 
-            this.xtraTabPage2.Controls.Add(this.gridControl1);
+            this.xtraTabPage2.Controls.Add(this.gridGelen);
             this.xtraTabPage2.Name = "xtraTabPage2";
             this.xtraTabPage2.Size = new System.Drawing.Size(1094, 497);
             this.xtraTabPage2.Text = "xtraTabPage2";
             // 
-            // gridControl1
+            // gridGelen
             // 
-            this.gridControl1.DataSource = this.bsGelen;
-            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gridControl1.Location = new System.Drawing.Point(0, 0);
-            this.gridControl1.MainView = this.gridView2;
-            this.gridControl1.MenuManager = this.ribbon;
-            this.gridControl1.Name = "gridControl1";
-            this.gridControl1.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.gridGelen.DataSource = this.bsGelen;
+            this.gridGelen.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridGelen.Location = new System.Drawing.Point(0, 0);
+            this.gridGelen.MainView = this.gridView2;
+            this.gridGelen.MenuManager = this.ribbon;
+            this.gridGelen.Name = "gridGelen";
+            this.gridGelen.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.repositoryItemImageComboBox2});
-            this.gridControl1.Size = new System.Drawing.Size(1094, 497);
-            this.gridControl1.TabIndex = 2;
-            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gridGelen.Size = new System.Drawing.Size(1094, 497);
+            this.gridGelen.TabIndex = 2;
+            this.gridGelen.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView2});
             // 
             // bsGelen
@@ -2045,7 +2045,7 @@ namespace eFaturaPortal
             this.colFAX1,
             this.colEMAIL1,
             this.colDOVIZ});
-            this.gridView2.GridControl = this.gridControl1;
+            this.gridView2.GridControl = this.gridGelen;
             this.gridView2.Name = "gridView2";
             this.gridView2.OptionsBehavior.AllowAddRows = DevExpress.Utils.DefaultBoolean.False;
             this.gridView2.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.False;
@@ -2531,7 +2531,7 @@ namespace eFaturaPortal
             // 
             // gridPopup
             // 
-            this.gridPopup.ItemLinks.Add(this.barButtonItem5);
+            this.gridPopup.ItemLinks.Add(this.mnuEFaturaNoSil);
             this.gridPopup.Name = "gridPopup";
             this.gridPopup.Ribbon = this.ribbon;
             // 
@@ -2593,7 +2593,7 @@ namespace eFaturaPortal
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemComboBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox5)).EndInit();
             this.xtraTabPage2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridGelen)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsGelen)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox2)).EndInit();

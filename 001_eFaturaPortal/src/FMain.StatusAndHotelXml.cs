@@ -36,13 +36,13 @@ namespace eFaturaPortal
             mnuGonder.Enabled = TabG.SelectedTabPageIndex != 3;
         }
 
-        private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
+        private void mnuBugun_ItemClick(object sender, ItemClickEventArgs e)
         {
             mnuBaslangic.EditValue = DateTime.Today;
             mnuBitis.EditValue = DateTime.Today;
         }
 
-        private void barButtonItem4_ItemClick(object sender, ItemClickEventArgs e)
+        private void mnuBuHafta_ItemClick(object sender, ItemClickEventArgs e)
         {
             // DayOfWeek counts from Sunday as 0, so the week starts on Sunday; on a Wednesday the
             // start is three days back.
@@ -51,7 +51,7 @@ namespace eFaturaPortal
 
         }
 
-        private void barButtonItem2_ItemClick(object sender, ItemClickEventArgs e)
+        private void mnuBuAy_ItemClick(object sender, ItemClickEventArgs e)
         {
             // The dates are set as text in dd.MM.yyyy form: the first of the month and the month's
             // last day, e.g. "29.02.2024" in a leap year.
@@ -59,7 +59,7 @@ namespace eFaturaPortal
             mnuBitis.EditValue = DateTime.Today.ToString(DateTime.DaysInMonth(DateTime.Today.Year, DateTime.Today.Month).ToString() + ".MM.yyyy");
         }
 
-        private void barButtonItem3_ItemClick(object sender, ItemClickEventArgs e)
+        private void mnuBuYil_ItemClick(object sender, ItemClickEventArgs e)
         {
             mnuBaslangic.EditValue = new DateTime(DateTime.Today.Year, 1, 1);
             mnuBitis.EditValue = new DateTime(DateTime.Today.Year, 12, 31);

@@ -62,14 +62,14 @@ namespace eFaturaPortal
         private DevExpress.XtraBars.BarButtonItem mnuGonder;
         private DevExpress.XtraBars.BarButtonItem mnuBeklet;
         private DevExpress.XtraBars.BarButtonItem mnuFirmalar;
-        private DevExpress.XtraGrid.GridControl gridControl1;
+        private DevExpress.XtraGrid.GridControl gridGelen;
         private DevExpress.XtraGrid.Views.Grid.GridView gridView2;
         private System.Windows.Forms.BindingSource bsGiden;
         private DevExpress.XtraBars.PopupMenu popupMenu1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem4;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem2;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem3;
+        private DevExpress.XtraBars.BarButtonItem mnuBugun;
+        private DevExpress.XtraBars.BarButtonItem mnuBuHafta;
+        private DevExpress.XtraBars.BarButtonItem mnuBuAy;
+        private DevExpress.XtraBars.BarButtonItem mnuBuYil;
         private DevExpress.XtraBars.BarStaticItem mnuInfo;
         private DevExpress.XtraBars.BarButtonItem mnuGenelBakim;
         private DevExpress.XtraBars.BarButtonItem mnuBakimV4;
@@ -121,7 +121,7 @@ namespace eFaturaPortal
         private DevExpress.XtraBars.BarButtonItem mnuVideoHelp;
         private DevExpress.XtraBars.BarButtonItem mnuSubeler;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgTanimlar;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem5;
+        private DevExpress.XtraBars.BarButtonItem mnuEFaturaNoSil;
         private DevExpress.XtraBars.PopupMenu gridPopup;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         public DevExpress.XtraBars.BarButtonItem mnuSysFirma;
